@@ -1,0 +1,6 @@
+namespace GalveVel.Core.Services
+{
+    public class StoreServiceSettings : GameServiceSettings
+    {
+    }
+}

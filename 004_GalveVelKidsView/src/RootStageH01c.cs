@@ -1,0 +1,26 @@
+using GalveVel.Kids.Logic;
+using GalveVel.Core;
+using GalveVel.Core.View;
+using GalveVel.Core.Helpers;
+using GalveVel.Core.Render;
+using GalveVel.Core.Logic;
+using GalveVel.Core.Input;
+using GalveVel.Core.UI;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input.Touch;
+using GalveVel.Kids.UI;
+
+
+namespace GalveVel.Kids.View
+{
+    /// <summary>
+    /// Catching game base for the StageH chapter, with nothing added here.
+    /// </summary>
+    public class RootStageH01c : RootStage2114
+    {
+        public RootStageH01c(GameDirector director)
+        : base(director)
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input.Touch;
+using Microsoft.Xna.Framework.Input;
+using GalveVel.Core;
+using GalveVel.Core.Helpers;
+using GalveVel.Core.View;
+using GalveVel.Core.UI;
+using GalveVel.Kids.Logic;
+using GalveVel.Kids.Profile;
+using GalveVel.Kids.View;
+
+namespace GalveVel.Kids.View
+{
+	/// <summary>
+	/// Collection entry for the guess-who game; all behaviour comes from RootStageI01d.
+	/// </summary>
+	public class RootStageI041 : RootStageI01d
+	{	
+		public RootStageI041(GameDirector director) : base(director)
+		{
+			
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using GalveVel.Core.View;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using GalveVel.Core.UI;
+
+namespace GalveVel.Kids.View
+{
+	/// <summary>
+	/// Step-flow entry for the alphabet memory game; the override only calls the base.
+	/// </summary>
+	public class StageL01F1 : RootStageL0F1
+	{
+		public StageL01F1(GameDirector director)
+			: base(director)
+		{
+		}
+		
+		public override void Initialize(PlayerIndex? controllingPlayer, ViewSettings settings)
+		{
+			base.Initialize(controllingPlayer, settings);
+		}
+	}
+}

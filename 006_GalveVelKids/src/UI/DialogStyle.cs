@@ -1,0 +1,12 @@
+namespace GalveVel.Kids.UI
+{
+    /// <summary>
+    /// Sets which buttons a dialog shows.
+    /// </summary>
+    public enum DialogStyle
+    {
+        Message = 0,
+        YesNo = 1,
+        OkCancel = 2
+    }
+}
