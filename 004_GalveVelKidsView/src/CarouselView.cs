@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Graphics;
 using GalveVel.Core;
 using GalveVel.Core.Input;
-using GalveVel.Core.Output;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Core.Social;

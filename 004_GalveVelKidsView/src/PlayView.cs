@@ -10,7 +10,6 @@ using GalveVel.Core.Render;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Input;
 using GalveVel.Core.Logic;
-using GalveVel.Core.Model;
 using System.IO;
 
 using GalveVel.Core.Localization;

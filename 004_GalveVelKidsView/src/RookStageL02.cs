@@ -1,12 +1,8 @@
 using Microsoft.Xna.Framework;
 using GalveVel.Core.View;
-using GalveVel.Core.View.Widgets;
-using GalveVel.Core.View.Animations;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
-using GalveVel.AppKit.UI.Animations;
-using GalveVel.AppKit.UI;
 
 namespace GalveVel.Kids.View
 {

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using GalveVel.Kids.UI;
 using GalveVel.Kids.Logic;
-using GalveVel.Kids.Utils.Actions;
-using GalveVel.Kids.Utils.VisualEffects;
 
 using Microsoft.Xna.Framework;
 
 using GalveVel.Core;
 using GalveVel.Core.Render;
 using GalveVel.Core.UI;
-using GalveVel.Core.Utils;
 using GalveVel.Core.View;
 using GalveVel.Core.Helpers;
 

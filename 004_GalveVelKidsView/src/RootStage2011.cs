@@ -1,13 +1,10 @@
 using System;
 using GalveVel.Kids.UI;
-using GalveVel.Kids.Utils.Actions;
-using GalveVel.Kids.Utils.VisualEffects;
 
 using Microsoft.Xna.Framework;
 
 using GalveVel.Core.Render;
 using GalveVel.Core.UI;
-using GalveVel.Core.Utils;
 using GalveVel.Core.View;
 using GalveVel.Core.Helpers;
 

@@ -9,7 +9,6 @@ using GalveVel.Core.UI;
 using GalveVel.Core.Logic;
 using GalveVel.Kids.UI;
 using System.Linq;
-using GalveVel.Kids.Data;
 using GalveVel.Kids.View;
 
 namespace GalveVel.Kids.View

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using GalveVel.Core.Localization;
 using GalveVel.Core.UI;
-using GalveVel.Kids.Dal;
-using GalveVel.Kids.ResourceManaging;
 
-using GalveVel.Core.Extensions;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Render;
 

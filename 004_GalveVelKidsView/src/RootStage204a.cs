@@ -1,4 +1,3 @@
-using GalveVel.Core.Extensions;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Logic;
 using GalveVel.Core.Render;

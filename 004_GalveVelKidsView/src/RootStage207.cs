@@ -9,7 +9,6 @@ using GalveVel.Core.View;
 using GalveVel.Core.Localization;
 using GalveVel.Kids.Logic;
 using GalveVel.Kids.UI;
-using GalveVel.Core.Extensions;
 using GalveVel.Core.Helpers;
 
 namespace GalveVel.Kids.View

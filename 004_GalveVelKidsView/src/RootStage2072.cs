@@ -7,7 +7,6 @@ using GalveVel.Core;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
-using GalveVel.Core.Html;
 using GalveVel.Kids.Logic;
 using GalveVel.Kids.UI;
 

@@ -5,7 +5,6 @@ using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Core.Input;
 using GalveVel.Core.Render;
-using GalveVel.Core.Game;
 using GalveVel.Core.Helpers;
 using GalveVel.Kids.UI;
 using GalveVel.Kids.Logic;

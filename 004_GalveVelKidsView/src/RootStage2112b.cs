@@ -10,8 +10,6 @@ using GalveVel.Kids.Localization;
 using Microsoft.Xna.Framework.Graphics;
 using GalveVel.Kids.Logic;
 using System.Timers;
-using GalveVel.Core.Gates;
-using GalveVel.Core.Effects;
 
 namespace GalveVel.Kids.View
 {

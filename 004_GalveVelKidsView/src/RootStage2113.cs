@@ -18,7 +18,6 @@ using GalveVel.Core.Render;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Core.Logic;
-using GalveVel.Core.Logic.Animations;
 using GalveVel.Core.Logic.Easing;
 
 using GalveVel.Kids.View;

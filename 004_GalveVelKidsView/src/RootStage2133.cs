@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using GalveVel.Core.View;
-using GalveVel.Core.Effects;
 using Microsoft.Xna.Framework.Input;
 using System.Timers;
 using GalveVel.Core.Render;

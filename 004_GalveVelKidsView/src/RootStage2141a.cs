@@ -1,4 +1,3 @@
-using GalveVel.BubbleBlast.View;
 using GalveVel.Core;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.UI;

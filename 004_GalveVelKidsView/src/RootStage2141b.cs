@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GalveVel.BubbleBlast.View;
 using GalveVel.Core;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Render;

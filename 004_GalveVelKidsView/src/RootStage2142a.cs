@@ -7,13 +7,11 @@ using Microsoft.Xna.Framework.Input;
 using GalveVel.Core;
 using GalveVel.Core.Render;
 using GalveVel.Core.Helpers;
-using GalveVel.Core.Interop;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
 using GalveVel.Kids.Logic;
 using GalveVel.Kids.UI;
 using GalveVel.Kids.Localization;
-using GalveVel.Kids.View.Learning;
 
 namespace GalveVel.Kids.View
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalveVel.Core;
-using GalveVel.Core.Path;
 using GalveVel.Core.Render;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.UI;
@@ -11,7 +10,6 @@ using GalveVel.Core.View;
 using GalveVel.Kids.Localization;
 using GalveVel.Kids.Logic;
 using GalveVel.Kids.UI;
-using GalveVel.Kids.View.Learning;
 
 namespace GalveVel.Kids.View
 {

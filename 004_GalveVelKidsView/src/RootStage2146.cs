@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
 using GalveVel.Core;
-using GalveVel.Core.Collections;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Render;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
 using GalveVel.Kids.Logic;
-using GalveVel.Kids.Resources;
 using GalveVel.Kids.UI;
 using Microsoft.Xna.Framework;
-using Kids.Core;
 using Microsoft.Xna.Framework.Graphics;
 using GalveVel.Kids.Localization;
 using Microsoft.Xna.Framework.Input;

@@ -1,5 +1,4 @@
 using System;
-using GalveVel.BubbleBlast.View;
 using GalveVel.Core;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.UI;

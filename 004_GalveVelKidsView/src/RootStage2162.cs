@@ -10,7 +10,6 @@ using GalveVel.Core;
 using GalveVel.Core.UI;
 using GalveVel.Core.Input;
 using GalveVel.Core.View;
-using GalveVel.Core.Graphics;
 using GalveVel.Kids.UI;
 
 namespace GalveVel.Kids.View

@@ -5,7 +5,6 @@ using GalveVel.Core.UI;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using GalveVel.Core.Diagnostics;
 using GalveVel.Core;
 using GalveVel.Kids.Logic;
 

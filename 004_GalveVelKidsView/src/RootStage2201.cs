@@ -9,11 +9,8 @@ using Microsoft.Xna.Framework.GamerServices;
 
 using GalveVel.Core;
 using GalveVel.Core.UI;
-using GalveVel.Core.Model;
 using GalveVel.Core.View;
-using GalveVel.Core.Geometry;
 using GalveVel.Core.Helpers;
-using GalveVel.Core.Extensions;
 using GalveVel.Core.Render;
 using GalveVel.Core.Localization;
 

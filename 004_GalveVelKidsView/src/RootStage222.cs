@@ -1,5 +1,4 @@
 using System;
-using GalveVel.Core.Drawing;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
 using GalveVel.Core.Render;
@@ -7,8 +6,6 @@ using GalveVel.Kids.Logic;
 using GalveVel.Kids.UI;
 using GalveVel.Core.Input;
 using System.Linq;
-using GalveVel.Core.Views;
-using GalveVel.Core.Logging;
 using System.Collections.Generic;
 
 using Microsoft.Xna.Framework;

@@ -9,7 +9,6 @@ using GalveVel.Core.Helpers;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Kids.Logic;
-using GalveVel.Kids.Profile;
 using GalveVel.Kids.View;
 using System.Xml.Linq;
 using Microsoft.Xna.Framework.Media;

@@ -12,13 +12,10 @@ using Microsoft.Xna.Framework.Media;
 
 using GalveVel.Core;
 using GalveVel.Core.Helpers;
-using GalveVel.Core.Text;
 using GalveVel.Core.Input;
 using GalveVel.Core.IO;
 using GalveVel.Core.Physics;
-using GalveVel.Core.Animations;
 using GalveVel.Core.View;
-using GalveVel.Core.View.Windows;
 
 /*
     Stage I-1.k

@@ -5,8 +5,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 
 using GalveVel.Core;
-using GalveVel.Core.Animation;
-using GalveVel.Core.Graphics;
 using GalveVel.Core.Input;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;

@@ -1,10 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using GalveVel.Core.Util.Debugging;
-using GalveVel.Core.Util.Math;
 using GalveVel.Core.View;
-using GalveVel.Core.View.Animations;
-using GalveVel.Kids.View.Controls;
 
 namespace GalveVel.Kids.View
 {

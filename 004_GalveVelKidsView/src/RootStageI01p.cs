@@ -1,11 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
-using GalveVel.Core.Util.Debugging;
-using GalveVel.Core.Util.Math;
 using GalveVel.Core.View;
-using GalveVel.Kids.View.Controls;
-using GalveVel.Core.View.Animations;
 
 
 namespace GalveVel.Kids.View

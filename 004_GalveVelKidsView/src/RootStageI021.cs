@@ -6,7 +6,6 @@ using GalveVel.Core.Helpers;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Kids.Logic;
-using GalveVel.Kids.Profile;
 using GalveVel.Kids.View;
 
 namespace GalveVel.Kids.View

@@ -8,13 +8,10 @@ using Microsoft.Xna.Framework.Media;
 
 using GalveVel.Core;
 using GalveVel.Core.Helpers;
-using GalveVel.Core.Text;
 using GalveVel.Core.Input;
 using GalveVel.Core.IO;
 using GalveVel.Core.Physics;
-using GalveVel.Core.Animations;
 using GalveVel.Core.View;
-using GalveVel.Core.View.Windows;
 
 namespace GalveVel.Kids.View
 {

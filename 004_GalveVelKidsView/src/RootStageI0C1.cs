@@ -1,9 +1,5 @@
 using Microsoft.Xna.Framework;
-using GalveVel.Core.Util.Debugging;
-using GalveVel.Core.Util.Math;
 using GalveVel.Core.View;
-using GalveVel.Core.View.Animations;
-using GalveVel.Kids.View.Controls;
 
 namespace GalveVel.Kids.View
 {

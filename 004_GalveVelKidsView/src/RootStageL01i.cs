@@ -2,7 +2,6 @@ using GalveVel.Core;
 using GalveVel.Core.Services;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
-using GalveVel.Kids.Data;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 

@@ -6,7 +6,6 @@ using GalveVel.Core.UI;
 using GalveVel.Core;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Localization;
-using GalveVel.Core.Mime;
 using GalveVel.Core.Services;
 
 namespace GalveVel.Kids.View

@@ -1,13 +1,9 @@
 using System.Linq;
 using Microsoft.Xna.Framework;
 using GalveVel.Core.View;
-using GalveVel.Core.View.Widgets;
-using GalveVel.Core.View.Animations;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
-using GalveVel.AppKit.UI.Animations;
-using GalveVel.AppKit.UI;
 
 using GalveVel.Core.Localization;
 using Strings = Resources.Localization.AppStrings;

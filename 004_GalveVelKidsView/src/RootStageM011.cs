@@ -1,17 +1,8 @@
 using GalveVel;
-using GalveVel.AppLib;
-using GalveVel.AppLib.UI;
-using GalveVel.AppLib.UI.Touch;
-using GalveVel.AppLib.UI.Layout;
-using GalveVel.AppLib.UI.Style;
 
 using GalveVel.Core;
 using GalveVel.Core.Logic;
 using GalveVel.Core.View;
-using GalveVel.Core.View.Input;
-using GalveVel.Core.View.UI;
-using GalveVel.Core.View.UI.Layout;
-using GalveVel.Core.View.UI.TextLabel;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;

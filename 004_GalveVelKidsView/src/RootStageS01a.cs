@@ -10,7 +10,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using GalveVel.Kids.UI;
-using GalveVel.Kids.Entity;
 
 namespace GalveVel.Kids.View
 {

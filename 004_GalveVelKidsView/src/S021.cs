@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using GalveVel.Core.View;
-using GalveVel.Core.Utils;
 
 namespace GalveVel.Kids.View
 {

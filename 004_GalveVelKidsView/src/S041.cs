@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using GalveVel.Core.View;
 using GalveVel.Kids.View;
-using GalveVel.Core.Utils;
 
 namespace GalveVel.Kids.View
 {

@@ -1,10 +1,7 @@
 using System;
 using GalveVel.Core.UI;
-using GalveVel.Kids.Core;
-using GalveVel.Kids.Dal;
 using GalveVel.Core;
 
-using GalveVel.Core.Extensions;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.View;
 using Microsoft.Xna.Framework;

@@ -1,10 +1,5 @@
-using GalveVel.AppLab;
 using GalveVel.Core;
 using GalveVel.Core.View;
-using GalveVel.Core.Model;
-using GalveVel.Core.Controls;
-using GalveVel.Core.Utils;
-using GalveVel.Core.Visuals;
 using GalveVel.Core.UI;
 using GalveVel.Kids.UI;
 using Microsoft.Xna.Framework;

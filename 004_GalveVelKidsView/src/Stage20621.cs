@@ -1,4 +1,3 @@
-using GalveVel.AppLab;
 using GalveVel.Core.View;
 using GalveVel.Kids.UI;
 using Microsoft.Xna.Framework;

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
-using GalveVel.Core.Html;
 using GalveVel.Kids.Logic;
 
 namespace GalveVel.Kids.View

@@ -4,7 +4,6 @@ using GalveVel.Core;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Core.Logic;
-using GalveVel.Core.Display;
 using GalveVel.Kids.Logic;
 
 namespace GalveVel.Kids.View

@@ -13,7 +13,6 @@ using GalveVel.Core.Input;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Core.Render;
-using GalveVel.Core.Util;
 using GalveVel.Kids.Logic;
 using GalveVel.Kids.UI;
 

@@ -6,7 +6,6 @@ using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Core.Render;
 using GalveVel.Core.Helpers;
-using GalveVel.Kids.Model;
 using GalveVel.Kids.Logic;
 
 namespace GalveVel.Kids.View

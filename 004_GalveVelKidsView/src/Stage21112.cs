@@ -7,7 +7,6 @@ using GalveVel.Core.UI;
 using GalveVel.Core.Render;
 using GalveVel.Core.Helpers;
 using Microsoft.Xna.Framework.Input;
-using GalveVel.Kids.Model;
 
 namespace GalveVel.Kids.View
 {

@@ -2,7 +2,6 @@ using System;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
-using GalveVel.Kids.Model;
 using Microsoft.Xna.Framework;
 
 namespace GalveVel.Kids.View

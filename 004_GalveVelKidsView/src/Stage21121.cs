@@ -6,7 +6,6 @@ using GalveVel.Core;
 using GalveVel.Core.UI;
 using GalveVel.Kids.UI;
 using Microsoft.Xna.Framework.Input;
-using GalveVel.Core.Logging;
 using System.Linq;
 
 namespace GalveVel.Kids.View

@@ -1,5 +1,4 @@
 using GalveVel.Core.View;
-using GalveVel.Core.View.UI;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 

@@ -1,4 +1,3 @@
-using GalveVel.Core.Effects;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.View;
 using Microsoft.Xna.Framework;

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input.Touch;
 using GalveVel.Core.View;
-using GalveVel.Core.Effects;
 using Microsoft.Xna.Framework.Input;
 using System.Timers;
 using GalveVel.Core.Render;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
-using GalveVel.BubbleBlast.View;
 using GalveVel.Core;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Input;

@@ -12,9 +12,7 @@ using Microsoft.Xna.Framework.Storage;
 using GalveVel.Core;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.IO;
-using GalveVel.Core.Logging;
 using GalveVel.Core.View;
-using GalveVel.Core.Storage;
 using GalveVel.Core.UI;
 
 namespace GalveVel.Kids.View

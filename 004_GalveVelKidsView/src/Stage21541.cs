@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
-using GalveVel.Core.Game;
 using GalveVel.Kids.Logic;
 using GalveVel.Core.Helpers;
 using GalveVel.Kids.UI;

@@ -6,8 +6,6 @@ using Microsoft.Xna.Framework.Input;
 using GalveVel.Core;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
-using GalveVel.Core.Graphics;
-using GalveVel.Core.Logic.Particles;
 
 namespace GalveVel.Kids.View
 {

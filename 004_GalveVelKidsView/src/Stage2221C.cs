@@ -7,13 +7,10 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using System;
 
-using GalveVel.Core.Utils.Collections;
 using GalveVel.Core.View;
 using GalveVel.Core.Input;
 using GalveVel.Kids.View;
-using GalveVel.Kids.Game;
 using GalveVel.Core.UI;
-using GalveVel.Kids.Data;
 
 namespace GalveVel.Kids.View
 {

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
 using GalveVel.Core;
-using GalveVel.Core.Util;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
 

@@ -1,4 +1,3 @@
-using GalveVel.Core.Extensions;
 using GalveVel.Core.View;
 using GalveVel.Kids.UI;
 using GalveVel.Kids.View;

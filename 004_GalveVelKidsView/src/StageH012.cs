@@ -1,4 +1,3 @@
-using GalveVel.Kids.Entity;
 using Microsoft.Xna.Framework;
 
 namespace GalveVel.Kids.View

@@ -1,4 +1,3 @@
-using GalveVel.Kids.Entity;
 using GalveVel.Kids.Logic;
 using Microsoft.Xna.Framework;
 

@@ -1,6 +1,5 @@
 namespace GalveVel.Kids.View
 {
-	using GalveVel.Kids.Profile;
 	using GalveVel.Kids.Logic;
 	using GalveVel.Core.View;
 	using GalveVel.Core.UI;

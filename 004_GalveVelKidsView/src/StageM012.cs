@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using GalveVel.Core.Util;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
 

@@ -2,7 +2,6 @@ using GalveVel.Core;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
-using GalveVel.Kids.Entity;
 using GalveVel.Kids.UI;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,5 +1,4 @@
 using GalveVel.Core.UI;
-using GalveVel.Core.Util;
 using GalveVel.Core.View;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,6 +1,5 @@
 using GalveVel.Core;
 using GalveVel.Core.UI;
-using GalveVel.Core.Util;
 using GalveVel.Core.View;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -2,12 +2,10 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 
-using GalveVel.Core.ContentPipeline;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
 
 using GalveVel.Kids;
-using GalveVel.Kids.Model;
 using GalveVel.Kids.UI;
 
 namespace GalveVel.Kids.View

@@ -9,9 +9,7 @@ using GalveVel.Core.Helpers;
 using GalveVel.Core.Physics;
 using GalveVel.Kids;
 using GalveVel.Kids.UI;
-using GalveVel.Kids.Helpers;
 using GalveVel.Kids.View;
-using GalveVel.Kids.Audio;
 
 namespace GalveVel.Kids.View
 {

@@ -8,7 +8,6 @@ using GalveVel.Core.UI;
 using GalveVel.Core.View;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Logic;
-using GalveVel.Core.Display;
 using GalveVel.Kids.Logic;
 
 namespace GalveVel.Kids.View

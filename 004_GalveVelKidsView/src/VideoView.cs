@@ -15,7 +15,6 @@ using GalveVel.Core.Input;
 using GalveVel.Core.Logic;
 using GalveVel.Core.UI;
 using GalveVel.Core.Store;
-using GalveVel.Core.View.Storyboard;
 
 using GalveVel.Kids.Logic;
 

@@ -1,6 +1,5 @@
 using System;
 using GalveVel.Core.Localization;
-using GalveVel.Core.Logging;
 
 namespace GalveVel.Kids.Localization
 {

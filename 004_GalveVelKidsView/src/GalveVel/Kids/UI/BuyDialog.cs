@@ -1,6 +1,5 @@
 using GalveVel.Core;
 using GalveVel.Core.Helpers;
-using GalveVel.Core.Resources;
 using GalveVel.Core.Store;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
