@@ -19,7 +19,6 @@ using GalveVel.Core.Input;
 using GalveVel.Core.Logic;
 using GalveVel.Core.Render;
 using GalveVel.Core.Network;
-using GalveVel.Core.Utilities;
 using GalveVel.Core.Localization;
 
 namespace GalveVel.Core

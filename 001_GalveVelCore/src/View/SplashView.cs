@@ -46,6 +46,7 @@ namespace GalveVel.Core.View
 		/// is opened.
 		/// </summary>
 		string _videoToPlay;
+		string _speashPicture;
 		/// <summary>
 		/// Set in LoadContent and cleared in the first Update, so the player view is added to the
 		/// root only once.
@@ -262,7 +263,7 @@ namespace GalveVel.Core.View
                     else
                     {
                         // Otherwise the game loading process can occur
-                        Exit(DirectorAction.ShowLoading, removeImmediately: true);
+                        Exit(DirectorAction.ShowLoading, false, true);
                     }
                 }                       
 				else
