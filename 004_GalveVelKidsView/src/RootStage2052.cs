@@ -241,7 +241,7 @@ namespace GalveVel.Kids.View
 			// Null until LoadContent has run; in that case the image is not loaded.
 			if (_drawTexture != null)
 			{
-				_paintBrush.LoadImage(_drawTexture, 0.0f, Kids.UI.ImageRatio.Square);
+				_paintBrush.LoadImage(_drawTexture, 0.0f, Kids.UI.ImageRatio.Squared);
 			}
 
 			base.LayoutControls();

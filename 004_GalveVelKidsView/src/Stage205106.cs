@@ -33,7 +33,7 @@ namespace GalveVel.Kids.View
 		{
 			// The two numbers after the image name are passed unchanged to SetImage; the same
 			// values are used in every dot stage.
-			_linesDots.SetImage("205106", 0.0f, Kids.UI.ImageRatio.Square);
+			_linesDots.SetImage("205106", 0.0f, Kids.UI.ImageRatio.Squared);
 			// Points are joined in the order they are added, so reordering changes the path the
 			// child traces. All 21 points use group 0.
 			_linesDots

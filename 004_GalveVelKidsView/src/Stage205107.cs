@@ -30,7 +30,7 @@ namespace GalveVel.Kids.View
 		protected override void LayoutControls()
 		{
 			// The image name matches the class number, as in the other stages.
-			_linesDots.SetImage("205107", 0.0f, Kids.UI.ImageRatio.Square);
+			_linesDots.SetImage("205107", 0.0f, Kids.UI.ImageRatio.Squared);
 			// Thirteen points in group 0, then two in group 1; AddOffset of (-40, -40) is chained
 			// after the last point.
 			_linesDots

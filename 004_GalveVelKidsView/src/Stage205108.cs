@@ -32,7 +32,7 @@ namespace GalveVel.Kids.View
 
 		protected override void LayoutControls()
 		{
-			_linesDots.SetImage("205108", 0.0f, Kids.UI.ImageRatio.Square);
+			_linesDots.SetImage("205108", 0.0f, Kids.UI.ImageRatio.Squared);
             // Seventeen points, all in group 0, joined in the listed order.
             _linesDots
                 .AddPoint(0, new Microsoft.Xna.Framework.Vector2(903f, 411f))

@@ -29,7 +29,7 @@ namespace GalveVel.Kids.View
 
 		protected override void LayoutControls()
 		{
-			_linesDots.SetImage("205109", 0.0f, Kids.UI.ImageRatio.Square);
+			_linesDots.SetImage("205109", 0.0f, Kids.UI.ImageRatio.Squared);
 			// Ten points in group 0, then ten in group 1. The point (271, 432) is written with an
 			// int X; C# converts it to float.
 			_linesDots

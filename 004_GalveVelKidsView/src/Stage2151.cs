@@ -16,6 +16,7 @@ using GalveVel.Core.Logging;
 using GalveVel.Core.View;
 using GalveVel.Core.Storage;
 using GalveVel.Core.UI;
+using GalveVel.Kids.UI;
 
 namespace GalveVel.Kids.View
 {

@@ -25,11 +25,6 @@ using Microsoft.Xna.Framework;
 
 using GalveVel.Core;
 using GalveVel.Core.Helpers;
-using GalveVel.Core.Effects;
-using GalveVel.Core.Animators;
-using GalveVel.Core.LayoutModel;
-using GalveVel.Core.MediaModel;
-using GalveVel.Core.NetworkModel;
 
 using GalveVel.Kids;
 

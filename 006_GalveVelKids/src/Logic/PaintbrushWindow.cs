@@ -136,7 +136,7 @@ namespace GalveVel.Kids.Logic
             _drawPanel.Width = GameUI.ReferenceWidth;
             _drawPanel.Height = GameUI.ReferenceHeight;
             _drawPanel.BackgroundColor = Color.Black;
-            _drawPanel.Center(GameUI.Location(ViewLocation.MiddleCenter));
+            _drawPanel.Center(GameUI.Location(ViewLocation.CenterMiddle, Vector2.Zero));
             if (!string.IsNullOrEmpty(_drawFilename))
                 _drawScale = _drawPanel.CreateFromImage(_drawFilename, _drawScale);            
             UI.Controls.Add(_drawPanel);
@@ -146,7 +146,7 @@ namespace GalveVel.Kids.Logic
             _toolPaletteButton.ID = "toolButton";
             _toolPaletteButton.Image = "button_bag";
             _toolPaletteButton.AdjustSizeByImage(0.75f);
-            _toolPaletteButton.Center(GameUI.Location(ViewLocation.TopLeft, _toolPaletteButton.Width / 2 + 15, -_toolPaletteButton.Height / 2 - 15));
+            _toolPaletteButton.Center(GameUI.Location(ViewLocation.LeftTop, _toolPaletteButton.Width / 2 + 15, -_toolPaletteButton.Height / 2 - 15));
             _toolPaletteButton.ClickSound = "sound_choice0";
             _toolPaletteButton.Click += ToolPaletteButton_Click;
             UI.Controls.Add(_toolPaletteButton);
@@ -156,7 +156,7 @@ namespace GalveVel.Kids.Logic
 
             _toolPalette.ID = "toolPalette";
             _toolPalette.Center(GameUI.Location(
-                ViewLocation.TopLeft,
+                ViewLocation.LeftTop,
                 _toolPaletteButton.Width / 2 + 3,
                 -(_toolPaletteButton.Height * 1.75f) - 18));
             _toolPalette.ButtonClick += ToolPalette_ButtonClick;
@@ -182,7 +182,7 @@ namespace GalveVel.Kids.Logic
             _brushPalette1 = new PopupPanel();
             _brushPalette1.ID = "BrushPalette1";
             _brushPalette1.Center(GameUI.Location(
-                ViewLocation.TopLeft,
+                ViewLocation.LeftTop,
                 _toolPaletteButton.Width * 1.75f + 30,
                 -(_toolPaletteButton.Height * 7.2f) - 6));
             _brushPalette1.ButtonClick += BrushPalette_ButtonClick;
@@ -202,7 +202,7 @@ namespace GalveVel.Kids.Logic
             _brushPalette2 = new PopupPanel();
             _brushPalette2.ID = "BrushPalette2";
             _brushPalette2.Center(GameUI.Location(
-                ViewLocation.TopLeft,
+                ViewLocation.LeftTop,
                 _toolPaletteButton.Width * 1.75f + 30,
                 -(_toolPaletteButton.Height * 6.0f) - 6));
             _brushPalette2.ButtonClick += BrushPalette_ButtonClick;
@@ -295,7 +295,7 @@ namespace GalveVel.Kids.Logic
             _colorPicker.ID = "ColorPicker";
             _colorPicker.Width = 86;
             _colorPicker.Height = GameUI.ReferenceHeight;
-            _colorPicker.Move(GameUI.Location(ViewLocation.MiddleRight, -_colorPicker.Width));
+            _colorPicker.Move(GameUI.Location(ViewLocation.RightMiddle, -_colorPicker.Width, -_colorPicker.Height / 2));
             _colorPicker.AddColorItems(colorItems);
             _colorPicker.ColorSelected += ColorPicker_ButtonClick;
             UI.Controls.Add(_colorPicker);
@@ -305,7 +305,7 @@ namespace GalveVel.Kids.Logic
             _slider.ID = "Slider";
             _slider.Width = 200;
             _slider.Height = 45;
-            _slider.Move(GameUI.Location(ViewLocation.TopLeft, 150, -_slider.Height - 30));
+            _slider.Move(GameUI.Location(ViewLocation.LeftTop, 150, -_slider.Height - 30));
             UI.Controls.Add(_slider);
 
             // With a pen the slider moves right to make room for the mode button, and it starts
@@ -317,12 +317,12 @@ namespace GalveVel.Kids.Logic
                 _belsarelModeButton.ID = "belsarelModeButton";
                 _belsarelModeButton.Image = "button_BelsaRelSizeMode";
                 _belsarelModeButton.AdjustSizeByImage(0.7f);
-                _belsarelModeButton.Center(GameUI.Location(ViewLocation.TopLeft, 220, -_toolPaletteButton.Height / 2 - 15));
+                _belsarelModeButton.Center(GameUI.Location(ViewLocation.LeftTop, 220, -_toolPaletteButton.Height / 2 - 15));
                 _belsarelModeButton.ClickSound = "sound_choice0";
                 _belsarelModeButton.Click += BelsaRelModeButton_Click;
                 UI.Controls.Add(_belsarelModeButton);
 
-                _slider.Move(GameUI.Location(ViewLocation.TopLeft, 200 + _belsarelModeButton.Width + 15, -_slider.Height - 30));
+                _slider.Move(GameUI.Location(ViewLocation.LeftTop, 200 + _belsarelModeButton.Width + 15, -_slider.Height - 30));
                 _slider.IsVisible = false;
             }
 
@@ -478,11 +478,11 @@ namespace GalveVel.Kids.Logic
             }            
 
             // These three flags are sampled once here and consumed by Update in the same frame.
-            _isCursorPress = input.IsButtonPress(MouseButton.Left);
-            _isCursorDown = input.IsButtonDown(MouseButton.Left);
-            _isCursorReleased = input.IsButtonRelease(MouseButton.Left);
+            _isCursorPress = input.IsButtonPress(MouseButton.LeftButton);
+            _isCursorDown = input.IsButtonDown(MouseButton.LeftButton);
+            _isCursorReleased = input.IsButtonRelease(MouseButton.LeftButton);
 
-            if (input.IsButtonRelease(MouseButton.Left))
+            if (input.IsButtonRelease(MouseButton.LeftButton))
             {
                 _isCursorMoving = false;
                 _penAngleInitialized = false;

@@ -14,13 +14,11 @@ using FarseerPhysics.Dynamics;
 using FarseerPhysics.Factories;
 using FarseerPhysics.DebugViews;
 using GalveVel.Core.Helpers;
-using GalveVel.Core.Animation;
 using Microsoft.Devices.Sensors;
 using GalveVel.Core;
 using GalveVel.Core.UI;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input.Touch;
-using GalveVel.Core.Managers;
 
 namespace GalveVel.Kids.Logic
 {
@@ -479,7 +477,7 @@ namespace GalveVel.Kids.Logic
 							}
 						}
 					}
-					else if (GameContext.Current.Input.IsButtonDown(MouseButton.Left))
+					else if (GameContext.Current.Input.IsButtonDown(MouseButton.LeftButton))
 					{
 						if (_objectList != null && _objectList.Count > 0)
 						{
@@ -925,7 +923,7 @@ namespace GalveVel.Kids.Logic
 				
 			}
 
-			z = LayerDepth.GetAdjacentZ(z, AdjacentDepth.Behind);
+			z = LayerDepth.GetAdjacentZ(z, AdjacentDepth.Back);
 			
 			if (_traceColor != null && _tracesList.Count > 0)
 			{
@@ -937,7 +935,7 @@ namespace GalveVel.Kids.Logic
 					}
 				}
 			}
-			z = LayerDepth.GetAdjacentZ(z, AdjacentDepth.Behind);
+			z = LayerDepth.GetAdjacentZ(z, AdjacentDepth.Back);
 
 			if (_specialSprites != null)
 			{
@@ -971,7 +969,7 @@ namespace GalveVel.Kids.Logic
 				{
 					e.SpriteBatch.Draw(_goalTextureList[i].Texture2D, FromSimToViewport(ConvertUnits.ToSimUnits(_endPositionList[i])), _goalTextureList[i].Rectangle, goalMarkerColor * 0.8f,
 					0.0f, _goalTextureList[i].Center, _displayScaleFactor * _goalScale * _effectScale * 1.9F,
-					SpriteEffects.None, LayerDepth.GetAdjacentZ(ref z, AdjacentDepth.Behind));
+					SpriteEffects.None, LayerDepth.GetAdjacentZ(ref z, AdjacentDepth.Back));
 				}
 			}
 

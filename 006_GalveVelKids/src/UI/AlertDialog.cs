@@ -1,10 +1,6 @@
 using GalveVel.Core;
-using GalveVel.Core.App;
-using GalveVel.Core.Graph;
-using GalveVel.Core.Graph.Paths;
 using GalveVel.Core.Render;
 using GalveVel.Core.UI;
-using GalveVel.Core.Utils;
 using GalveVel.Core.View;
 using System;
 using System.Collections.Generic;
@@ -56,7 +52,7 @@ namespace GalveVel.Kids.UI
             this.Image = "GUI_dialog";
             this.ImageColor = Color.White;
             this.AdjustSizeByImage();
-            this.Center(GameUI.Location(ViewLocation.Middle));
+            this.Center(GameUI.Location(ViewLocation.CenterMiddle, Vector2.Zero));
 
             // Builds the children now, so Title, Message and the other properties can be set
             // straight after construction without null children.
@@ -299,7 +295,7 @@ namespace GalveVel.Kids.UI
             _textFrame.Width = this.Width * 0.8f;
             _textFrame.Height = this.Height * 0.45f;
             _textFrame.IsMultiline = true;
-            _textFrame.TextAlignment = TextAlign.Center;
+            _textFrame.TextAlignment = TextAlign.Centered;
             _textFrame.Font = "floraless";
             _textFrame.FontColor = new Color(71, 204, 0);
             // Starts at 45% of height, but setting Message moves it to 35%.

@@ -1,9 +1,5 @@
 using GalveVel.Core;
-using GalveVel.Core.Graph.Paths;
 using GalveVel.Core.UI;
-using GalveVel.Core.Utils;
-using GalveVel.Core.Utils.IO;
-using GalveVel.Kids.IO;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

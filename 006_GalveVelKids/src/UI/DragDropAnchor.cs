@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using GalveVel.Core;
 using GalveVel.Core.UI;
-using GalveVel.Core.Animations;
 
 namespace GalveVel.Kids.UI
 {

@@ -1,7 +1,5 @@
 using GalveVel.Core;
-using GalveVel.Core.Graph;
 using GalveVel.Core.UI;
-using GalveVel.Core.Utils;
 using System;
 using Microsoft.Xna.Framework;
 

@@ -39,7 +39,7 @@ namespace GalveVel.Kids.UI
 			_imageColor = Color.White;
 			_canBecomeActive = false;
 			
-			_buttonFlow = ControlFlow.Leftward;
+			_buttonFlow = ControlFlow.Horizontal;
 			_buttonHorizontalSpacing = 64;
 
             _indexToSelect = -1;
@@ -145,7 +145,7 @@ namespace GalveVel.Kids.UI
 				origin: background.Center,
 				scale: new Vector2(rectangle.Width, rectangle.Height),
 				effects: SpriteEffects.None,
-                layerDepth: LayerDepth.GetAdjacentZ(ref depth, AdjacentDepth.BackTo));
+                layerDepth: LayerDepth.GetAdjacentZ(ref depth, AdjacentDepth.Back));
 
 			_angle = angle;
 		}
@@ -195,7 +195,7 @@ namespace GalveVel.Kids.UI
             if (_anchorPosition == AnchorPosition.Bottom && _layout == ControlLayout.Landscape
                 || _anchorPosition == AnchorPosition.Left && _layout == ControlLayout.Portrait)
             {
-                _buttonFlow = ControlFlow.Upward;
+                _buttonFlow = ControlFlow.Vertical;
                 _buttonVerticalSpacing = spacing;
 
                 _rectangle.Width = buttonWidth;
@@ -206,12 +206,12 @@ namespace GalveVel.Kids.UI
                 foreach (Button button in _buttons)
                     button.Angle = _layout == ControlLayout.Landscape ? 0 : -MathHelper.PiOver2;
 
-                Move(GameUI.Location(ViewLocation.CenterLeft, 8, -_rectangle.Height / 2));
+                Move(GameUI.Location(ViewLocation.LeftMiddle, 8, -_rectangle.Height / 2));
             }
             else if (_anchorPosition == AnchorPosition.Left && _layout == ControlLayout.Landscape
                 || _anchorPosition == AnchorPosition.Top && _layout == ControlLayout.Portrait)
             {
-                _buttonFlow = ControlFlow.Leftward;
+                _buttonFlow = ControlFlow.Horizontal;
                 _buttonHorizontalSpacing = spacing;
 
                 _rectangle.Width = buttonWidth * buttonCount + _buttonHorizontalSpacing * (buttonCount - 1);
@@ -220,12 +220,12 @@ namespace GalveVel.Kids.UI
                 foreach (Button button in _buttons)
                     button.Angle = _layout == ControlLayout.Landscape ? 0 : -MathHelper.PiOver2;
 
-                Move(GameUI.Location(ViewLocation.TopCenter, -_rectangle.Width / 2, 8));
+                Move(GameUI.Location(ViewLocation.CenterTop, -_rectangle.Width / 2, 8));
             }
             else if (_anchorPosition == AnchorPosition.Top && _layout == ControlLayout.Landscape
                 || _anchorPosition == AnchorPosition.Right && _layout == ControlLayout.Portrait)
             {
-                _buttonFlow = ControlFlow.Upward;
+                _buttonFlow = ControlFlow.Vertical;
                 _buttonVerticalSpacing = spacing;
 
                 _rectangle.Width = buttonWidth;
@@ -234,12 +234,12 @@ namespace GalveVel.Kids.UI
                 foreach (Button button in _buttons)
                     button.Angle = _layout == ControlLayout.Landscape ? 0 : -MathHelper.PiOver2;
 
-                Move(GameUI.Location(ViewLocation.CenterRight, -(_rectangle.Width + 8), -_rectangle.Height / 2));
+                Move(GameUI.Location(ViewLocation.RightMiddle, -(_rectangle.Width + 8), -_rectangle.Height / 2));
             }
             else if (_anchorPosition == AnchorPosition.Right && _layout == ControlLayout.Landscape
                 || _anchorPosition == AnchorPosition.Bottom && _layout == ControlLayout.Portrait)
             {
-                _buttonFlow = ControlFlow.Leftward;
+                _buttonFlow = ControlFlow.Horizontal;
                 _buttonHorizontalSpacing = spacing;
 
                 _rectangle.Width = buttonWidth * buttonCount + _buttonHorizontalSpacing * (buttonCount - 1);
@@ -248,7 +248,7 @@ namespace GalveVel.Kids.UI
                 foreach (Button button in _buttons)
                     button.Angle = _layout == ControlLayout.Landscape ? 0 : MathHelper.PiOver2;
 
-                Move(GameUI.Location(ViewLocation.BottomCenter, -_rectangle.Width / 2, -(_rectangle.Height + 8)));
+                Move(GameUI.Location(ViewLocation.CenterBottom, -_rectangle.Width / 2, -(_rectangle.Height + 8)));
             }
 
             // Buttons are added to the base toolbar only once. Their order is fixed by the layout
@@ -256,7 +256,7 @@ namespace GalveVel.Kids.UI
             if (base.Controls.Count == 0)
             {
                 var addedButtons = _buttons.AsEnumerable();
-                if(_buttonFlow == ControlFlow.Upward && _layout == ControlLayout.Portrait)
+                if(_buttonFlow == ControlFlow.Vertical && _layout == ControlLayout.Portrait)
                     addedButtons = addedButtons.Reverse();
                 foreach (var button in addedButtons)
                     ItemButtons.Add(button);
@@ -270,7 +270,7 @@ namespace GalveVel.Kids.UI
             {
                 // The public index is mapped into the base order when the buttons were added
                 // reversed. If it differs from the last one applied, it is pushed to the base.
-                int n = _buttonFlow == ControlFlow.Upward && _layout == ControlLayout.Portrait ?
+                int n = _buttonFlow == ControlFlow.Vertical && _layout == ControlLayout.Portrait ?
                     _buttons.Count - 1 - _indexToSelect : _indexToSelect;
                 if(n != _lastIndexToSelect)
                 {
@@ -282,7 +282,7 @@ namespace GalveVel.Kids.UI
                     // When nothing has changed here, the selection is read back from the base, so
                     // taps on buttons also update SelectedIndex. The index mapping is symmetric,
                     // so reversed order maps back correctly.
-                    _indexToSelect = _buttonFlow == ControlFlow.Upward && _layout == ControlLayout.Portrait ?
+                    _indexToSelect = _buttonFlow == ControlFlow.Vertical && _layout == ControlLayout.Portrait ?
                         _buttons.Count - 1 - base.SelectedIndex : base.SelectedIndex;
                     _lastIndexToSelect = base.SelectedIndex;
                 }

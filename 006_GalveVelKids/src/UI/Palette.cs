@@ -266,7 +266,7 @@ namespace GalveVel.Kids.UI
                 OuterPan = this._outerPan,
                 Image = "dot_1",
                 ImageColor = this._backColor,
-                SwipeMode = SwipeMode.Automatic,
+                SwipeMode = SwipeMode.Flowing,
                 IsVisible = false,
                 IsMultiselect = true
             };
@@ -278,7 +278,7 @@ namespace GalveVel.Kids.UI
                 OuterPan = this._outerPan,
                 Image = "dot_1",
                 ImageColor = Color.Beige,
-                SwipeMode = SwipeMode.Automatic,
+                SwipeMode = SwipeMode.Flowing,
                 IsVisible = false,
                 IsMultiselect = true
             };
@@ -290,7 +290,7 @@ namespace GalveVel.Kids.UI
                 OuterPan = this._outerPan,
                 Image = "dot_1",
                 ImageColor = Color.Beige,
-                SwipeMode = SwipeMode.Automatic,
+                SwipeMode = SwipeMode.Flowing,
                 IsVisible = false,
                 IsMultiselect = true
             };
@@ -333,7 +333,7 @@ namespace GalveVel.Kids.UI
             if (!GameContext.Current.Game.IsActive)
                 return false;
 
-            if (this._userInterface.View.ViewState != ViewState.Running)
+            if (this._userInterface.View.ViewState != ViewState.Active)
                 return false;
 
             if (!this.IsVisible)
@@ -389,44 +389,44 @@ namespace GalveVel.Kids.UI
                         // The anchor is read relative to the layout, so each edge comes from a
                         // pair. For example, North in Horizontal and West in Vertical both give a
                         // vertical strip against the left edge.
-                        if ((this._anchorPosition == AnchorPosition.North && this._layout == ControlLayout.Horizontal) ||
-                            (this._anchorPosition == AnchorPosition.West && this._layout == ControlLayout.Vertical))
+                        if ((this._anchorPosition == AnchorPosition.Top && this._layout == ControlLayout.Landscape) ||
+                            (this._anchorPosition == AnchorPosition.Left && this._layout == ControlLayout.Portrait))
                         {
                             this._colorPicker.Width = w;
                             this._colorPicker.Height = GameUI.ReferenceHeight;
                             this._colorPicker.FrameOrientation = ControlFlow.Vertical;
-                            this._colorPicker.Move(GameUI.Location(ViewLocation.TopLeft,
+                            this._colorPicker.Move(GameUI.Location(ViewLocation.LeftTop,
                                 this._borderSpacing, this._pickeOuterPan));					
                         }
-                        else if ((this._anchorPosition == AnchorPosition.West && this._layout == ControlLayout.Horizontal) ||
-                            (this._anchorPosition == AnchorPosition.South && this._layout == ControlLayout.Vertical))
+                        else if ((this._anchorPosition == AnchorPosition.Left && this._layout == ControlLayout.Landscape) ||
+                            (this._anchorPosition == AnchorPosition.Bottom && this._layout == ControlLayout.Portrait))
                         {
                             this._colorPicker.Width = GameUI.ReferenceWidth;
                             this._colorPicker.Height = h;
                             this._colorPicker.FrameOrientation = ControlFlow.Horizontal;
-                            this._colorPicker.Move(GameUI.Location(ViewLocation.TopLeft,
+                            this._colorPicker.Move(GameUI.Location(ViewLocation.LeftTop,
                                 this._pickeOuterPan, this._borderSpacing));
                         }
-                        else if ((this._anchorPosition == AnchorPosition.South && this._layout == ControlLayout.Horizontal) ||
-                            (this._anchorPosition == AnchorPosition.East && this._layout == ControlLayout.Vertical))
+                        else if ((this._anchorPosition == AnchorPosition.Bottom && this._layout == ControlLayout.Landscape) ||
+                            (this._anchorPosition == AnchorPosition.Right && this._layout == ControlLayout.Portrait))
                         {
                             this._colorPicker.Width = w;
                             this._colorPicker.Height = GameUI.ReferenceHeight;
                             this._colorPicker.FrameOrientation = ControlFlow.Vertical;
                             // TopRight is offset by the negative strip width plus the spacing, so
                             // the strip's right edge sits BorderSpacing in from the screen edge.
-                            this._colorPicker.Move(GameUI.Location(ViewLocation.TopRight,
+                            this._colorPicker.Move(GameUI.Location(ViewLocation.RightTop,
                                 -(this._colorPicker.Width + this._borderSpacing), this._pickeOuterPan));					
                         }
-                        else if ((this._anchorPosition == AnchorPosition.East && this._layout == ControlLayout.Horizontal) ||
-                            (this._anchorPosition == AnchorPosition.North && this._layout == ControlLayout.Vertical))
+                        else if ((this._anchorPosition == AnchorPosition.Right && this._layout == ControlLayout.Landscape) ||
+                            (this._anchorPosition == AnchorPosition.Top && this._layout == ControlLayout.Portrait))
                         {
                             this._colorPicker.Width = GameUI.ReferenceWidth;
                             this._colorPicker.Height = h;
                             this._colorPicker.FrameOrientation = ControlFlow.Horizontal;
                             // The negative height plus the spacing keeps the strip's bottom edge
                             // BorderSpacing above the screen bottom.
-                            this._colorPicker.Move(GameUI.Location(ViewLocation.BottomLeft, 
+                            this._colorPicker.Move(GameUI.Location(ViewLocation.LeftBottom, 
                                 this._pickeOuterPan, -(this._colorPicker.Height + this._borderSpacing)));
                         }
 
@@ -450,7 +450,7 @@ namespace GalveVel.Kids.UI
 					}
 				case PaletteStyle.DoubleLine:
 					{
-						if (this._layout == ControlLayout.Horizontal)
+						if (this._layout == ControlLayout.Landscape)
 						{
 							this._leftColorPicker.IsVisible = true;
 							this._leftColorPicker.Width = w;
@@ -461,7 +461,7 @@ namespace GalveVel.Kids.UI
                             this._leftColorPicker.FrameOrientation = ControlFlow.Vertical;
 							// The extra 16 units of inset apply only to the double-line strips and
 							// are added on top of BorderSpacing.
-							this._leftColorPicker.Move(GameUI.Location(ViewLocation.TopLeft,
+							this._leftColorPicker.Move(GameUI.Location(ViewLocation.LeftTop,
                                 this._borderSpacing + 16.0f, this._pickeOuterPan));
 							this._activableAreas.Add(this._leftColorPicker.Rectangle);
 
@@ -472,7 +472,7 @@ namespace GalveVel.Kids.UI
 							this._rightColorPicker.FrameSize = new SizeF(w, h);
 							this._rightColorPicker.FrameSpacing = 40.0f;
                             this._rightColorPicker.FrameOrientation = ControlFlow.Vertical;
-							this._rightColorPicker.Move(GameUI.Location(ViewLocation.TopRight,
+							this._rightColorPicker.Move(GameUI.Location(ViewLocation.RightTop,
                                 -(this._rightColorPicker.Width + this._borderSpacing + 16.0f), this._pickeOuterPan));
 							this._activableAreas.Add(this._rightColorPicker.Rectangle);
 
@@ -501,7 +501,7 @@ namespace GalveVel.Kids.UI
 								this._colorPicker.Controls.Clear();
 							}
 						}
-						else if (this._layout == ControlLayout.Vertical)
+						else if (this._layout == ControlLayout.Portrait)
 						{
 							this._leftColorPicker.IsVisible = true;
 							this._leftColorPicker.Width = GameUI.ReferenceWidth;
@@ -510,7 +510,7 @@ namespace GalveVel.Kids.UI
 							this._leftColorPicker.FrameSize = new SizeF(w, h);
 							this._leftColorPicker.FrameSpacing = 40.0f;
 							this._leftColorPicker.FrameOrientation = ControlFlow.Horizontal;
-							this._leftColorPicker.Move(GameUI.Location(ViewLocation.TopLeft,
+							this._leftColorPicker.Move(GameUI.Location(ViewLocation.LeftTop,
                                 this._pickeOuterPan, 16.0f));
 							this._activableAreas.Add(this._leftColorPicker.Rectangle);
 
@@ -521,7 +521,7 @@ namespace GalveVel.Kids.UI
 							this._rightColorPicker.FrameSize = new SizeF(w, h);
 							this._rightColorPicker.FrameSpacing = 40.0f;
 							this._rightColorPicker.FrameOrientation = ControlFlow.Horizontal;
-							this._rightColorPicker.Move(GameUI.Location(ViewLocation.BottomLeft,
+							this._rightColorPicker.Move(GameUI.Location(ViewLocation.LeftBottom,
                                 this._pickeOuterPan, -(this._rightColorPicker.Height + 16.0f)));
 							this._activableAreas.Add(this._rightColorPicker.Rectangle);
 

@@ -120,7 +120,7 @@ namespace GalveVel.Kids.UI
 					element.Center,
 					scale,
 					SpriteEffects.None,
-					LayerDepth.GetAdjacentZ(_bar.RenderDepth, AdjacentDepth.Behind)
+					LayerDepth.GetAdjacentZ(_bar.RenderDepth, AdjacentDepth.Back)
 					);
 
 			this.DrawChildControls(gameTime);

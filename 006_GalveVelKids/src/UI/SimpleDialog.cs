@@ -215,7 +215,7 @@ namespace GalveVel.Kids.UI
             this.AdjustSizeByImage(1f, float.MaxValue, float.MaxValue);
 
             // Recentres the dialog on the screen after its size has been taken from the image.
-            this.Center(GameUI.Location(ViewLocation.Center));
+            this.Center(GameUI.Location(ViewLocation.CenterMiddle, Vector2.Zero));
 
             if (this._textFrame != null)
             {
@@ -286,7 +286,7 @@ namespace GalveVel.Kids.UI
             this._textFrame = new TextFrame();
             this._textFrame.ID = "TextFrame";
             this._textFrame.IsMultiline = true;
-            this._textFrame.TextAlignment = TextAlign.Center;
+            this._textFrame.TextAlignment = TextAlign.Centered;
             this._textFrame.Font = "floraless";
             this._textFrame.FontColor = new Color(71, 204, 0);
             this._textFrame.IsVisible = false;

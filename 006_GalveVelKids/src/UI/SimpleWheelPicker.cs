@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+using GalveVel.Core;
 using GalveVel.Core.Input;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Render;
@@ -179,7 +180,7 @@ namespace GalveVel.Kids.UI
 			// Check if the dial can be dragged
 			bool touching =
 				_userInterface.IsInputEnabled
-                && GameContext.Current.Input.IsButtonDown(MouseButton.Left);
+                && GameContext.Current.Input.IsButtonDown(MouseButton.LeftButton);
 			if (touching)
 			{
 				// Calculate the drag angle
@@ -484,11 +485,11 @@ namespace GalveVel.Kids.UI
 
 		private void Controls_CollectionChanged(object sender, CollectionChangeEventArgs e)
 		{
-			if (e.Change == CollectionChange.Removing)
+			if (e.Change == CollectionChange.Removed)
 			{
 				_childrenParameters.Remove(e.Item);
 			}
-			else if (e.Change == CollectionChange.Inserting)
+			else if (e.Change == CollectionChange.Added)
 			{
 				// A re-inserted child gets a fresh entry taken from its current angle and
 				// position.

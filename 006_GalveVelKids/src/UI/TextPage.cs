@@ -71,7 +71,7 @@ namespace GalveVel.Kids.UI
 
             bool isTouching =
 				this._userInterface.IsInputEnabled 
-                && GameContext.Current.Input.IsButtonDown(MouseButton.Left);
+                && GameContext.Current.Input.IsButtonDown(MouseButton.LeftButton);
 		    
             bool isTouchingInside = 
                 isTouching

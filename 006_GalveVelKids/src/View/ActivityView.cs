@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using GalveVel.Core;
-using GalveVel.Core.Attributes;
 using GalveVel.Core.Input;
 using GalveVel.Core.Localization;
 using GalveVel.Core.UI;
@@ -155,7 +154,7 @@ namespace GalveVel.Kids.View
         {
             this.Components.Register<ParticleSystem>()
                 .Configure<ParticleSystem>()
-                    .Set(x => x.Mode = ParticleSystemMode.PreserveLifetime)
+                    .Set(x => x.Mode = ParticleSystemMode.ScreenCoordinates)
                     .Set(x => x.Speed = 1.0f)
                     .Set(x => x.Clear())
 
@@ -171,7 +170,7 @@ namespace GalveVel.Kids.View
                     .Set(x => x.FontScale = 1)
                     .Set(x => x.IsVisible = false)
 
-                .InPipeline(ViewPipelineType.Input)
+                .InPipeline(ViewPipelineType.HandleInput)
                     .Call<UserInterface>()
 
                 .InPipeline(ViewPipelineType.Update)
@@ -207,9 +206,9 @@ namespace GalveVel.Kids.View
             this._messageViewer.ID = "MessageViewer";
             // The viewer must be resized to zero before use, for reasons in the library.
             this._messageViewer.Resize(0, 0); // we need this (for weird reasons related to the library architecture)
-            this._messageViewer.AddStyle("info1", new MessageStyle(fontName: "floraless0", fontScale: 1.4f, fontStyle: FontStyle.Normal, fontColor: Color.Black, presenterStyle: PresentationStyle.FadeInOut, displayTime: 0.2f, fadeTime: 0.4f));
-            this._messageViewer.AddStyle("countdown", new MessageStyle(fontName: "floraless", fontScale: 2.2f, fontStyle: FontStyle.Normal, fontColor: Color.Red, presenterStyle: PresentationStyle.ScaleInOut, displayTime: 0.2f, fadeTime: 0.4f));
-            this._messageViewer.AddStyle("countdownPong", new MessageStyle(fontName: "floraless", fontScale: 1.6f, fontStyle: FontStyle.Normal, fontColor: Color.Cyan, presenterStyle: PresentationStyle.ScaleInOut, displayTime: 0.2f, fadeTime: 0.4f));
+            this._messageViewer.AddStyle("info1", new MessageStyle(font: "floraless0", fontScale: 1.4f, fontStyle: FontStyle.Default, fontColor: Color.Black, presentationStyle: PresentationStyle.FadingInOut, openingDuration: 0.2f, closingDuration: 0.4f));
+            this._messageViewer.AddStyle("countdown", new MessageStyle(font: "floraless", fontScale: 2.2f, fontStyle: FontStyle.Default, fontColor: Color.Red, presentationStyle: PresentationStyle.ZoomInOut, openingDuration: 0.2f, closingDuration: 0.4f));
+            this._messageViewer.AddStyle("countdownPong", new MessageStyle(font: "floraless", fontScale: 1.6f, fontStyle: FontStyle.Default, fontColor: Color.Cyan, presentationStyle: PresentationStyle.ZoomInOut, openingDuration: 0.2f, closingDuration: 0.4f));
             this.UI.Controls.Add(this._messageViewer);
 
             // The board and viewer already exist when derived layouts run.
@@ -272,7 +271,7 @@ namespace GalveVel.Kids.View
             InputController input = GameContext.Current.Input;
 
             // Goal checks run only while playing, so the delay is spent only in that state.
-            if (this.ViewState == ViewState.Playing)
+            if (this.ViewState == ViewState.Active)
             {
                 GoalStatus status = this.CheckGoalStatus();
                 if (status != GoalStatus.ContinuePlaying)
@@ -369,7 +368,7 @@ namespace GalveVel.Kids.View
                     debugFont,
                     text,
                     GameUI.ToAbsolute(
-                        GameUI.Location(ViewLocation.BottomLeft, -size.X, -size.Y)),
+                        GameUI.Location(ViewLocation.LeftBottom, -size.X, -size.Y)),
                     Color.White,
                     scale);
             }

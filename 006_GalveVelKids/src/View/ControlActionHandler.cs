@@ -394,7 +394,7 @@ namespace GalveVel.Kids.View
 
                     // NoEffect leaves the widget where it is; every other effect re-centres it on
                     // the new centre after any resize.
-                    if (action.Effect != ActionEffect.NoEffect)
+                    if (action.Effect != ActionEffect.Custom)
                     {
                         action.Widget.Move(newCenter - action.Widget.HalfSize.ToVector2());
                     }

@@ -256,7 +256,7 @@ namespace GalveVel.Kids.UI
 			}
 		}
 
-		public void SetImage(string spriteName, float angle = 0, ImageRatio imageRatio = ImageRatio.FourToThree)
+		public void SetImage(string spriteName, float angle = 0, ImageRatio imageRatio = ImageRatio.Iso4x3)
 		{
 			_canvas.SetImage(spriteName, angle, imageRatio);
 		}
