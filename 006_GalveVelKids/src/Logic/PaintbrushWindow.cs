@@ -146,7 +146,7 @@ namespace GalveVel.Kids.Logic
             _toolPaletteButton.ID = "toolButton";
             _toolPaletteButton.Image = "button_bag";
             _toolPaletteButton.AdjustSizeByImage(0.75f);
-            _toolPaletteButton.Center(GameUI.Location(ViewLocation.LeftTop, _toolPaletteButton.Width / 2 + 15, -_toolPaletteButton.Height / 2 - 15));
+            _toolPaletteButton.Center(GameUI.Location(ViewLocation.LeftBottom, _toolPaletteButton.Width / 2 + 15, -_toolPaletteButton.Height / 2 - 15));
             _toolPaletteButton.ClickSound = "sound_choice0";
             _toolPaletteButton.Click += ToolPaletteButton_Click;
             UI.Controls.Add(_toolPaletteButton);
@@ -156,7 +156,7 @@ namespace GalveVel.Kids.Logic
 
             _toolPalette.ID = "toolPalette";
             _toolPalette.Center(GameUI.Location(
-                ViewLocation.LeftTop,
+                ViewLocation.LeftBottom,
                 _toolPaletteButton.Width / 2 + 3,
                 -(_toolPaletteButton.Height * 1.75f) - 18));
             _toolPalette.ButtonClick += ToolPalette_ButtonClick;
@@ -182,7 +182,7 @@ namespace GalveVel.Kids.Logic
             _brushPalette1 = new PopupPanel();
             _brushPalette1.ID = "BrushPalette1";
             _brushPalette1.Center(GameUI.Location(
-                ViewLocation.LeftTop,
+                ViewLocation.LeftBottom,
                 _toolPaletteButton.Width * 1.75f + 30,
                 -(_toolPaletteButton.Height * 7.2f) - 6));
             _brushPalette1.ButtonClick += BrushPalette_ButtonClick;
@@ -202,7 +202,7 @@ namespace GalveVel.Kids.Logic
             _brushPalette2 = new PopupPanel();
             _brushPalette2.ID = "BrushPalette2";
             _brushPalette2.Center(GameUI.Location(
-                ViewLocation.LeftTop,
+                ViewLocation.LeftBottom,
                 _toolPaletteButton.Width * 1.75f + 30,
                 -(_toolPaletteButton.Height * 6.0f) - 6));
             _brushPalette2.ButtonClick += BrushPalette_ButtonClick;
@@ -305,7 +305,7 @@ namespace GalveVel.Kids.Logic
             _slider.ID = "Slider";
             _slider.Width = 200;
             _slider.Height = 45;
-            _slider.Move(GameUI.Location(ViewLocation.LeftTop, 150, -_slider.Height - 30));
+            _slider.Move(GameUI.Location(ViewLocation.LeftBottom, 150, -_slider.Height - 30));
             UI.Controls.Add(_slider);
 
             // With a pen the slider moves right to make room for the mode button, and it starts
@@ -317,12 +317,12 @@ namespace GalveVel.Kids.Logic
                 _belsarelModeButton.ID = "belsarelModeButton";
                 _belsarelModeButton.Image = "button_BelsaRelSizeMode";
                 _belsarelModeButton.AdjustSizeByImage(0.7f);
-                _belsarelModeButton.Center(GameUI.Location(ViewLocation.LeftTop, 220, -_toolPaletteButton.Height / 2 - 15));
+                _belsarelModeButton.Center(GameUI.Location(ViewLocation.LeftBottom, 220, -_toolPaletteButton.Height / 2 - 15));
                 _belsarelModeButton.ClickSound = "sound_choice0";
                 _belsarelModeButton.Click += BelsaRelModeButton_Click;
                 UI.Controls.Add(_belsarelModeButton);
 
-                _slider.Move(GameUI.Location(ViewLocation.LeftTop, 200 + _belsarelModeButton.Width + 15, -_slider.Height - 30));
+                _slider.Move(GameUI.Location(ViewLocation.LeftBottom, 200 + _belsarelModeButton.Width + 15, -_slider.Height - 30));
                 _slider.IsVisible = false;
             }
 
