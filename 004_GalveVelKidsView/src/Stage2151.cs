@@ -14,6 +14,7 @@ using GalveVel.Core.Helpers;
 using GalveVel.Core.IO;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
+using GalveVel.Kids.UI;
 
 namespace GalveVel.Kids.View
 {
