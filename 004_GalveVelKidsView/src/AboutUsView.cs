@@ -64,9 +64,9 @@ Everyday, our Team constantly pays attention to every little detail to make sure
 			this.Components
 				.Register<UserInterface>()
 				.Register<AudioSystem>()
-				.InPipeline(ViewPipelineType.FixedTimeStep)
+				.InPipeline(ViewPipelineType.HandleInput)
 					.Call<UserInterface>()
-				.InPipeline(ViewPipelineType.VariableTimeStep)
+				.InPipeline(ViewPipelineType.Update)
 					.Call<UserInterface>()
 					.Call<AudioSystem>()
 				.InPipeline(ViewPipelineType.Draw)

@@ -50,12 +50,12 @@ namespace GalveVel.Kids.View
 			Components
 				.Register<UserInterface>()
 				.Register<AudioSystem>()
-				.InPipeline(ViewPipelineType.UPDATE)
+				.InPipeline(ViewPipelineType.HandleInput)
 					.Call<UserInterface>()
-				.InPipeline(ViewPipelineType.DRAW)
+				.InPipeline(ViewPipelineType.Update)
 					.Call<UserInterface>()
 					.Call<AudioSystem>()
-				.InPipeline(ViewPipelineType.DRAW2)
+				.InPipeline(ViewPipelineType.Draw)
 					.Call<UserInterface>()
 					.Call<AudioSystem>();
 

@@ -37,7 +37,7 @@ namespace GalveVel.Kids.View
                 .Register<ParticleSystem>()
                 .Register<UserInterface>()
                 .Register<AudioSystem>()
-                .InPipeline(ViewPipelineType.Input)
+                .InPipeline(ViewPipelineType.HandleInput)
                     .Call<UserInterface>()
                 .InPipeline(ViewPipelineType.Update)
                     .Call<ParticleSystem>()
@@ -55,7 +55,7 @@ namespace GalveVel.Kids.View
         {
             // Single throws unless exactly one view of type PlayLandscape is registered. The hint
             // takes its orientation and picture from that view.
-            var v = (PlayView)Director.Views.Single(view => view.ViewType == ViewType.PlayLandscape);
+            var v = (PlayView)Director.Views.Single(view => view.ViewType == ViewType.Play);
 
             _isLandscape = v.IsLandscape;
             _hintImage = GameContext.Current.Resources.LoadTexture("HintContext", v.HintImage);

@@ -53,13 +53,13 @@ namespace GalveVel.Kids.View
                         .Set(x => x.Speed = 1.0f)
                 .Register<UserInterface>()
                 .Register<AudioSystem>()
-                .InPipeline(ViewPipelineType.Load)
+                .InPipeline(ViewPipelineType.HandleInput)
                     .Call<UserInterface>()
                 .InPipeline(ViewPipelineType.Update)
                     .Call<ParticleSystem>()
                     .Call<UserInterface>()
                     .Call<AudioSystem>()
-                .InPipeline(ViewPipelineType.HandleInput)
+                .InPipeline(ViewPipelineType.Draw)
                     .Call<ParticleSystem>()
                     .Call<UserInterface>()
                     .Call<AudioSystem>();
@@ -210,9 +210,9 @@ namespace GalveVel.Kids.View
                 {
                     BackgroundImage = "Parental/Backgrounds/parentsText",
                     BackgroundColor = Color.White,
-                    BackgroundFormat = BackgroundFormat.Tiled,
+                    BackgroundFormat = BackgroundFormat.Default,
                     Name = "AboutUs",
-                    ViewType = ViewType.Other,
+                    ViewType = ViewType.Generic,
                     Index = 1.11f,
                     IsTopMost = true,
                     IsSlowLoading = false
@@ -226,9 +226,9 @@ namespace GalveVel.Kids.View
                 {
                     BackgroundImage = "Parental/Backgrounds/parentsText",
                     BackgroundColor = Color.White,
-                    BackgroundFormat = BackgroundFormat.Tiled,
+                    BackgroundFormat = BackgroundFormat.Default,
                     Name = "PrivacyPolicy",
-                    ViewType = ViewType.Other,
+                    ViewType = ViewType.Generic,
                     Index = 1.11f,
                     IsTopMost = true,
                     IsSlowLoading = false
@@ -237,7 +237,7 @@ namespace GalveVel.Kids.View
 
         private void StoreButton_Click(object sender, EventArgs e)
         {
-            this.QueryAction(DirectorAction.DisplayStore);
+            this.QueryAction(DirectorAction.ShowReview);
         }
 
         private void StoreButton_Trembling(object sender, EventArgs e)

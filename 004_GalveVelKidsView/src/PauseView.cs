@@ -32,13 +32,13 @@ namespace GalveVel.Kids.View
                 .Register<ParticleSystem>()
                 .Register<UserInterface>()
                 .Register<AudioSystem>()
-                .InPipeline(ViewPipelineType.Load)
+                .InPipeline(ViewPipelineType.HandleInput)
                     .Call<UserInterface>()
                 .InPipeline(ViewPipelineType.Update)
                     .Call<ParticleSystem>()
                     .Call<UserInterface>()
                     .Call<AudioSystem>()
-                .InPipeline(ViewPipelineType.HandleInput)
+                .InPipeline(ViewPipelineType.Draw)
                     .Call<ParticleSystem>()
                     .Call<UserInterface>()
                     .Call<AudioSystem>();
@@ -105,7 +105,7 @@ namespace GalveVel.Kids.View
                 // and not the command name.
                 case "AudioOn": GameContext.Current.ToggleMusic(); break;
                 case "AudioOff": GameContext.Current.ToggleMusic(); break;
-                case "Menu": this.Exit(DirectorAction.ShowMenu, true); break;
+                case "Menu": this.Exit(DirectorAction.BackToHome, true); break;
                 case "Help": this.Exit(DirectorAction.ShowHelp); break;
                 default: break;
             }

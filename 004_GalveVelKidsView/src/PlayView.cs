@@ -353,13 +353,13 @@ namespace GalveVel.Kids.View
 					Set(x => x.FontColor = Color.White).
 					Set(x => x.FontScale = 1).
 					Set(x => x.IsVisible = false).
-				InPipeline(ViewPipelineType.Control).
+				InPipeline(ViewPipelineType.HandleInput).
 					Call<UserInterface>().
-				InPipeline(ViewPipelineType.Preview).
+				InPipeline(ViewPipelineType.Update).
 					Call<ParticleSystem>().
 					Call<UserInterface>().
 					Call<DebugConsole>().
-				InPipeline(ViewPipelineType.Update).
+				InPipeline(ViewPipelineType.Draw).
 					Call<ParticleSystem>().
 					Call<UserInterface>().
 					Call<AudioSystem>().
@@ -454,7 +454,7 @@ namespace GalveVel.Kids.View
 			_backButton.AdjustSizeByImage(0.6f);
 			_backButton.Click += (s, e) =>
 				// Ask director to show pause view
-				QueryAction(DirectorAction.PauseView);
+				QueryAction(DirectorAction.Pause);
 
 			UI.Controls.Add(_backButton);
 
@@ -464,7 +464,7 @@ namespace GalveVel.Kids.View
 			_restartButton.AdjustSizeByImage(0.6f);
 			_restartButton.Click += (s, e) =>
 				{
-					Exit(DirectorAction.PlayView);
+					Exit(DirectorAction.PlayLevel);
 				};
 			
 			UI.Controls.Add(_restartButton);
@@ -547,7 +547,7 @@ namespace GalveVel.Kids.View
 			// The pause view is requested only if it is not already loaded, so repeated suspends
 			// do not stack pause views.
 			if (!Director.IsViewLoaded("PauseView"))
-				QueryAction(DirectorAction.PauseView);
+				QueryAction(DirectorAction.Pause);
 
             base.Audio.PauseAllSounds();
             base.Audio.PauseMusic();
@@ -606,7 +606,7 @@ namespace GalveVel.Kids.View
             // Verify if android back button is pressed
 			if (input.IsMenuCancel(null, out playerIndex))
 			{
-				QueryAction(DirectorAction.PauseView);
+				QueryAction(DirectorAction.Pause);
 			}
 
 			// This code was introduced for simplify debugging
@@ -928,7 +928,7 @@ namespace GalveVel.Kids.View
 		{
 			if (_hasEndingAnimation)
 			{
-				QueryAction(DirectorAction.VideoView);
+				QueryAction(DirectorAction.ShowCinematic);
 				return;
 			}
 
@@ -936,7 +936,7 @@ namespace GalveVel.Kids.View
 			// A chapter with exactly two levels exits after success instead of moving to the next
 			// level.
 			if (GameContext.Current.Diary.CurrentChapter.Levels.Length == 2)
-				Exit(DirectorAction.Exit);
+				Exit(DirectorAction.BackToHome);
 			else
 				player.GoToNextLevel();
 		}

@@ -221,7 +221,7 @@ namespace GalveVel.Kids.View
 			switch (e.Command)
 			{
 				case "Menu":
-					this.Exit(DirectorAction.ShowScene, true, false);
+					this.Exit(DirectorAction.BackToHome, true, false);
 					break;
 				case "Trash":
 					// Trash clears the image at once. Bucket and brush input do nothing until

@@ -49,9 +49,9 @@ namespace GalveVel.Kids.View
                 .Set(x => x.Speed = 1)
                 .Register<UserInterface>()
                 .Register<AudioSystem>();
-            base.Components.InPipeline(ViewPipelineType.Controls)
+            base.Components.InPipeline(ViewPipelineType.HandleInput)
                 .Call<UserInterface>();
-            base.Components.InPipeline(ViewPipelineType.Compute)
+            base.Components.InPipeline(ViewPipelineType.Update)
                 .Call<ParticleSystem>()
                 .Call<UserInterface>()
                 .Call<AudioSystem>();
@@ -140,7 +140,7 @@ namespace GalveVel.Kids.View
             {
                 // Closing here removes the store screen after an unlock, unlike the plain exit
                 // used for cancel and close.
-                this.Exit(DirectorAction.Close, true, true);
+                this.Exit(DirectorAction.BackToHome, true, true);
             }
 
             base.Update(gameTime);

@@ -44,9 +44,9 @@ namespace GalveVel.Kids.View
             base.Components
                 .Register<UserInterface>()
                 .Register<AudioSystem>();
-            base.Components.InPipeline(ViewPipelineType.Controls)
+            base.Components.InPipeline(ViewPipelineType.HandleInput)
                 .Call<UserInterface>();
-            base.Components.InPipeline(ViewPipelineType.Compute)
+            base.Components.InPipeline(ViewPipelineType.Update)
                 .Call<UserInterface>()
                 .Call<AudioSystem>();
             base.Components.InPipeline(ViewPipelineType.Draw)

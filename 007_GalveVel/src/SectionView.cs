@@ -52,7 +52,7 @@ namespace GalveVel
 						.Set(x => { x.Speed = 1f; })
 					.Register<UserInterface>()
 					.Register<AudioSystem>()
-						.InPipeline(ViewPipelineType.Load)
+						.InPipeline(ViewPipelineType.HandleInput)
 							.Call<UserInterface>()
 						.InPipeline(ViewPipelineType.Update)
 							.Call<ParticleSystem>()
@@ -295,7 +295,7 @@ namespace GalveVel
 					player.CurrentLevel = level;
 					// Exit asks the director to move on to the level view once the player's
 					// current chapter and level are set.
-					this.Exit(DirectorAction.TransitToLevelView, true, true);
+					this.Exit(DirectorAction.PlayLevel, true, true);
 				}
 
 				/// <summary>
@@ -326,7 +326,7 @@ namespace GalveVel
 					var storeSetting = new ViewSettings()
 					{
 						Name = "StoreView",
-						ViewType = ViewType.Blocker,
+						ViewType = ViewType.Generic,
 						Index = 1.2f,
 						EnabledGestures = GestureType.Tap,
 						BackgroundColor = Color.Black * 0.75f,

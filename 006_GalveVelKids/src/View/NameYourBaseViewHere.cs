@@ -28,11 +28,11 @@ namespace GalveVel.Kids.View
 			this.Components
 				.Register<UserInterface>()
                 .Register<AudioSystem>()
+				.InPipeline(ViewPipelineType.HandleInput)
+				.Call<UserInterface>()
 				.InPipeline(ViewPipelineType.Update)
 				.Call<UserInterface>()
 				.InPipeline(ViewPipelineType.Draw)
-				.Call<UserInterface>()
-				.InPipeline(ViewPipelineType.PostDraw)
 				.Call<UserInterface>()
                 .Call<AudioSystem>();
 			

@@ -105,7 +105,7 @@ namespace GalveVel.Kids
             (
                 AsyncLoader.CreateLoader().AddLoadTask
                 (
-                    ThreadContext.LoadData, (resources) =>
+                    ThreadContext.Primary, (resources) =>
                     {
                         resources.LoadAtlas("@CommonContext", "Base/BaseAtlas");
                         resources.LoadAtlas("@CommonContext", "Effects/EffectsAtlas");
@@ -113,7 +113,7 @@ namespace GalveVel.Kids
                     }
                 ).AddLoadTask
                 (
-                    ThreadContext.LoadMultimedia, (resources) =>
+                    ThreadContext.Secondary, (resources) =>
                     {
                         resources.LoadBank("@CommonContext", "Sounds/Common/CommonBank");
 
@@ -164,7 +164,7 @@ namespace GalveVel.Kids
                             Index = 0,
                             BackgroundImage = "Book/Puzzle/Backgrounds/mainscreen",
                             BackgroundColor = Color.White,
-                            BackgroundFormat = BackgroundFormat.Stretched,
+                            BackgroundFormat = BackgroundFormat.FitToViewport,
                             IsTopMost = false
                         }
                     );
@@ -179,11 +179,11 @@ namespace GalveVel.Kids
                         new ViewSettings()
                         {
                             Name = "MainView",
-                            ViewType = ViewType.Overlay,
+                            ViewType = ViewType.Home,
                             Index = 1,
-                            TransitionIn = ViewTransition.Opacity,
+                            TransitionIn = ViewTransition.FadeIn,
                             TransitionInTime = TimeSpan.FromSeconds(0.3f),
-                            TransitionOut = ViewTransition.Opacity,
+                            TransitionOut = ViewTransition.FadeOut,
                             TransitionOutTime = TimeSpan.FromSeconds(0.3f),
                             EnabledGestures = GestureType.Tap,
                             IsTopMost = true
@@ -206,11 +206,11 @@ namespace GalveVel.Kids
                 new ViewSettings()
                 {
                     Name = "MainView",
-                    ViewType = ViewType.Overlay,
+                    ViewType = ViewType.Home,
                     Index = 1,
-                    TransitionIn = ViewTransition.Opacity,
+                    TransitionIn = ViewTransition.FadeIn,
                     TransitionInTime = TimeSpan.FromSeconds(0.3f),
-                    TransitionOut = ViewTransition.Opacity,
+                    TransitionOut = ViewTransition.FadeOut,
                     TransitionOutTime = TimeSpan.FromSeconds(0.3f),
                     EnabledGestures = GestureType.Tap,
                     IsTopMost = true
@@ -228,9 +228,9 @@ namespace GalveVel.Kids
 				{
 					Name = "SectionView",
 					Index = 1.1f,
-					TransitionIn = ViewTransition.Opacity,
+					TransitionIn = ViewTransition.FadeIn,
 					TransitionInTime = TimeSpan.FromSeconds(0.3f),
-					TransitionOut = ViewTransition.Opacity,
+					TransitionOut = ViewTransition.FadeOut,
 					TransitionOutTime = TimeSpan.FromSeconds(0.3f),
 					EnabledGestures = GestureType.Tap,
 					IsTopMost = true
@@ -303,11 +303,11 @@ namespace GalveVel.Kids
                 new ViewSettings()
                 {
                     Name = "PlayView",
-                    ViewType = ViewType.Game,
+                    ViewType = ViewType.Play,
                     Index = 2,
 					TransitionIn = ViewTransition.FadeIn,
 					TransitionInTime = TimeSpan.FromSeconds(0.0f),
-					TransitionOut = ViewTransition.FadeOutFast,
+					TransitionOut = ViewTransition.FadeOut,
 					TransitionOutTime = TimeSpan.FromSeconds(0.0f),
                     EnabledGestures = GestureType.None,
                     IsTopMost = false,
@@ -394,7 +394,7 @@ namespace GalveVel.Kids
                 new ViewSettings()
                 {
                     Name = "LoadingView",
-                    ViewType = ViewType.Loading,
+                    ViewType = ViewType.LoadingView,
                     Index = 98,
                     IsTopMost = true,
                     IsSlowLoading = true
@@ -412,9 +412,9 @@ namespace GalveVel.Kids
 				{
 					BackgroundImage = "Parental/Backgrounds/parentsCorner",
 					BackgroundColor = Color.White,
-					BackgroundFormat = BackgroundFormat.Center,
+					BackgroundFormat = BackgroundFormat.Default,
 					Name = "WebView",
-					ViewType = ViewType.Window,
+					ViewType = ViewType.Generic,
 					Index = 1.1f,
 					IsTopMost = true
 				}
@@ -437,7 +437,7 @@ namespace GalveVel.Kids
 				new ViewSettings()
 				{
 					Name = "CarouselView",
-					ViewType = ViewType.Window,
+					ViewType = ViewType.Generic,
 					Index = 1.2f,
 					IsTopMost = true,
 					IsSlowLoading = true
@@ -492,7 +492,7 @@ namespace GalveVel.Kids
             if (!canStillPlay)
             {
                 e.Cancel = true;
-                _gameDirector.ActiveView.Exit(DirectorAction.ShowWindow, true, true);
+                _gameDirector.ActiveView.Exit(DirectorAction.ShowReview, true, true);
             }
         }
 
@@ -509,7 +509,7 @@ namespace GalveVel.Kids
                 // Cancel is always true here, because the branch is entered only when the
                 // condition holds.
                 e.Cancel = canStillPlayCondition;
-                _gameDirector.ActiveView.Exit(DirectorAction.ShowWindow, true, true);
+                _gameDirector.ActiveView.Exit(DirectorAction.ShowReview, true, true);
             }
         }
     }

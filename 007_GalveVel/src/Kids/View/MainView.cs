@@ -51,13 +51,13 @@ namespace GalveVel.Kids.View
 						})
 				.Register<UserInterface>()
 				.Register<AudioSystem>()
-			.InPipeline(ViewPipelineType.Input)
+			.InPipeline(ViewPipelineType.HandleInput)
 				.Call<UserInterface>()
-			.InPipeline(ViewPipelineType.Logic)
+			.InPipeline(ViewPipelineType.Update)
 				.Call<ParticleSystem>()
 				.Call<UserInterface>()
 				.Call<AudioSystem>()
-			.InPipeline(ViewPipelineType.Paint)
+			.InPipeline(ViewPipelineType.Draw)
 				.Call<ParticleSystem>()
 				.Call<UserInterface>()
 				.Call<AudioSystem>();
@@ -242,7 +242,7 @@ namespace GalveVel.Kids.View
 			ViewLoader.LoadView(this.Director, new StoreView(this.Director), new ViewSettings
 			{
 				Name = "StoreView",
-				ViewType = ViewType.Single,
+				ViewType = ViewType.Generic,
  				Index = 1.3f,
 				EnabledGestures = GestureType.Tap,
 				BackgroundColor = Color.Black * 0.75f,
@@ -262,7 +262,7 @@ namespace GalveVel.Kids.View
 		
 		private void PlayButton_Click(object sender, EventArgs e)
 		{
-			this.QueryAction(DirectorAction.OpenPuzzleSelectionView);
+			this.QueryAction(DirectorAction.ChangeChapter);
 		}
 
 		private void CanvasPanel_Render(object sender, CanvasRenderEventArgs e)
@@ -278,14 +278,14 @@ namespace GalveVel.Kids.View
 			{
 				if(verified)
 				{
-					this.QueryAction(DirectorAction.OpenAboutView);
+					this.QueryAction(DirectorAction.ShowAbout);
 				}
 			});	
 		}
 
 		private void StoreButton_Click(object sender, EventArgs e)
 		{			
-			this.QueryAction(DirectorAction.OpenStoreDialog);
+			this.QueryAction(DirectorAction.ShowReview);
 		}
 
 		private void StoreButton_Trembling(object sender, EventArgs e)

@@ -345,9 +345,9 @@ namespace GalveVel.Kids.Logic
 
 					PlayView.Audio.StopAllSoundsAndMusic();
 
-					// Leaving the active view with Quit is how the play view reloads for the new
+					// Leaving the active view with PlayLevel is how the play view reloads for the new
 					// _currentLevel.
-					ActiveView.Exit(DirectorAction.Quit, true, true);
+					ActiveView.Exit(DirectorAction.PlayLevel, true, true);
 				}
 				else
 				{
@@ -359,7 +359,7 @@ namespace GalveVel.Kids.Logic
 
 						PlayView.Audio.StopAllSoundsAndMusic();
 
-						ActiveView.Exit(DirectorAction.Quit, true, true);
+						ActiveView.Exit(DirectorAction.PlayLevel, true, true);
 					}
 				}
 				// The theme follows the tag of the chapter that is current after the move.
@@ -389,7 +389,7 @@ namespace GalveVel.Kids.Logic
 
 					PlayView.Audio.StopAllSoundsAndMusic();
 
-					ActiveView.Exit(DirectorAction.Quit, true, true);
+					ActiveView.Exit(DirectorAction.PlayLevel, true, true);
 				}
 				else
 				{
@@ -401,7 +401,7 @@ namespace GalveVel.Kids.Logic
 
 						PlayView.Audio.StopAllSoundsAndMusic();
 
-						ActiveView.Exit(DirectorAction.Quit, true, true);
+						ActiveView.Exit(DirectorAction.PlayLevel, true, true);
 					}
 				}
 				if(ThemeSection != _currentChapter.Tag)
@@ -413,7 +413,7 @@ namespace GalveVel.Kids.Logic
 
 		public void BackToHome()
 		{
-			ActiveView.Exit(DirectorAction.PreviousView, true, false);
+			ActiveView.Exit(DirectorAction.BackToHome, true, false);
 		}
 
 		/// <summary>
