@@ -6,21 +6,7 @@ using Org.Json;
 using Java.Util;
 using Android.Content;
 using Java.Lang;
-using Android.Net;
-using Java.Net;
 using Java.IO;
-using Android.App;
-using Android.Util;
-using Android.Graphics;
-using Android.Database;
-using Android.Views;
-using Android.Database.Sqlite;
-using Java.Util.Concurrent.Atomic;
-using Android.Content.PM;
-using Android.Content.Res;
-using Java.Text;
-using Java.Lang.Annotation;
-using Android.Graphics.Drawables;
 
 namespace Android.Amazon.InAppBilling
 {

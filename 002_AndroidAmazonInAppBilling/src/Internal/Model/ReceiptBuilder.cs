@@ -1,8 +1,6 @@
 using System;
-using Android.App;
 using Android.OS;
 using Android.Runtime;
-using Android.Widget;
 
 namespace Android.Amazon.InAppBilling.Internal.Model
 {
