@@ -10,11 +10,13 @@ namespace Java.Lang
 	public class Object : IJavaObject, IDisposable
 	{
 		IntPtr handle;
+		/// <summary>Made from managed code: its Java side is made when Java first needs it.</summary>
+		bool ownJavaSide;
 
-		/// <summary>Creates the Java side for a managed subclass, as the generated Java class would.</summary>
+		/// <summary>An object of a managed subclass; it is its own Java side, as the generated Java class would be.</summary>
 		public Object ()
 		{
-			SetHandle (JNIEnv.StartCreateInstance (GetType (), "()V"), JniHandleOwnership.TransferLocalRef);
+			ownJavaSide = true;
 		}
 
 		public Object (IntPtr handle, JniHandleOwnership transfer)
@@ -23,7 +25,13 @@ namespace Java.Lang
 		}
 
 		public IntPtr Handle {
-			get { return handle; }
+			get {
+				lock (this) {
+					if (handle == IntPtr.Zero && ownJavaSide)
+						SetHandle (JNIEnv.StartCreateInstance (GetType (), "()V"), JniHandleOwnership.TransferLocalRef);
+					return handle;
+				}
+			}
 		}
 
 		/// <summary>The Java class that the binding calls through.</summary>
@@ -49,6 +57,7 @@ namespace Java.Lang
 
 		protected virtual void Dispose (bool disposing)
 		{
+			ownJavaSide = false;
 			if (handle == IntPtr.Zero)
 				return;
 			JniRuntime.Unbind (handle, this);

@@ -4,8 +4,9 @@
 // an object created from managed code is). Method and field ids name a class, a member and its
 // JNI signature. A call on a stand-in object runs the member with the Java name on its managed
 // class; a call on a managed object runs the binding's own native callback, found through the
-// [Register] connector as Android does. References are not counted: the few Java objects made
-// stay in the table for the run.
+// [Register] connector as Android does. References are not counted: a Java object stays in the
+// table for the run once it has a handle (few do: a managed object gets one only when it is
+// passed to Java); managed wrappers are held weakly, as Android holds them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -52,7 +53,7 @@ namespace Android.Runtime
 		static readonly object gate = new object ();
 		static readonly Dictionary<IntPtr, object> objects = new Dictionary<IntPtr, object> ();
 		static readonly Dictionary<object, IntPtr> handles = new Dictionary<object, IntPtr> (ReferenceEqualityComparer.Instance);
-		static readonly Dictionary<IntPtr, IJavaObject> peers = new Dictionary<IntPtr, IJavaObject> ();
+		static readonly Dictionary<IntPtr, WeakReference<IJavaObject>> peers = new Dictionary<IntPtr, WeakReference<IJavaObject>> ();
 		static readonly Dictionary<string, JavaClass> classes = new Dictionary<string, JavaClass> ();
 		static readonly Dictionary<string, IntPtr> memberIds = new Dictionary<string, IntPtr> ();
 		static readonly List<JavaMember> members = new List<JavaMember> ();
@@ -106,15 +107,16 @@ namespace Android.Runtime
 					objects [handle] = peer;
 					handles [peer] = handle;
 				}
-				peers [handle] = peer;
+				peers [handle] = new WeakReference<IJavaObject> (peer);
 			}
 		}
 
 		public static void Unbind (IntPtr handle, IJavaObject peer)
 		{
 			lock (gate) {
-				IJavaObject bound;
-				if (peers.TryGetValue (handle, out bound) && ReferenceEquals (bound, peer))
+				WeakReference<IJavaObject> bound;
+				IJavaObject target;
+				if (peers.TryGetValue (handle, out bound) && (!bound.TryGetTarget (out target) || ReferenceEquals (target, peer)))
 					peers.Remove (handle);
 			}
 		}
@@ -125,8 +127,9 @@ namespace Android.Runtime
 			if (handle == IntPtr.Zero)
 				return null;
 			lock (gate) {
+				WeakReference<IJavaObject> bound;
 				IJavaObject peer;
-				if (peers.TryGetValue (handle, out peer) && type.IsInstanceOfType (peer))
+				if (peers.TryGetValue (handle, out bound) && bound.TryGetTarget (out peer) && type.IsInstanceOfType (peer))
 					return peer;
 			}
 			object javaObject = FromHandle (handle);
