@@ -78,12 +78,6 @@ namespace Android.Runtime
 			Reference = IntPtr.Zero;
 			Primitive = value;
 		}
-
-		public JValue (long value)
-		{
-			Reference = IntPtr.Zero;
-			Primitive = value;
-		}
 	}
 
 	/// <summary>Updates the resource ids of referenced Android libraries; here none has any.</summary>
