@@ -133,7 +133,7 @@ namespace GalveVel.Core.Logic
 		/// </summary>
 		public void LoadEpisode(string episodeFile)
 		{
-			var episode = GameContext.Current.Resources.LoadResource<EpisodeDescriptor>("@CommonContext", episodeFile);
+			var episode = GameContext.Current.Resources.LoadResource<Episode>("@CommonContext", episodeFile);
 
 			_episodeName = episode.Name;
 			_chapters = new List<Chapter>(episode.Chapters);

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalveVel.Core.Data;
-using GalveVel.Core.Sound;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
 
