@@ -7,6 +7,8 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 
+using Microsoft.Xna.Framework;
+
 using GalveVel.Core.Localization;
 
 namespace GalveVel.Core.Social

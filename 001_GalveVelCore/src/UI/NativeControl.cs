@@ -15,6 +15,8 @@ using System.Drawing;
 
 namespace GalveVel.Core.UI
 {
+    using View = Android.Views.View;
+
     /// <summary>
     /// Game control backed by an Android view supplied by GetContentView, which throws unless a
     /// derived class overrides it. The view's parent, position, size and enabled state follow this

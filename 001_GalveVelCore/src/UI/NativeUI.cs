@@ -11,6 +11,8 @@ using GalveVel.Core.Render;
 
 namespace GalveVel.Core.UI
 {
+    using View = Android.Views.View;
+
     /// <summary>
     /// Holds the activity and the root view, both captured once, and converts between game units
     /// and native pixels.
