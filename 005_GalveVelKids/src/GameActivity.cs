@@ -41,7 +41,7 @@ namespace GalveVel.Kids
 			var g = new Game1();
 			// The game's view is registered under the Android View type. It must be set as content
 			// before Run starts drawing.
-			SetContentView((View)g.Services.GetService(typeof(View)));
+			SetContentView((Android.Views.View)g.Services.GetService(typeof(Android.Views.View)));
 			g.Run();
 		}
 	}

@@ -25,8 +25,8 @@ namespace GalveVel.Host
 
         private static bool IsMainLauncher(Type type)
         {
-            return type.GetCustomAttributes(false).Any(a =>
-                a.GetType().Name == "ActivityAttribute" && Equals(a.GetType().GetProperty("MainLauncher")?.GetValue(a), true));
+            var activity = type.GetCustomAttribute<Android.App.ActivityAttribute>(false);
+            return activity != null && activity.MainLauncher;
         }
     }
 }

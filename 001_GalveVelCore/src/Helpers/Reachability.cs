@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Net;
 using Android.Net.Wifi;
-using Java.Net;
 
 namespace GalveVel.Core.Helpers
 {

@@ -79,7 +79,7 @@ namespace Android.App
     /// The app's UI thread: work posted from other threads waits in a queue until the thread that
     /// pumps it (the game loop, see AndroidGameActivity) runs it. Without a pump, work runs at once.
     /// </summary>
-    public static class UiThread
+    internal static class UiThread
     {
         private static int _threadId = -1;
         private static bool _pumped;
@@ -91,7 +91,7 @@ namespace Android.App
         }
 
         /// <summary>Called by the loop that runs on the UI thread; from then on, other threads' work waits for it.</summary>
-        public static void RunPending()
+        internal static void RunPending()
         {
             _pumped = true;
             Action action;

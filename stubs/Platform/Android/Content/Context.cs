@@ -16,7 +16,7 @@ namespace Android.Content
         Append = 32768,
     }
 
-    public abstract class Context
+    public abstract partial class Context
     {
         public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";

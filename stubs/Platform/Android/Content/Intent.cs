@@ -12,7 +12,7 @@ namespace Android.Content
         ClearTop = 67108864,
     }
 
-    public class Intent
+    public partial class Intent
     {
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionSend = "android.intent.action.SEND";
