@@ -1,6 +1,7 @@
 using Android.Content;
 using Android.Net;
 using Android.Net.Wifi;
+using Java.Net;
 
 namespace GalveVel.Core.Helpers
 {

@@ -1,8 +1,8 @@
 // Stands in for Android binding namespaces that the game's files import but whose types none of
-// them call (Android.Media, .Net.Wifi, .Locations, .Preferences, .Database, .Provider, .Text.Method,
-// .Graphics.Drawables(.Shapes), .Content.Res is in AssetManager.cs): declaring them keeps those
-// `using` lines valid.
-namespace Android.Media { internal static class NamespaceMarker { } }
+// them call (Android.Net.Wifi, .Locations, .Preferences, .Database(.Sqlite), .Provider,
+// .Text.Method, .Graphics.Drawables(.Shapes)): one internal marker type in each keeps those `using`
+// lines valid.
+
 namespace Android.Net.Wifi { internal static class NamespaceMarker { } }
 namespace Android.Locations { internal static class NamespaceMarker { } }
 namespace Android.Preferences { internal static class NamespaceMarker { } }

@@ -316,3 +316,15 @@ namespace Android.Views
         }
     }
 }
+
+namespace Android.Views
+{
+    /// <summary>A view whose surface a media player or renderer draws into.</summary>
+    public class SurfaceView : View
+    {
+        public SurfaceView(Android.Content.Context context)
+            : base(context)
+        {
+        }
+    }
+}
