@@ -58,13 +58,6 @@ namespace Microsoft.Devices.Sensors
             }
         }
 
-        public bool IsDataValid { get; private set; }
-
-        public AccelerometerReading CurrentValue
-        {
-            get { return new AccelerometerReading(CurrentAcceleration, DateTimeOffset.Now); }
-        }
-
         /// <summary>Starts delivering readings; the current one is delivered at once.</summary>
         public void Start()
         {
@@ -73,7 +66,6 @@ namespace Microsoft.Devices.Sensors
                 if (!_started.Contains(this))
                     _started.Add(this);
             }
-            IsDataValid = true;
             RaiseCurrentValueChanged(CurrentAcceleration);
         }
 

@@ -15,15 +15,6 @@ namespace Android.Net
             _text = text;
         }
 
-        public string Scheme
-        {
-            get
-            {
-                int colon = _text.IndexOf(':');
-                return colon > 0 ? _text.Substring(0, colon) : null;
-            }
-        }
-
         public static Uri Parse(string uriString)
         {
             if (uriString == null)
@@ -63,11 +54,6 @@ namespace Android.Net
     {
         internal NetworkInfo()
         {
-        }
-
-        public bool IsConnected
-        {
-            get { return true; }
         }
 
         public bool IsConnectedOrConnecting

@@ -72,16 +72,6 @@ namespace Android.Views
             }
         }
 
-        public int Width
-        {
-            get { return MeasuredWidth; }
-        }
-
-        public int Height
-        {
-            get { return MeasuredHeight; }
-        }
-
         public int MeasuredWidth { get; private set; }
 
         public int MeasuredHeight { get; private set; }
@@ -126,12 +116,6 @@ namespace Android.Views
                 return false;
             _focused = this;
             return true;
-        }
-
-        public void ClearFocus()
-        {
-            if (_focused == this)
-                _focused = null;
         }
 
         public void RefreshDrawableState()

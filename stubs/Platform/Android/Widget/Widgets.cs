@@ -261,20 +261,12 @@ namespace Android.Widget
         }
     }
 
-    public enum Orientation
-    {
-        Horizontal = 0,
-        Vertical = 1,
-    }
-
     public class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context)
             : base(context)
         {
         }
-
-        public Orientation Orientation { get; set; }
 
         public new class LayoutParams : ViewGroup.MarginLayoutParams
         {
