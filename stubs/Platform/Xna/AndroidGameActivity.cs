@@ -35,10 +35,6 @@ namespace Microsoft.Xna.Framework
             base.SetContentView(view);
         }
 
-        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
-        {
-        }
-
         private View AttachGame(Game game)
         {
             var view = game.Services.GetService(typeof(View)) as View;
