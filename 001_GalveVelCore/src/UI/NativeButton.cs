@@ -66,8 +66,10 @@ namespace GalveVel.Core.UI
 			set
 			{
 				base.Image = value;
-				// The base setter loads _ximage; the native button shows the same texture.
-				_button.SetImageBitmap(NativeUI.GetNativeImageFromXTexture2D(_ximage) as Bitmap);
+				// The base setter loads _ximage; the native button shows the same texture. Only
+				// textures loaded as images carry pixel data; without it the button shows none.
+				if (_ximage == null || _ximage.ImageData != null)
+					_button.SetImageBitmap(NativeUI.GetNativeImageFromXTexture2D(_ximage) as Bitmap);
 			}
 		}
 

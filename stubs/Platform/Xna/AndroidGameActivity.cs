@@ -2,6 +2,7 @@
 // Game.Activity that points at it. The game runs in a DesktopGL window; the activity lays the game's
 // view (an Android View registered as the game's View service) in its content root, so native
 // controls become its siblings, and it pumps work posted to the UI thread once per game update.
+// As Android's window would, it shows those native views over the game (NativeViewLayer.cs).
 using System;
 using System.Reflection;
 
@@ -44,6 +45,7 @@ namespace Microsoft.Xna.Framework
                 game.Services.AddService(typeof(View), view);
             }
             game.Components.Add(new UiThreadPump(game));
+            game.Components.Add(new NativeViewLayer(game, ContentRoot, view));
             return view;
         }
 

@@ -41,6 +41,11 @@ namespace Android.App
                 _content.AddView(view);
         }
 
+        internal FrameLayout ContentRoot
+        {
+            get { return _content; }
+        }
+
         public View FindViewById(int id)
         {
             return _content.FindViewById(id);
