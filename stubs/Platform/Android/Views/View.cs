@@ -1,4 +1,4 @@
-// Stands in for Android.Views.View and ViewGroup: the native view tree that the game lays its
+// Stands in for Android.Views.View, ViewGroup and SurfaceView: the native view tree that the game lays its
 // native controls in (position, size, visibility, parent, focus, key presses). Nothing is drawn:
 // the game's own view is the MonoGame window.
 using System;
