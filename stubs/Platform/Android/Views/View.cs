@@ -1,6 +1,6 @@
-// Stands in for Android.Views.View, ViewGroup and SurfaceView: the native view tree that the game lays its
-// native controls in (position, size, visibility, parent, focus, key presses). Nothing is drawn:
-// the game's own view is the MonoGame window.
+// Stands in for Android.Views.View, ViewGroup and SurfaceView: the native view tree that the game
+// lays its native controls in (position, size, visibility, parent, focus, key presses). The game's
+// own view is the MonoGame window; Xna/NativeViewLayer.cs shows the other views over it.
 using System;
 using System.Collections.Generic;
 

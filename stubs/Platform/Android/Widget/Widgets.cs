@@ -1,6 +1,7 @@
 // Stands in for Android.Widget: the native widgets and layouts that the game places over its view
 // (text views and edit boxes, image buttons, progress and seek bars, date picker, frame, linear
-// and relative layouts). They keep their state and raise their events; nothing is drawn.
+// and relative layouts). They keep their state and raise their events; Xna/NativeViewLayer.cs draws
+// their backgrounds and images (not their text).
 using System;
 using System.Collections.Generic;
 
