@@ -18,7 +18,9 @@ namespace GalveVel.Core
 		Unknown = 0,
 		Windows = 1,
 		iOS = 2,
-		Android = 3
+		Android = 3,
+		Amazon = 4,
+		SamsungAndroid = 5
 	}
 
 	public enum ThreadContext

@@ -7,10 +7,8 @@ using GalveVel.Core.Helpers;
 using GalveVel.Core.Render;
 using GalveVel.Core.UI;
 
-using FarseerPhysics.Common.PhysicsLogic;
 using FarseerPhysics.Dynamics;
 using FarseerPhysics.Dynamics.Contacts;
-using FarseerPhysics.Dynamics.Joints;
 using FarseerPhysics.Factories;
 
 namespace GalveVel.Core.Render 

@@ -55,6 +55,31 @@ namespace GalveVel.Kids.Services
 			Game.Activity.StartActivity(intent);
 		}
 
+		/// <summary>
+		/// This store sells no in-app products: the callback answers at once with no products and
+		/// an error, as the other providers do when the store cannot give product data.
+		/// </summary>
+		public override void RequestProducts(string[] productIDs, Action<Core.Store.StoreProduct[], string> callback)
+		{
+			callback(null, "Unable to get products from the store.");
+		}
+
+		/// <summary>
+		/// Nothing bought here can be restored: no products and an error.
+		/// </summary>
+		public override void RestoreProducts(Core.Store.StoreProduct[] products, Action<Core.Store.StoreProduct[], string> callback)
+		{
+			callback(null, "Unable to restore products.");
+		}
+
+		/// <summary>
+		/// A purchase never completes: the product comes back with an error.
+		/// </summary>
+		public override void BuyProduct(Core.Store.StoreProduct product, Action<Core.Store.StoreProduct, string> callback)
+		{
+			callback(product, "Unable to buy product. Transaction failed.");
+		}
+
 		#endregion
 	}
 
@@ -95,6 +120,31 @@ namespace GalveVel.Kids.Services
 			var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(string.Format("samsungapps://ProductDetail/{0}", applicationID)));
 			intent.SetFlags(ActivityFlags.NewTask);
 			Game.Activity.StartActivity(intent);
+		}
+
+		/// <summary>
+		/// No in-app billing is joined for this store: the callback answers at once with no
+		/// products and an error, as the other providers do when the store cannot give product data.
+		/// </summary>
+		public override void RequestProducts(string[] productIDs, Action<Core.Store.StoreProduct[], string> callback)
+		{
+			callback(null, "Unable to get products from the store.");
+		}
+
+		/// <summary>
+		/// Nothing can be restored: no products and an error.
+		/// </summary>
+		public override void RestoreProducts(Core.Store.StoreProduct[] products, Action<Core.Store.StoreProduct[], string> callback)
+		{
+			callback(null, "Unable to restore products.");
+		}
+
+		/// <summary>
+		/// A purchase never completes: the product comes back with an error.
+		/// </summary>
+		public override void BuyProduct(Core.Store.StoreProduct product, Action<Core.Store.StoreProduct, string> callback)
+		{
+			callback(product, "Unable to buy product. Transaction failed.");
 		}
 
 		#endregion
