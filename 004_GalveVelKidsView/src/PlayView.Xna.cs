@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Input;
 using GalveVel.Kids.Localization;
 using GalveVel.Kids.UI;
 
-using FSM = Farseer.Xna.Framework;
 
 namespace GalveVel.Kids.View
 {

@@ -6,8 +6,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input.Touch;
-using Farseer.Xna.Framework;
-using Farseer.Xna.Framework.Dynamics;
 
 namespace GalveVel.Kids.View
 {
