@@ -1,7 +1,7 @@
 // Plain stand-in for the Google Play in-app billing binding (Android.Play.InAppBilling): the
-// billing service. It answers UNPAID: products are listed (by their ids, with no price), the user
-// owns nothing and a purchase never completes. Only a test's own call to SetOwnedForTests makes a
-// product owned.
+// billing service. It answers UNPAID: products are listed as one-time products (by their ids,
+// with no price), the user owns nothing and a purchase never completes. Only a test's own call
+// to SetOwnedForTests makes a product owned.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -80,9 +80,12 @@ namespace Android.Play.InAppBilling
             {
                 response.Success = true;
                 response.ResponseCode = ResultOk;
-                response.Details = details.Skus
-                    .Select(sku => new SkuDetail { Sku = sku, Title = sku, Description = string.Empty, Price = string.Empty })
-                    .ToList();
+                // Every product is offered as a one-time ("inapp") product; no subscriptions.
+                response.Details = details.ItemType != "inapp"
+                    ? new List<SkuDetail>()
+                    : details.Skus
+                        .Select(sku => new SkuDetail { Sku = sku, Title = sku, Description = string.Empty, Price = string.Empty })
+                        .ToList();
                 return Task.FromResult(response);
             }
 
