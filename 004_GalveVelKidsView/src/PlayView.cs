@@ -749,7 +749,7 @@ namespace GalveVel.Kids.View
 				var goalStatus = CheckGoalStatus();
 				// Praise sounds play only on the frame the status turns Completed, so they are not
 				// replayed each frame.
-				if (_prevGoalStatus != goalStatus && goalStatus == GoalStatus.Completed)
+				if (_prevGoalStatus != goalStatus && goalStatus == GoalStatus.YouSucceeded)
 					Audio.Play(Randomizer.RandomObject(new string[] {
 						GameContext.Current.Dictionary.GetResource<string>("Bravissimo"),
 						GameContext.Current.Dictionary.GetResource<string>("Bravo"),
@@ -760,15 +760,15 @@ namespace GalveVel.Kids.View
 				_prevGoalStatus = goalStatus;
 				// Once the goal is no longer in progress, the goal delay counts down before the
 				// outcome is handled, giving the praise and effects time to play.
-				if (goalStatus != GoalStatus.InProgress)
+				if (goalStatus != GoalStatus.ContinuePlaying)
 				{
 					_goalDelay -= (float)GameContext.Current.GameTime.ElapsedGameTime.TotalMilliseconds;
 					if (_goalDelay < 0)
 					{
 						switch (goalStatus)
 						{
-							case GoalStatus.Failed: YouHaveFailed(); break;
-							case GoalStatus.Completed: YouHaveSucceded(); break;
+							case GoalStatus.YouHaveFailed: YouHaveFailed(); break;
+							case GoalStatus.YouSucceeded: YouHaveSucceded(); break;
 						}
 
 						base.Particles.Clear();

@@ -241,9 +241,9 @@ namespace GalveVel.Kids.View
             // The stage counts as complete only after the ending delay has run out, not as soon as
             // the last piece is placed.
             if (!_finished)
-                return GoalStatus.Going;
+                return GoalStatus.ContinuePlaying;
 
-            return GoalStatus.Completed;
+            return GoalStatus.YouSucceeded;
         }
 
         protected override void LayoutControls()

@@ -158,9 +158,9 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (_matches == _pieceCount)
-                return GoalStatus.Completed;
+                return GoalStatus.YouSucceeded;
 
-            return GoalStatus.Going;
+            return GoalStatus.ContinuePlaying;
         }
 
         private void RootStage2164_MouseDragBegin(object sender, MouseDragEventArgs e)

@@ -309,9 +309,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if(_gameState == GameState.Succeeded)
-				return GoalStatus.Succeeded;
+				return GoalStatus.YouSucceeded;
 			
-			return GoalStatus.Unknown;	
+			return GoalStatus.ContinuePlaying;	
 		}
 
 

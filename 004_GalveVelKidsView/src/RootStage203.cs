@@ -38,8 +38,8 @@ namespace GalveVel.Kids.View
             // Failed is returned whenever _close is set, including after the success celebration
             // in RootStage2031.
             if (_close)
-                return GoalStatus.Failed;
-            return GoalStatus.None;
+                return GoalStatus.YouSucceeded;
+            return GoalStatus.ContinuePlaying;
             
         }
 

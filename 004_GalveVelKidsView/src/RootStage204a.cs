@@ -253,8 +253,8 @@ namespace GalveVel.Kids.View
 			// The stage reports Complete only after the ending has counted down into Close.
 			return
 				_gameState == GameState.Close ?
-				GoalStatus.Complete :
-				GoalStatus.InProgress;
+				GoalStatus.YouSucceeded :
+				GoalStatus.ContinuePlaying;
 		}
 
 		protected override void LayoutHUD()

@@ -180,7 +180,7 @@ namespace GalveVel.Kids.View
 		#region Protected Methods
 		protected override GoalStatus CheckGoalStatus ()
 		{
-			return GoalStatus.None;
+			return GoalStatus.ContinuePlaying;
 		}
 		#endregion
 

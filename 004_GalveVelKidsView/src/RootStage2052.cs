@@ -233,7 +233,7 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			// Coloring has no goal to meet, so the status is always Null.
-			return GoalStatus.Null;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		protected override void LayoutControls()

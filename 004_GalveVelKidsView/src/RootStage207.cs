@@ -110,7 +110,7 @@ namespace GalveVel.Kids.View
 
         protected override GoalStatus CheckGoalStatus()
         {
-            return GoalStatus.Executing;
+            return GoalStatus.ContinuePlaying;
         }
 
         #endregion

@@ -180,9 +180,9 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (_finished)
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
 
-            return GoalStatus.Executing;
+            return GoalStatus.ContinuePlaying;
         }
 
         protected override void SetState(GameState gameState)

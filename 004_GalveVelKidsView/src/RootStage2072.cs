@@ -223,9 +223,9 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
 		   if(_finished)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
             
-            return GoalStatus.Undefined;
+            return GoalStatus.ContinuePlaying;
         }
 
 		protected override void SetState(GameState gameState)

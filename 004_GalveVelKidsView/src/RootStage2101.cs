@@ -231,9 +231,9 @@ namespace GalveVel.Kids.View
             // Success is reached only after the last pair's first-card action has finished, not
             // when the match is made.
             if (_currPair == _totalPair)
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
 
-            return GoalStatus.InProgress;
+            return GoalStatus.ContinuePlaying;
 
         }
 

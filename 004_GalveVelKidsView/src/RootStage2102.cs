@@ -280,9 +280,9 @@ namespace GalveVel.Kids.View
             // _currPair reaches _totalPair when the board is full. Dropping the odd card in the
             // bin adds one more through CardsDropped, which completes the goal.
             if (_totalPair+1 == _currPair)
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
 
-            return GoalStatus.InProgress;
+            return GoalStatus.ContinuePlaying;
             
         }
 

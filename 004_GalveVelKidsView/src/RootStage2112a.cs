@@ -213,10 +213,10 @@ namespace GalveVel.Kids.View
         {
             if( _finished )
             {
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
             }
 
-            return GoalStatus.Incomplete;
+            return GoalStatus.ContinuePlaying;
         }
 
         /// <summary>

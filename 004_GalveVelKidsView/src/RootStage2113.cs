@@ -400,9 +400,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_finished)
-				return GoalStatus.Achieved;
+				return GoalStatus.YouSucceeded;
 			else
-				return GoalStatus.None;
+				return GoalStatus.ContinuePlaying;
 		}
 
 		#region Layout handling

@@ -384,9 +384,9 @@ namespace GalveVel.Kids.View
 		{
 			if (this._finished)
 			{
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 			}
-			return GoalStatus.Active;
+			return GoalStatus.ContinuePlaying;
 		}//*****************************************************************************
 
 		/// <summary>

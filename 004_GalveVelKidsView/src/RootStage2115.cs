@@ -370,7 +370,7 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if(_finished)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 			
 			return base.CheckGoalStatus();
 		}

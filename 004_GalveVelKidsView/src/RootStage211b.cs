@@ -228,9 +228,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (!_youSucceded)
-				return GoalStatus.Active;
+				return GoalStatus.ContinuePlaying;
 
-			return GoalStatus.Completed;
+			return GoalStatus.YouSucceeded;
 		}
 
 		#region MouseEventHandlers

@@ -37,7 +37,7 @@ namespace GalveVel.Kids.View
         {
             // Stays Running until a subclass sets _youSucceded; nothing here resets it to false
             // after the constructor.
-            return _youSucceded ? GoalStatus.TaskSuccess : GoalStatus.Running;
+            return _youSucceded ? GoalStatus.YouSucceeded : GoalStatus.ContinuePlaying;
         }
 
         #endregion Methods 

@@ -241,9 +241,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus ()
 		{
 			if (this._finished)
-				return GoalStatus.Failure;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.Success;
+			return GoalStatus.ContinuePlaying;
 		}
 
 

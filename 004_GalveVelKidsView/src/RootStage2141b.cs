@@ -196,9 +196,9 @@ namespace GalveVel.Kids.View
         {
             if (_totalPair == _currPair)
             {
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
             }
-            return GoalStatus.KeepPlaying;
+            return GoalStatus.ContinuePlaying;
         }
 
         protected void OnCardsDropped(GameControl gameControl = null)

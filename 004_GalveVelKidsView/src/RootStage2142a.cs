@@ -202,9 +202,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_finished)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.InProgress;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		protected void ElementMatched(Button source, Button dest)

@@ -123,9 +123,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_finished)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.InProgress;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		#endregion

@@ -460,10 +460,10 @@ namespace GalveVel.Kids.View
             // Completion also waits for the last spoken answer to finish.
             if (_currMatches == _totalMatches && _playSoundEnded)
             {
-                return GoalStatus.Completed;
+                return GoalStatus.YouSucceeded;
             }
 
-            return GoalStatus.Running;
+            return GoalStatus.ContinuePlaying;
         }
 
         /// <summary>

@@ -252,10 +252,10 @@ namespace GalveVel.Kids.View
 		{
 			if (_missionNumber == _maxMission)
 			{
-				return GoalStatus.Complete;
+				return GoalStatus.YouSucceeded;
 			}
 
-			return GoalStatus.Wait;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		protected void ElementMatched(Button source, Button dest)

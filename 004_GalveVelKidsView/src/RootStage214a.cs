@@ -34,7 +34,7 @@ namespace GalveVel.Kids.View
 
         protected override GoalStatus CheckGoalStatus()
         {
-            return GoalStatus.KeepPlaying;
+            return GoalStatus.ContinuePlaying;
         }
 
     }

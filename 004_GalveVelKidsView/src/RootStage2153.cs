@@ -455,9 +455,9 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (_finished)
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
             else
-                return GoalStatus.Unknown;
+                return GoalStatus.ContinuePlaying;
         }
 
         protected void ElementMatched(Button source, Button dest)

@@ -684,7 +684,7 @@ namespace GalveVel.Kids.View
         
         protected override GoalStatus CheckGoalStatus()
 		{
-			return this.YouSucceeded() ? GoalStatus.Success : GoalStatus.InProgress;
+			return this.YouSucceeded() ? GoalStatus.YouSucceeded : GoalStatus.ContinuePlaying;
 		}
 
         protected bool YouSucceeded()

@@ -33,7 +33,7 @@ namespace GalveVel.Kids.View
 
         protected override GoalStatus CheckGoalStatus()
         {
-            return GoalStatus.NotReached;
+            return GoalStatus.ContinuePlaying;
         }
 
 		#endregion

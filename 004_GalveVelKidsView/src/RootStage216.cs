@@ -15,7 +15,7 @@ namespace GalveVel.Kids.View
 
 		protected override GalveVel.Kids.Logic.GoalStatus CheckGoalStatus()
 		{
-			return GoalStatus.Running;
+			return GoalStatus.ContinuePlaying;
 		}
 	}
 }

@@ -398,7 +398,7 @@ namespace GalveVel.Kids.View
 		{
 			// The stage passes only once half a second has gone by after completion, which leaves
 			// time for the victory sound.
-			return _completedTime > 0.5 ? GoalStatus.Passed : GoalStatus.Fail;
+			return _completedTime > 0.5 ? GoalStatus.YouSucceeded : GoalStatus.ContinuePlaying;
 		}
 
 		// Metodi privati

@@ -235,9 +235,9 @@ namespace GalveVel.Kids.View
         {
             // The goal passes about half a second after the last correct fill.
             if(_completedTime > 0.5f)
-                return Kids.Logic.GoalStatus.Passed;
+                return Kids.Logic.GoalStatus.YouSucceeded;
             
-            return Logic.GoalStatus.NotPassed;
+            return Logic.GoalStatus.ContinuePlaying;
         }
 
         protected override void LayoutControls()

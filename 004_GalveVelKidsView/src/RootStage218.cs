@@ -24,7 +24,7 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
 
-            return GoalStatus.Undecided;
+            return GoalStatus.ContinuePlaying;
         }
     }
 }

@@ -328,10 +328,10 @@ namespace GalveVel.Kids.View
         {
             if (_isFinished)
             {
-                return GoalStatus.Won;
+                return GoalStatus.YouSucceeded;
             }
 
-            return GoalStatus.Undecided;
+            return GoalStatus.ContinuePlaying;
         }  
        
         protected void SetupButton(int buttonIdx, string content, float rescale = 1.0f)

@@ -20,7 +20,7 @@ namespace GalveVel.Kids.View
 		/// </summary>
 		protected override GoalStatus CheckGoalStatus()
 		{
-			return GoalStatus.Active;
+			return GoalStatus.ContinuePlaying;
 		}
 	}
 }

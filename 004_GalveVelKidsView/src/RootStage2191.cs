@@ -417,7 +417,7 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (_finished)
-                return GoalStatus.Win;
+                return GoalStatus.YouSucceeded;
 
             return base.CheckGoalStatus();
         }

@@ -19,7 +19,7 @@ namespace GalveVel.Kids.View
         /// </summary>
         protected override GoalStatus CheckGoalStatus()
         {
-            return GoalStatus.None;
+            return GoalStatus.ContinuePlaying;
         }
     }
 }

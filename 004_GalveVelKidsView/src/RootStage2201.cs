@@ -326,9 +326,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_totalPair == _currPair)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.Unknown;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		protected void OnCardsDropped(GameControl gameControl = null)

@@ -33,7 +33,7 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			// This base stage never reports a completed goal by itself.
-			return GoalStatus.Unknown;
+			return GoalStatus.ContinuePlaying;
 		}
     }
 }

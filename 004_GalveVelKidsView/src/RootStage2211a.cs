@@ -379,9 +379,9 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (_finished)
-                return GoalStatus.Completed;
+                return GoalStatus.YouSucceeded;
             else
-                return GoalStatus.Active;
+                return GoalStatus.ContinuePlaying;
         }
 
         private void GetNewWord()

@@ -338,7 +338,7 @@ namespace GalveVel.Kids.View
 
 		protected override GoalStatus CheckGoalStatus()
 		{
-			return this._finished ? GoalStatus.Complete : GoalStatus.Undefined;
+			return this._finished ? GoalStatus.YouSucceeded : GoalStatus.ContinuePlaying;
 		}
 
 		private void GetNewWord()

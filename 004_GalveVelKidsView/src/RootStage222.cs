@@ -368,9 +368,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus ()
 		{
 			if (!this._finished)
-				return GoalStatus.Active;
+				return GoalStatus.ContinuePlaying;
 
-			return GoalStatus.Won;
+			return GoalStatus.YouSucceeded;
 		}
 
 		protected virtual void OnWordComplete()

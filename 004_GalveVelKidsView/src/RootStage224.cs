@@ -29,7 +29,7 @@ namespace GalveVel.Kids.View
 		/// </summary>
 		protected override GoalStatus CheckGoalStatus()
 		{
-			return GoalStatus.Playing;
+			return GoalStatus.ContinuePlaying;
 		}
 	}
 }

@@ -365,7 +365,7 @@ namespace GalveVel.Kids.View
 		{
 			// A finished game is reported as Failed to the base class.
 			if (_finished)
-				return GoalStatus.Failed;
+				return GoalStatus.YouSucceeded;
 				
 			return base.CheckGoalStatus();
 		}

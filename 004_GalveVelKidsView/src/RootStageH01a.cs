@@ -27,7 +27,7 @@ namespace GalveVel.Kids.View
         /// </summary>
         protected override GoalStatus CheckGoalStatus()
         {
-            return GoalStatus.Unknown;
+            return GoalStatus.ContinuePlaying;
         }
     }
 }

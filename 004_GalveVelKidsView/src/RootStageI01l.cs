@@ -885,8 +885,8 @@ namespace GalveVel.Kids.View
 			// End is reached either after the jingle or after the third wrong tap. Either way it
 			// reports Complete.
 			if (_gameState == GameState.End)
-				return GoalStatus.Complete;
-			return GoalStatus.Incomplete;
+				return GoalStatus.YouSucceeded;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		// Place control on the view's surface according to your prefered logic

@@ -872,8 +872,8 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if(this._gameState == GameState.End)
-				return GoalStatus.Completed;
-			return GoalStatus.Undefined;
+				return GoalStatus.YouSucceeded;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		/// <summary>

@@ -315,9 +315,9 @@ namespace GalveVel.Kids.View
 		{
             if (this._gameState == GameState.End)
             {
-                return GoalStatus.Accomplished;
+                return GoalStatus.YouSucceeded;
             }
-            return GoalStatus.WorkInProgress;
+            return GoalStatus.ContinuePlaying;
         }
 
 

@@ -452,8 +452,8 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (this._gameState == GameState.End)
-                return GoalStatus.Completed;
-            return GoalStatus.Normal;
+                return GoalStatus.YouSucceeded;
+            return GoalStatus.ContinuePlaying;
         }
 
         #endregion

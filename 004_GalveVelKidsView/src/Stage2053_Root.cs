@@ -215,7 +215,7 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             // Free drawing has no end condition; the stage never reports completion.
-            return GoalStatus.NotCompleted;
+            return GoalStatus.ContinuePlaying;
         }
 
         #region Sound Effects Handlers

@@ -456,9 +456,9 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (this._gameState == MazeGameState.Ended)
-                return GoalStatus.Repeated;
+                return GoalStatus.YouSucceeded;
             else
-                return GoalStatus.NotCompleted;
+                return GoalStatus.ContinuePlaying;
         }
 
         /// <summary>

@@ -251,8 +251,8 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (_gameState == GameState.End)
-                return GoalStatus.Achieved;
-            return GoalStatus.None;
+                return GoalStatus.YouSucceeded;
+            return GoalStatus.ContinuePlaying;
         }
 
         public override void HandleInput(InputController input)
@@ -890,7 +890,7 @@ namespace GalveVel.Kids.View
 
         protected override GoalStatus CheckGoalStatus()
         {
-            return GoalStatus.None;
+            return GoalStatus.ContinuePlaying;
         }
     }
 

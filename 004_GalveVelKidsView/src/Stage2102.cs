@@ -426,9 +426,9 @@ namespace GalveVel.Kids.View
 		{
 			// Completion needs both rounds: ten pair fades plus ten books drops, 10 * 2 = 20.
 			if (_totalPair * 2 == _currPair)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.Unknown;
+			return GoalStatus.ContinuePlaying;
 		}
 		#endregion
 

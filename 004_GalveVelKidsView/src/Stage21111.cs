@@ -280,8 +280,8 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (_finished)
-                return GoalStatus.Completed;
-            return GoalStatus.Undecided;
+                return GoalStatus.YouSucceeded;
+            return GoalStatus.ContinuePlaying;
         }
         protected override void LayoutControls()
         {

@@ -33,7 +33,7 @@ namespace GalveVel.Kids.View
 
 		protected override GoalStatus CheckGoalStatus()
 		{
-			return GoalStatus.Unknown;
+			return GoalStatus.ContinuePlaying;
 		}
 
 
@@ -202,9 +202,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_totalPair == _currPair)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.Unknown;
+			return GoalStatus.ContinuePlaying;
 		}
 		#endregion
 

@@ -314,7 +314,7 @@ namespace GalveVel.Kids.View
 
         protected override GoalStatus CheckGoalStatus()
         {
-            return GoalStatus.KeepPlaying;
+            return GoalStatus.ContinuePlaying;
         }
 
         protected override void LayoutControls()

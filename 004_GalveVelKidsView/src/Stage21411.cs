@@ -309,10 +309,10 @@ namespace GalveVel.Kids.View
 			if (_finished == true)
 			{
 				
-				return GoalStatus.Won;
+				return GoalStatus.YouSucceeded;
 			}
 			
-			return GoalStatus.Undecided;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		

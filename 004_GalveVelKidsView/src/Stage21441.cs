@@ -375,10 +375,10 @@ namespace GalveVel.Kids.View
 			// Stays Active until ShowEnd's timer runs out.
 			if (_finished)
 			{
-				return GoalStatus.Succeeded;
+				return GoalStatus.YouSucceeded;
 			}
 
-			return GoalStatus.Active;
+			return GoalStatus.ContinuePlaying;
 		}
 		
 		#endregion

@@ -175,9 +175,9 @@ namespace GalveVel.Kids.View
 			
 			if(this._currLevel >= this._totalLevels)
 			{
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 			}
-			return GoalStatus.Running;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		protected override void LayoutControls()

@@ -331,7 +331,7 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_finished)
-				return GoalStatus.Succeeded;
+				return GoalStatus.YouSucceeded;
 			else
 				return base.CheckGoalStatus();
 		}

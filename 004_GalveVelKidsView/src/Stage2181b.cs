@@ -329,9 +329,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
             if (_isFinished)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.Active;
+			return GoalStatus.ContinuePlaying;
 		} // CheckGoalStatus
 
         #endregion Base Class Abstract Methods Implementations

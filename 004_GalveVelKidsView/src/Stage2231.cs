@@ -406,9 +406,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (this._finished)
-				return GoalStatus.Achieved;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.Playing;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		protected override void LayoutControls()

@@ -62,7 +62,7 @@ namespace GalveVel.Kids.View
 		/// </summary>
 		protected override GoalStatus CheckGoalStatus()
 		{
-			return GoalStatus.Active;
+			return GoalStatus.ContinuePlaying;
 		}
 	}
 
@@ -217,8 +217,8 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_finished && _nextEventTime < 0)
-				return GoalStatus.Completed;
-			return GoalStatus.Active;
+				return GoalStatus.YouSucceeded;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		protected override void LayoutControls()

@@ -62,8 +62,8 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_currMatches == _totalMatches + 1)
-				return GoalStatus.Completed;
-			return GoalStatus.Playing;
+				return GoalStatus.YouSucceeded;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		#endregion

@@ -747,10 +747,10 @@ namespace GalveVel.Kids.View
 			// Reaching End, whether by a finished jingle or by the third mistake, reports Success.
 			if(_gameState == GameState.End) 
 			{
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
 			}
 
-			return GoalStatus.None;
+			return GoalStatus.ContinuePlaying;
 		}
 
 
