@@ -185,9 +185,9 @@ namespace GalveVel.Kids.View
                 // Aggiunge l'azione di animazione della scala della casella
                 Actions.AddAction(new ActionDescriptor()
                 {
-                    Criteria = ActionCriteria.IsHidden,
+                    Criteria = ActionCriteria.Duration,
                     Duration = 0.5f,
-                    Effect = ActionEffect.Pulse,
+                    Effect = ActionEffect.Popping,
                     Widget = _placingFrame,
                     BringToFront = false
                 });

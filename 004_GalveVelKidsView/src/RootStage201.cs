@@ -246,8 +246,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor
 						{
 							Widget = widget,
-							Criteria = ActionCriteria.Linear,
-							Effect = ActionEffect.Move,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.ExponentialVelocity,
 							Destination = destination,
 							Delay = 0,
 							BringToFront = false
@@ -264,8 +264,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor
 						{
 							Widget = _elements[i],
-							Criteria = ActionCriteria.ElasticEaseIn,
-							Effect = ActionEffect.FadeIn | ActionEffect.ScaleIn,
+							Criteria = ActionCriteria.Duration,
+							Effect = ActionEffect.FadeIn | ActionEffect.Enlarging,
 							Duration = 300 / 1000.0f,
 							Delay = 1.5f + tOffset,
 							WhenBegin = PopUpItem,

@@ -106,8 +106,8 @@ namespace GalveVel.Kids.View
 
                         this.Actions.AddAction(new ActionDescriptor
                         {
-                            Effect = ActionEffect.None,
-                            Criteria = ActionCriteria.WaitForCompletion,
+                            Effect = ActionEffect.Custom,
+                            Criteria = ActionCriteria.Duration,
 
                             Duration = 1, Delay = 1.5f + 0.55f * (j + 1),
                             BringToFront = false,
@@ -144,8 +144,8 @@ namespace GalveVel.Kids.View
 
                         this.Actions.AddAction(new ActionDescriptor
                         {
-                            Effect = ActionEffect.None,
-                            Criteria = ActionCriteria.WaitForCompletion,
+                            Effect = ActionEffect.Custom,
+                            Criteria = ActionCriteria.Duration,
 
                             Duration = 1, Delay = 1.5f + 0.55f * (j + 1),
                             BringToFront = false,
@@ -220,8 +220,8 @@ namespace GalveVel.Kids.View
 
                             this.Actions.AddAction(new ActionDescriptor
                             {
-                                Effect = ActionEffect.None,
-                                Criteria = ActionCriteria.WaitForCompletion,
+                                Effect = ActionEffect.Custom,
+                                Criteria = ActionCriteria.Duration,
 
                                 Duration = 1,
                                 Delay = 1.5f + 0.55f * (j + 1),

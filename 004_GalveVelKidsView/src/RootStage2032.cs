@@ -142,8 +142,8 @@ namespace GalveVel.Kids.View
 						Actions.AddAction(new ActionDescriptor()
 						{
 							Widget = item,
-							Criteria = ActionCriteria.Fading,
-							Effect = ActionEffect.ScaleIn,
+							Criteria = ActionCriteria.Duration,
+							Effect = ActionEffect.FadeIn,
 							Duration = 0.3f,
 							Delay = delay,
 							WhenBegin = PopUpItem,

@@ -120,8 +120,8 @@ namespace GalveVel.Kids.View
                             this.Actions.AddAction(new ActionDescriptor()
                             {
                                 Widget = ele,
-                                Criteria = ActionCriteria.EaseIn,
-                                Effect = ActionEffect.ChangeTrasparency,
+                                Criteria = ActionCriteria.Duration,
+                                Effect = ActionEffect.FadeIn,
                                 Duration = .3f,
                                 Delay = time,
                                 WhenBegin = (me) =>

@@ -121,8 +121,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                         {
                             Widget = control,
-                            Criteria = ActionCriteria.Time,
-                            Effect = ActionEffect.Opacity, Duration = 0.3f, Delay = delay, WhenBegin = PopUpItem,
+                            Criteria = ActionCriteria.Duration,
+                            Effect = ActionEffect.FadeIn, Duration = 0.3f, Delay = delay, WhenBegin = PopUpItem,
                             BringToFront = false
                         });
                         delay += 0.2f;

@@ -289,8 +289,8 @@ namespace GalveVel.Kids.View
                 Actions.AddAction(new ActionDescriptor
                 {
                     Widget = _puzzleMatrix[0, 0],
-                    Criteria = ActionCriteria.Immediate,
-                    Effect = ActionEffect.Pop,
+                    Criteria = ActionCriteria.Duration,
+                    Effect = ActionEffect.Popping,
                     Duration = 0.25f,
                     Delay = 0,
                     WhenCompleted = Finished,
@@ -327,8 +327,8 @@ namespace GalveVel.Kids.View
             Actions.AddAction(new ActionDescriptor
             {
                 Widget = _puzzleMatrix[_aniY, _aniX],
-                Criteria = ActionCriteria.Immediate,
-                Effect = ActionEffect.Pop,
+                Criteria = ActionCriteria.Duration,
+                Effect = ActionEffect.Popping,
                 Duration = 0.25f,
                 Delay = 0,
                 BringToFront = false,
@@ -368,8 +368,8 @@ namespace GalveVel.Kids.View
                             Actions.AddAction(new ActionDescriptor
                             {
                                 Widget = _puzzleMatrix[i, j],
-                                Criteria = ActionCriteria.Immediate,
-                                Effect = ActionEffect.FlipY,
+                                Criteria = ActionCriteria.Duration,
+                                Effect = ActionEffect.Flip,
                                 Duration = 0.25f,
                                 Delay = 0,
                                 BringToFront = false,

@@ -200,8 +200,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction(new ActionDescriptor
                                       {
                                           Widget = _cardsPair[0],
-                                          Criteria = ActionCriteria.None,
-                                          Effect = ActionEffect.MoveTo | ActionEffect.Shrink | ActionEffect.RenderFade,
+                                          Criteria = ActionCriteria.Translation,
+                                          Effect = ActionEffect.ExponentialVelocity | ActionEffect.Diminish | ActionEffect.Vanish,
                                           Destination = _dockPosition,
                                           Delay = .3f,
                                           WhenCompleted = CardsDropped
@@ -210,8 +210,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction(new ActionDescriptor
                                       {
                                           Widget = _cardsPair[1],
-                                          Criteria = ActionCriteria.None,
-                                          Effect = ActionEffect.MoveTo | ActionEffect.Shrink | ActionEffect.RenderFade,
+                                          Criteria = ActionCriteria.Translation,
+                                          Effect = ActionEffect.ExponentialVelocity | ActionEffect.Diminish | ActionEffect.Vanish,
                                           Destination = _dockPosition,
                                           Delay = .3f
                                       });
@@ -267,8 +267,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                         {
                                 Widget= button,
-                                Criteria = ActionCriteria.Timed, 
-                                Effect = ActionEffect.RenderFade,
+                                Criteria = ActionCriteria.Duration, 
+                                Effect = ActionEffect.Vanish,
                                 Duration = .25f,
                                 Delay = 0,
                                 BringToFront = false,
@@ -302,8 +302,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction(new ActionDescriptor
                                   {
                                       Widget = me,
-                                      Criteria = ActionCriteria.Timed,
-                                      Effect = ActionEffect.RenderHighlight,
+                                      Criteria = ActionCriteria.Duration,
+                                      Effect = ActionEffect.FadeIn,
                                       Duration = .25f,
                                       Delay = 0,
                                       BringToFront = false,

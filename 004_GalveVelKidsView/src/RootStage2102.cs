@@ -211,8 +211,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                                           {
                                               Widget = _cardsPair[0],
-                                              Criteria = ActionCriteria.None,
-                                              Effect = ActionEffect.MoveTo | ActionEffect.Rotate,
+                                              Criteria = ActionCriteria.Translation,
+                                              Effect = ActionEffect.ExponentialVelocity | ActionEffect.SpinIn,
                                               Destination = _dockPosition[_currPair],
                                               Delay = .3f,
                                               BringToFront = true,
@@ -225,8 +225,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                                           {
                                               Widget = _cardsPair[0],
-                                              Criteria = ActionCriteria.None,
-                                              Effect = ActionEffect.MoveTo | ActionEffect.Rotate,
+                                              Criteria = ActionCriteria.Translation,
+                                              Effect = ActionEffect.ExponentialVelocity | ActionEffect.SpinIn,
                                               Destination = _dockPosition[_currPair],
                                               Delay = .3f,
                                               BringToFront = true
@@ -236,8 +236,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction(new ActionDescriptor
                                       {
                                           Widget = _cardsPair[1],
-                                          Criteria = ActionCriteria.None,
-                                          Effect = ActionEffect.MoveTo | ActionEffect.Rotate | ActionEffect.RotateAndScale,
+                                          Criteria = ActionCriteria.Translation,
+                                          Effect = ActionEffect.ExponentialVelocity | ActionEffect.SpinIn | ActionEffect.Diminish,
                                           Destination = _dockPosition[_currPair],
                                           Delay = .3f,
                                           BringToFront = true,
@@ -301,8 +301,8 @@ namespace GalveVel.Kids.View
                 Actions.AddAction(new ActionDescriptor
                                   {
                                       Widget = _recycleBin,
-                                      Criteria = ActionCriteria.Timed,
-                                      Effect = ActionEffect.Wiggle,
+                                      Criteria = ActionCriteria.Duration,
+                                      Effect = ActionEffect.TripleLinearPopping,
                                       Duration = 2.5f
                                   });
                 foreach (Button button in _findTheWrong)
@@ -314,8 +314,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                                           {
                                               Widget = button,
-                                              Criteria = ActionCriteria.Timed,
-                                              Effect = ActionEffect.Wiggle,
+                                              Criteria = ActionCriteria.Duration,
+                                              Effect = ActionEffect.TripleLinearPopping,
                                               Duration = 1.5f,
                                               Delay = 0,
                                               BringToFront = false
@@ -337,8 +337,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                         {
                             Widget = bt,
-                            Criteria = ActionCriteria.Timed,
-                            Effect = ActionEffect.RenderFade,
+                            Criteria = ActionCriteria.Duration,
+                            Effect = ActionEffect.Vanish,
                             Duration = .25f,
                             Delay = 0,
                             BringToFront = false,
@@ -365,8 +365,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction(new ActionDescriptor
                                       {
                                           Widget = button,
-                                          Criteria = ActionCriteria.Timed,
-                                          Effect = ActionEffect.RenderHighlight,
+                                          Criteria = ActionCriteria.Duration,
+                                          Effect = ActionEffect.FadeIn,
                                           Duration = .25f,
                                           Delay = 0,
                                           BringToFront = false,
@@ -446,8 +446,8 @@ namespace GalveVel.Kids.View
                                       {
                                           Widget = e.Control,
                                           BringToFront = true,
-                                          Criteria = ActionCriteria.Timed,
-                                          Effect = ActionEffect.RenderFade|ActionEffect.Shrink,
+                                          Criteria = ActionCriteria.Duration,
+                                          Effect = ActionEffect.Vanish|ActionEffect.Diminish,
                                           Delay = 0,
                                           Duration = 1.0f,
                                           WhenCompleted = CardsDropped,

@@ -263,8 +263,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction( new ActionDescriptor()
                     {
                         Widget = _elements[i],
-                        Criteria = ActionCriteria.Position,
-                        Effect = ActionEffect.Move,
+                        Criteria = ActionCriteria.Translation,
+                        Effect = ActionEffect.ExponentialVelocity,
                         Destination = this.GetRelativeFromAnchor( p.X, p.Y ),
                         Delay = 0.0f,
                         MovementSpeed = 0.12f,

@@ -283,8 +283,8 @@ namespace GalveVel.Kids.View
             Actions.AddAction( new ActionDescriptor()
             {
                 Widget = _avatar,
-                Criteria = ActionCriteria.Time,
-                Effect = ActionEffect.Rotate | ActionEffect.FadeOut,
+                Criteria = ActionCriteria.Duration,
+                Effect = ActionEffect.SpinIn | ActionEffect.Vanish,
                 Duration = 2.0f,
                 Delay = 0.0f,
                 WhenCompleted = new ControlActionCallback( Respawn )
@@ -315,8 +315,8 @@ namespace GalveVel.Kids.View
             Actions.AddAction( new ActionDescriptor()
             {
                 Widget = _avatar,
-                Criteria = ActionCriteria.Time,
-                Effect = ActionEffect.FadeIn | ActionEffect.Unzoom,
+                Criteria = ActionCriteria.Duration,
+                Effect = ActionEffect.FadeIn | ActionEffect.Enlarging,
                 Duration = 0.5f,
                 Delay = 0.0f
             } );
@@ -345,8 +345,8 @@ namespace GalveVel.Kids.View
                 Actions.AddAction( new ActionDescriptor()
                 {
                     Widget = _avatar,
-                    Criteria = ActionCriteria.Position,
-                    Effect = ActionEffect.Move,
+                    Criteria = ActionCriteria.Translation,
+                    Effect = ActionEffect.ExponentialVelocity,
                     Destination = new Vector2( _actionQueue[0].Destination.X, _actionQueue[0].Destination.Y ),
                     Delay = 0.0f,
                     MovementSpeed = 0.15f,

@@ -581,8 +581,8 @@ namespace GalveVel.Kids.View
 				Actions.AddAction(new ActionDescriptor
 				{
 					Widget = btn,
-					Criteria = ActionCriteria.FadeIn,
-					Effect = ActionEffect.ScaleXY01,
+					Criteria = ActionCriteria.Duration,
+					Effect = ActionEffect.Enlarging,
 					Duration = 0.5f,
 					BringToFront = false,
 					Delay = 0
@@ -663,8 +663,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor
 					{
 						Widget = _currentShow[1, i],
-						Criteria = ActionCriteria.FadeIn,
-						Effect = ActionEffect.Shake | ActionEffect.RotateCW15,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.TripleLinearPopping | ActionEffect.SpinIn,
 						Duration = 0.5f,
 						BringToFront = false,
 						Delay = 0

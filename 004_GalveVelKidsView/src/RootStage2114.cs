@@ -561,8 +561,8 @@ namespace GalveVel.Kids.View
 			Actions.AddAction(
 				new ActionDescriptor
 				{
-					Criteria = ActionCriteria.RelativeTarget,
-					Effect = ActionEffect.ScaleIn | ActionEffect.Bounce,
+					Criteria = ActionCriteria.Duration,
+					Effect = ActionEffect.Enlarging | ActionEffect.Popping,
 					Duration = 0.7f,
 					Widget = this._currentShow[row, column],
 					BringToFront = false
@@ -772,8 +772,8 @@ namespace GalveVel.Kids.View
                                     new ActionDescriptor
                                     {
                                         Widget = this._currentShow[currentRow, currentColumn],
-                                        Criteria = ActionCriteria.RelativeTarget,
-                                        Effect = ActionEffect.Fade | ActionEffect.Scale,
+                                        Criteria = ActionCriteria.Duration,
+                                        Effect = ActionEffect.Vanish | ActionEffect.Scale,
                                         Duration = 0.5f,
                                         Delay = 0.0f,
                                         BringToFront = false
@@ -783,8 +783,8 @@ namespace GalveVel.Kids.View
                                     new ActionDescriptor
                                     {
                                         Widget = this._currentShow[currentRow, currentColumn],
-                                        Criteria = ActionCriteria.AbsoluteTarget,
-                                        Effect = ActionEffect.Move,
+                                        Criteria = ActionCriteria.Translation,
+                                        Effect = ActionEffect.ExponentialVelocity,
                                         Destination = this._catcherContainer.Rectangle.Center,
                                         Delay = 0.0f, 
 										BringToFront = false
@@ -793,8 +793,8 @@ namespace GalveVel.Kids.View
                                 Actions.AddAction(new ActionDescriptor
                                 {
                                     Widget = this._foodMission,
-                                    Criteria = ActionCriteria.RelativeTarget,
-                                    Effect = ActionEffect.FontColorKeyFrame,
+                                    Criteria = ActionCriteria.Duration,
+                                    Effect = ActionEffect.Popping,
                                     Duration = 1.0f,
                                     Delay = 0.0f
                                 });
@@ -812,8 +812,8 @@ namespace GalveVel.Kids.View
                                     new ActionDescriptor
                                     {
                                         Widget = this._currentShow[currentRow, currentColumn],
-                                        Criteria = ActionCriteria.RelativeTarget,
-                                        Effect = ActionEffect.Fade | ActionEffect.Scale,
+                                        Criteria = ActionCriteria.Duration,
+                                        Effect = ActionEffect.Vanish | ActionEffect.Scale,
                                         Duration = 0.5f,
                                         Delay = 0.0f,
                                         BringToFront = false
@@ -823,8 +823,8 @@ namespace GalveVel.Kids.View
                                     new ActionDescriptor
                                     {
                                         Widget = this._currentShow[currentRow, currentColumn],
-                                        Criteria = ActionCriteria.AbsoluteTarget,
-                                        Effect = ActionEffect.Move,
+                                        Criteria = ActionCriteria.Translation,
+                                        Effect = ActionEffect.ExponentialVelocity,
                                         Destination = this._catcherContainer.Rectangle.Center,
                                         Delay = 0.0f, 
 										BringToFront = false

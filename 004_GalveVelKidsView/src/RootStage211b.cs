@@ -168,8 +168,8 @@ namespace GalveVel.Kids.View
 						{
 							Widget = gc,
 							Duration = GalveVel.Core.Helpers.Randomizer.RandomFloat(0.4f, 0.6f),
-							Effect = ActionEffect.ScaleIn,
-							Criteria = ActionCriteria.ToFrom,
+							Effect = ActionEffect.Enlarging,
+							Criteria = ActionCriteria.Duration,
 							BringToFront = false
 						});
 					}
@@ -197,8 +197,8 @@ namespace GalveVel.Kids.View
 							Widget = _animations[i],
 							Destination = _targetPosition - new Vector2(0, 30),
 							MovementSpeed = 0.75f/26,
-							Criteria = ActionCriteria.FromTo,
-							Effect = ActionEffect.Move | ActionEffect.Scale | ActionEffect.Opacity,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.ExponentialVelocity | ActionEffect.Scale | ActionEffect.TransparentMovement,
 							BringToFront = false,
 						});
 					}
@@ -215,8 +215,8 @@ namespace GalveVel.Kids.View
 						{
 							Widget = gc,
 							Duration = GalveVel.Core.Helpers.Randomizer.RandomFloat(0.4f, 0.6f),
-							Effect = ActionEffect.ScaleIn,
-							Criteria = ActionCriteria.ToFrom,
+							Effect = ActionEffect.Enlarging,
+							Criteria = ActionCriteria.Duration,
 							BringToFront = false
 						});
 					}

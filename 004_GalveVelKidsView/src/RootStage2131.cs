@@ -472,8 +472,8 @@ namespace GalveVel.Kids.View
                                 {
                                     Widget = r,
                                     Duration = (float)Randomizer.RandomFloat(0.5f, 0.8f),
-                                    Effect = ActionEffect.ZoomIn,
-                                    Criteria = ActionCriteria.EasingBack
+                                    Effect = ActionEffect.Enlarging,
+                                    Criteria = ActionCriteria.Duration
                                 });
                             }
                         }
@@ -494,8 +494,8 @@ namespace GalveVel.Kids.View
                             {
                                 Widget = this._number1,
                                 Duration = (float)1f,
-                                Effect = ActionEffect.ZoomIn,
-                                Criteria = ActionCriteria.EasingBack
+                                Effect = ActionEffect.Enlarging,
+                                Criteria = ActionCriteria.Duration
                             });
                         }
 
@@ -515,8 +515,8 @@ namespace GalveVel.Kids.View
                             {
                                 Widget = this._operator2,
                                 Duration = (float)1,
-                                Effect = ActionEffect.ZoomIn,
-                                Criteria = ActionCriteria.EasingBack
+                                Effect = ActionEffect.Enlarging,
+                                Criteria = ActionCriteria.Duration
                             });
                         }
 
@@ -539,8 +539,8 @@ namespace GalveVel.Kids.View
                                 {
                                     Widget = r,
                                     Duration = (float)Randomizer.RandomFloat(0.5f, 0.8f),
-                                    Effect = ActionEffect.ZoomIn,
-                                    Criteria = ActionCriteria.EasingBack
+                                    Effect = ActionEffect.Enlarging,
+                                    Criteria = ActionCriteria.Duration
                                 });
                             }
                         }
@@ -561,8 +561,8 @@ namespace GalveVel.Kids.View
                             {
                                 Widget = this._number2,
                                 Duration = (float)1,
-                                Effect = ActionEffect.ZoomIn,
-                                Criteria = ActionCriteria.EasingBack
+                                Effect = ActionEffect.Enlarging,
+                                Criteria = ActionCriteria.Duration
                             });
                         }
 
@@ -584,8 +584,8 @@ namespace GalveVel.Kids.View
                             {
                                 Widget = this._equal1,
                                 Duration = 1,
-                                Effect = ActionEffect.ZoomIn,
-                                Criteria = ActionCriteria.EasingBack
+                                Effect = ActionEffect.Enlarging,
+                                Criteria = ActionCriteria.Duration
                             });
 
                             this._equal2.IsVisible = true;
@@ -593,8 +593,8 @@ namespace GalveVel.Kids.View
                             {
                                 Widget = this._equal2,
                                 Duration = 1,
-                                Effect = ActionEffect.ZoomIn,
-                                Criteria = ActionCriteria.EasingBack
+                                Effect = ActionEffect.Enlarging,
+                                Criteria = ActionCriteria.Duration
                             });
                         }
 
@@ -620,8 +620,8 @@ namespace GalveVel.Kids.View
                                 {
                                     Widget = r,
                                     Duration = (float)Randomizer.RandomFloat(0.5f, 0.8f),
-                                    Effect = ActionEffect.ZoomIn,
-                                    Criteria = ActionCriteria.EasingBack
+                                    Effect = ActionEffect.Enlarging,
+                                    Criteria = ActionCriteria.Duration
                                 });
                             }
                         }
@@ -654,8 +654,8 @@ namespace GalveVel.Kids.View
                                 {
                                     Widget = r,
                                     Duration = 0.5f * j,
-                                    Effect = ActionEffect.ZoomIn,
-                                    Criteria = ActionCriteria.EasingBack
+                                    Effect = ActionEffect.Enlarging,
+                                    Criteria = ActionCriteria.Duration
                                 });
                             }
                         }

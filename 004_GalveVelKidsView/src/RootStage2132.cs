@@ -352,8 +352,8 @@ namespace GalveVel.Kids.View
 								{
 									Widget = item,
 									Duration = 0.8f,
-									Effect = ActionEffect.ScaleIn,
-									Criteria = ActionCriteria.DurationElapsed
+									Effect = ActionEffect.Enlarging,
+									Criteria = ActionCriteria.Duration
 								});
 							}
 						}
@@ -376,8 +376,8 @@ namespace GalveVel.Kids.View
 							{
 								Widget = _number1,
 								Duration = 1.0f,
-								Effect = ActionEffect.ScaleIn,
-								Criteria = ActionCriteria.DurationElapsed
+								Effect = ActionEffect.Enlarging,
+								Criteria = ActionCriteria.Duration
 							});
 						}
 
@@ -399,8 +399,8 @@ namespace GalveVel.Kids.View
 							{
 								Widget = _operator2,
 								Duration = 1.0f,
-								Effect = ActionEffect.ScaleIn,
-								Criteria = ActionCriteria.DurationElapsed
+								Effect = ActionEffect.Enlarging,
+								Criteria = ActionCriteria.Duration
 							});
 						}
 
@@ -426,8 +426,8 @@ namespace GalveVel.Kids.View
 								{
 									Widget = item,
 									Duration = 0.8f,
-									Effect = ActionEffect.ScaleIn,
-									Criteria = ActionCriteria.DurationElapsed
+									Effect = ActionEffect.Enlarging,
+									Criteria = ActionCriteria.Duration
 								});
 							}
 						}
@@ -450,8 +450,8 @@ namespace GalveVel.Kids.View
 							{
 								Widget = _number2,
 								Duration = 1.0f,
-								Effect = ActionEffect.ScaleIn,
-								Criteria = ActionCriteria.DurationElapsed
+								Effect = ActionEffect.Enlarging,
+								Criteria = ActionCriteria.Duration
 							});
 						}
 
@@ -475,8 +475,8 @@ namespace GalveVel.Kids.View
 							{
 								Widget = _equal1,
 								Duration = 1.0f,
-								Effect = ActionEffect.ScaleIn,
-								Criteria = ActionCriteria.DurationElapsed
+								Effect = ActionEffect.Enlarging,
+								Criteria = ActionCriteria.Duration
 							});
 
 							_equal2.IsVisible = true;
@@ -484,8 +484,8 @@ namespace GalveVel.Kids.View
 							{
 								Widget = _equal2,
 								Duration = 1.0f,
-								Effect = ActionEffect.ScaleIn,
-								Criteria = ActionCriteria.DurationElapsed
+								Effect = ActionEffect.Enlarging,
+								Criteria = ActionCriteria.Duration
 							});
 						}
 
@@ -512,8 +512,8 @@ namespace GalveVel.Kids.View
 								{
 									Widget = item,
 									Duration = 0.8f,
-									Effect = ActionEffect.ScaleIn,
-									Criteria = ActionCriteria.DurationElapsed
+									Effect = ActionEffect.Enlarging,
+									Criteria = ActionCriteria.Duration
 								});
 							}
 						}
@@ -537,8 +537,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor
 								{
 									Widget = _rightItems[i],
-									Criteria = ActionCriteria.DestinationReached,
-									Effect = ActionEffect.Move | ActionEffect.FadeOut | ActionEffect.Destroy,
+									Criteria = ActionCriteria.Translation,
+									Effect = ActionEffect.ExponentialVelocity | ActionEffect.Vanish | ActionEffect.SetInvisibleAtEnd,
 									Destination = _dockPosition,
 									Delay = 0.3f
 								});
@@ -546,8 +546,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor
 								{
 									Widget = _resultItems[i],
-									Criteria = ActionCriteria.DestinationReached,
-									Effect = ActionEffect.Move | ActionEffect.FadeOut | ActionEffect.Destroy,
+									Criteria = ActionCriteria.Translation,
+									Effect = ActionEffect.ExponentialVelocity | ActionEffect.Vanish | ActionEffect.SetInvisibleAtEnd,
 									Destination = _dockPosition,
 									Delay = 0.3f
 								});
@@ -561,8 +561,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor
 								{
 									Widget = _resultItems[i],
-									Criteria = ActionCriteria.DestinationReached,
-									Effect = ActionEffect.Move,
+									Criteria = ActionCriteria.Translation,
+									Effect = ActionEffect.ExponentialVelocity,
 									Destination = GetRelativeFromAnchor( _containerPos[2].X + _layout[_result][i - _subtrahend].X * normalizeScale(_result), _containerPos[2].Y + _layout[_result][i - _subtrahend].Y * normalizeScale(_result)),
 									Delay = 0.3f
 								});
@@ -592,8 +592,8 @@ namespace GalveVel.Kids.View
 								{
 									Widget = result,
 									Duration = 0.5f * i,
-									Effect = ActionEffect.ScaleIn,
-									Criteria = ActionCriteria.DurationElapsed
+									Effect = ActionEffect.Enlarging,
+									Criteria = ActionCriteria.Duration
 								});
 							}
 						}

@@ -330,8 +330,8 @@ namespace GalveVel.Kids.View
 				// We add a new action to the view's director
 				ActionDescriptor action = new ActionDescriptor() { 
 					Widget = this._avatar,
-					Criteria = ActionCriteria.MoveTo,
-					Effect = ActionEffect.EaseOut,
+					Criteria = ActionCriteria.Translation,
+					Effect = ActionEffect.ExponentialVelocity,
 					Destination = new Vector2 (this._actionQueue [0].Destination.X, this._actionQueue [0].Destination.Y),
 					Delay = 0f,
 					MovementSpeed = 0.15f,

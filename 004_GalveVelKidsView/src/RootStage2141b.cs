@@ -168,8 +168,8 @@ namespace GalveVel.Kids.View
                     ActionDescriptor action1 = new ActionDescriptor()
                     {
                         Widget = _cardsPair[0],
-                        Criteria = ActionCriteria.None,
-                        Effect = ActionEffect.None | ActionEffect.ScaleTo,
+                        Criteria = ActionCriteria.Duration,
+                        Effect = ActionEffect.Custom | ActionEffect.Diminish,
                         Duration = 2,
                         Delay = 0,
                         WhenCompleted = OnCardsDropped,
@@ -180,8 +180,8 @@ namespace GalveVel.Kids.View
                     ActionDescriptor action2 = new ActionDescriptor()
                     {
                         Widget = _cardsPair[1],
-                        Criteria = ActionCriteria.None,
-                        Effect = ActionEffect.None | ActionEffect.ScaleTo,
+                        Criteria = ActionCriteria.Duration,
+                        Effect = ActionEffect.Custom | ActionEffect.Diminish,
                         Duration = 2,
                         Delay = 0,
                     };

@@ -248,8 +248,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor
 					{
 						Widget = _elements[i],
-						Criteria = ActionCriteria.Fixed,
-						Effect = ActionEffect.MoveTo,
+						Criteria = ActionCriteria.Translation,
+						Effect = ActionEffect.ExponentialVelocity,
 						Destination = GetRelativeFromAnchor(p.X, p.Y),
 						Delay = 0f,
 						MovementSpeed = 0.12f,

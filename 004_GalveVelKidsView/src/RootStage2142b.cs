@@ -250,8 +250,8 @@ namespace GalveVel.Kids.View
 			Actions.AddAction(new ActionDescriptor
 			{
 				Widget = _avatar,
-				Criteria = ActionCriteria.Timed,
-				Effect = ActionEffect.TranslateAndSend | ActionEffect.RotateTo,
+				Criteria = ActionCriteria.Duration,
+				Effect = ActionEffect.Vanish | ActionEffect.SpinIn,
 				Duration = 2.0f,
 				Delay = 0,
 				WhenCompleted = Respawn
@@ -278,8 +278,8 @@ namespace GalveVel.Kids.View
 			Actions.AddAction(new ActionDescriptor
 			{
 				Widget = _avatar,
-				Criteria = ActionCriteria.Timed,
-				Effect = ActionEffect.FadeIn | ActionEffect.ZoomIn,
+				Criteria = ActionCriteria.Duration,
+				Effect = ActionEffect.FadeIn | ActionEffect.Enlarging,
 				Duration = 0.5f,
 				Delay = 0,
 			});
@@ -303,8 +303,8 @@ namespace GalveVel.Kids.View
 				Actions.AddAction(new ActionDescriptor
 				{
 					Widget = _avatar,
-					Criteria = ActionCriteria.Fixed,
-					Effect = ActionEffect.MoveTo,
+					Criteria = ActionCriteria.Translation,
+					Effect = ActionEffect.ExponentialVelocity,
 					Destination = _actionQueue[0].Destination,
 					Delay = 0,
 					MovementSpeed = 0.15f,

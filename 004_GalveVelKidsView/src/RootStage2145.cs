@@ -314,8 +314,8 @@ namespace GalveVel.Kids.View
                     this.Actions.AddAction(new ActionDescriptor
                     {
                         Widget = _tutorial,
-                        Criteria = ActionCriteria.WaitToComplete,
-                        Effect = ActionEffect.Move,
+                        Criteria = ActionCriteria.Translation,
+                        Effect = ActionEffect.ExponentialVelocity,
                         Destination = this._operationDock[_tutorialI, _tutorialJ].Rectangle.Center,
                         Delay = 0,
                         BringToFront = false,
@@ -384,8 +384,8 @@ namespace GalveVel.Kids.View
                 this.Actions.AddAction(new ActionDescriptor
                 {
                     Widget = _elements[i, j * 2],
-                    Criteria = ActionCriteria.NoWaitToComplete,
-                    Effect = ActionEffect.TrasparencyIn,
+                    Criteria = ActionCriteria.Duration,
+                    Effect = ActionEffect.FadeIn,
                     Duration = 0.5f,
                     Delay = 0,
                     BringToFront = false,
@@ -394,8 +394,8 @@ namespace GalveVel.Kids.View
                 this.Actions.AddAction(new ActionDescriptor
                 {
                     Widget = _elements[i, j * 2 + 1],
-                    Criteria = ActionCriteria.NoWaitToComplete,
-                    Effect = ActionEffect.TrasparencyIn,
+                    Criteria = ActionCriteria.Duration,
+                    Effect = ActionEffect.FadeIn,
                     Duration = 0.5f,
                     Delay = 0,
                     BringToFront = false,
@@ -554,8 +554,8 @@ namespace GalveVel.Kids.View
                                             this.Actions.AddAction(new ActionDescriptor
                                             {
                                                 Widget = _elements[i, j * 2],
-                                                Criteria = ActionCriteria.NoWaitToComplete,
-                                                Effect = ActionEffect.TrasparencyOut,
+                                                Criteria = ActionCriteria.Duration,
+                                                Effect = ActionEffect.Vanish,
                                                 Duration = 1f,
                                                 Delay = 0,
                                                 BringToFront = false,
@@ -564,8 +564,8 @@ namespace GalveVel.Kids.View
                                             this.Actions.AddAction(new ActionDescriptor
                                             {
                                                 Widget = _elements[i, j * 2 + 1],
-                                                Criteria = ActionCriteria.NoWaitToComplete,
-                                                Effect = ActionEffect.TrasparencyOut,
+                                                Criteria = ActionCriteria.Duration,
+                                                Effect = ActionEffect.Vanish,
                                                 Duration = 1f,
                                                 Delay = 0,
                                                 BringToFront = false,
@@ -574,8 +574,8 @@ namespace GalveVel.Kids.View
                                             this.Actions.AddAction(new ActionDescriptor
                                             {
                                                 Widget = _operationDock[i, j],
-                                                Criteria = ActionCriteria.NoWaitToComplete,
-                                                Effect = ActionEffect.TrasparencyOut,
+                                                Criteria = ActionCriteria.Duration,
+                                                Effect = ActionEffect.Vanish,
                                                 Duration = 1f,
                                                 Delay = 0,
                                                 BringToFront = false,

@@ -392,8 +392,8 @@ namespace GalveVel.Kids.View
 				{
 					Widget = this._bird,
 					MovementSpeed = 0.08f,
-					Criteria = ActionCriteria.TimeElapsed,
-					Effect = ActionEffect.MoveFromUntil,
+					Criteria = ActionCriteria.Translation,
+					Effect = ActionEffect.ExponentialVelocity,
 					Destination = this.GetRelativeFromAnchor(-12, -170),
 					BringToFront = true
 				});

@@ -249,9 +249,9 @@ namespace GalveVel.Kids.View
                                 {
                                     Widget = _shadows[_currMatches],
 
-                                    Criteria = ActionCriteria.OneTime,
+                                    Criteria = ActionCriteria.Duration,
 
-                                    Effect = ActionEffect.Hide,
+                                    Effect = ActionEffect.Vanish,
 
                                     Delay = 0.0f,
 
@@ -270,9 +270,9 @@ namespace GalveVel.Kids.View
                                     {
                                         Widget = _shadowsImage[_currMatches+1],
 
-                                        Criteria = ActionCriteria.OneTime,
+                                        Criteria = ActionCriteria.Duration,
 
-                                        Effect = ActionEffect.Hide,
+                                        Effect = ActionEffect.Vanish,
 
                                         Delay = 0.0f,
 
@@ -287,9 +287,9 @@ namespace GalveVel.Kids.View
                                     {
                                         Widget = _shadowsImage[_currMatches],
 
-                                        Criteria = ActionCriteria.OneTime,
+                                        Criteria = ActionCriteria.Duration,
 
-                                        Effect = ActionEffect.Hide,
+                                        Effect = ActionEffect.Vanish,
 
                                         Delay = 0.0f,
 
@@ -305,9 +305,9 @@ namespace GalveVel.Kids.View
                                     {
                                         Widget = _steps[_currMatches],
 
-                                        Criteria = ActionCriteria.OneTime,
+                                        Criteria = ActionCriteria.Duration,
 
-                                        Effect = ActionEffect.Hide,
+                                        Effect = ActionEffect.Vanish,
 
                                         Delay = 0.0f,
 
@@ -385,9 +385,9 @@ namespace GalveVel.Kids.View
                         {
                             Widget = _shadowsImage[_currMatches],
 
-                            Criteria = ActionCriteria.OneTime,
+                            Criteria = ActionCriteria.Duration,
 
-                            Effect = ActionEffect.ZoomIn,
+                            Effect = ActionEffect.FadeIn,
 
                             Delay = 0.5f,
 
@@ -410,9 +410,9 @@ namespace GalveVel.Kids.View
                                     {
                                         Widget = _shadowsImage[_currMatches],
 
-                                        Criteria = ActionCriteria.OneTime,
+                                        Criteria = ActionCriteria.Duration,
 
-                                        Effect = ActionEffect.ZoomIn,
+                                        Effect = ActionEffect.FadeIn,
 
                                         Delay = 0.5f,
 
@@ -704,9 +704,9 @@ namespace GalveVel.Kids.View
                 {
                     Widget = _shadows[0],
 
-                    Criteria = ActionCriteria.OneTime,
+                    Criteria = ActionCriteria.Duration,
 
-                    Effect = ActionEffect.ZoomIn,
+                    Effect = ActionEffect.FadeIn,
 
                     Delay = 0.0f,
 
@@ -719,9 +719,9 @@ namespace GalveVel.Kids.View
                 {
                     Widget = _shadowsImage[0],
 
-                    Criteria = ActionCriteria.OneTime,
+                    Criteria = ActionCriteria.Duration,
 
-                    Effect = ActionEffect.ZoomIn,
+                    Effect = ActionEffect.FadeIn,
 
                     Delay = 0.0f,
 
@@ -743,9 +743,9 @@ namespace GalveVel.Kids.View
                         {
                             Widget = _shadows[t],
 
-                            Criteria = ActionCriteria.OneTime,
+                            Criteria = ActionCriteria.Duration,
 
-                            Effect = ActionEffect.ZoomIn,
+                            Effect = ActionEffect.FadeIn,
 
                             Delay = 0.0f,
 
@@ -758,9 +758,9 @@ namespace GalveVel.Kids.View
                         {
                             Widget = _shadowsImage[t],
 
-                            Criteria = ActionCriteria.OneTime,
+                            Criteria = ActionCriteria.Duration,
 
-                            Effect = ActionEffect.ZoomIn,
+                            Effect = ActionEffect.FadeIn,
 
                             Delay = 0.0f,
 
@@ -773,9 +773,9 @@ namespace GalveVel.Kids.View
                         {
                             Widget = _steps[t],
 
-                            Criteria = ActionCriteria.OneTime,
+                            Criteria = ActionCriteria.Duration,
 
-                            Effect = ActionEffect.ZoomIn,
+                            Effect = ActionEffect.FadeIn,
 
                             Delay = 0.0f,
 
@@ -845,9 +845,9 @@ namespace GalveVel.Kids.View
                 {
                     Widget = _steps[_currMatches - 1],
 
-                    Criteria = ActionCriteria.OneTime,
+                    Criteria = ActionCriteria.Duration,
 
-                    Effect = ActionEffect.ZoomIn,
+                    Effect = ActionEffect.FadeIn,
 
                     Delay = 0.0f,
 
@@ -867,9 +867,9 @@ namespace GalveVel.Kids.View
                 {
                     Widget = _shadows[_currMatches],
 
-                    Criteria = ActionCriteria.OneTime,
+                    Criteria = ActionCriteria.Duration,
 
-                    Effect = ActionEffect.ZoomIn,
+                    Effect = ActionEffect.FadeIn,
 
                     Delay = 0.0f,
 
@@ -960,9 +960,9 @@ namespace GalveVel.Kids.View
                                     {
                                         Widget = _shadowsImage[_currMatches],
 
-                                        Criteria = ActionCriteria.OneTime,
+                                        Criteria = ActionCriteria.Duration,
 
-                                        Effect = ActionEffect.ZoomIn,
+                                        Effect = ActionEffect.FadeIn,
 
                                         Delay = 0.5f,
 
@@ -983,9 +983,9 @@ namespace GalveVel.Kids.View
                                 {
                                     Widget = _shadowsImage[_currMatches - 1],
 
-                                    Criteria = ActionCriteria.OneTime,
+                                    Criteria = ActionCriteria.Duration,
 
-                                    Effect = ActionEffect.ZoomIn,
+                                    Effect = ActionEffect.FadeIn,
 
                                     Delay = 0.5f,
 
@@ -1020,9 +1020,9 @@ namespace GalveVel.Kids.View
                                 {
                                     Widget = _shadowsImage[_currMatches],
 
-                                    Criteria = ActionCriteria.OneTime,
+                                    Criteria = ActionCriteria.Duration,
 
-                                    Effect = ActionEffect.ZoomIn,
+                                    Effect = ActionEffect.FadeIn,
 
                                     Delay = 0.5f,
 
@@ -1036,9 +1036,9 @@ namespace GalveVel.Kids.View
                                 {
                                     Widget = _shadowsImage[_currMatches],
 
-                                    Criteria = ActionCriteria.OneTime,
+                                    Criteria = ActionCriteria.Duration,
 
-                                    Effect = ActionEffect.Hide,
+                                    Effect = ActionEffect.Vanish,
 
                                     Delay = 2.0f,
 

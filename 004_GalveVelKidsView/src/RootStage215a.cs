@@ -421,8 +421,8 @@ namespace GalveVel.Kids.View
                         {
                             Widget = leftItem,
                             Duration = Randomizer.RandomFloat(0.5f, 1),
-                            Effect = ActionEffect.EaseIn,
-                            Criteria = ActionCriteria.Time
+                            Effect = ActionEffect.Enlarging,
+                            Criteria = ActionCriteria.Duration
                         });
                     }
                     break;
@@ -436,8 +436,8 @@ namespace GalveVel.Kids.View
                     {
                         Widget = _number1,
                         Duration = 1,
-                        Effect = ActionEffect.EaseIn,
-                        Criteria = ActionCriteria.Time
+                        Effect = ActionEffect.Enlarging,
+                        Criteria = ActionCriteria.Duration
                     });
                     break;
                 case GameState.ShowOperation:
@@ -451,16 +451,16 @@ namespace GalveVel.Kids.View
                     {
                         Widget = _operator1,
                         Duration = 0.5f,
-                        Effect = ActionEffect.EaseIn,
-                        Criteria = ActionCriteria.Time
+                        Effect = ActionEffect.Enlarging,
+                        Criteria = ActionCriteria.Duration
                     });
                     _operator2.IsVisible = true;
                     this.Actions.AddAction(new ActionDescriptor()
                     {
                         Widget = _operator2,
                         Duration = 0.5f,
-                        Effect = ActionEffect.EaseIn,
-                        Criteria = ActionCriteria.Time
+                        Effect = ActionEffect.Enlarging,
+                        Criteria = ActionCriteria.Duration
                     });
                     break;
                 case GameState.ShowRightItems:
@@ -473,8 +473,8 @@ namespace GalveVel.Kids.View
                         {
                             Widget = rightItem,
                             Duration = Randomizer.RandomFloat(0.5f, 1),
-                            Effect = ActionEffect.EaseIn,
-                            Criteria = ActionCriteria.Time
+                            Effect = ActionEffect.Enlarging,
+                            Criteria = ActionCriteria.Duration
                         });
                     }
                     break;
@@ -486,8 +486,8 @@ namespace GalveVel.Kids.View
                     {
                         Widget = _number2,
                         Duration = 1,
-                        Effect = ActionEffect.EaseIn,
-                        Criteria = ActionCriteria.Time
+                        Effect = ActionEffect.Enlarging,
+                        Criteria = ActionCriteria.Duration
                     });
                     break;
                 case GameState.ShowEqualSymbols:
@@ -498,16 +498,16 @@ namespace GalveVel.Kids.View
                     {
                         Widget = _equal1,
                         Duration = 0.5f,
-                        Effect = ActionEffect.EaseIn,
-                        Criteria = ActionCriteria.Time
+                        Effect = ActionEffect.Enlarging,
+                        Criteria = ActionCriteria.Duration
                     });
                     _equal2.IsVisible = true;
                     this.Actions.AddAction(new ActionDescriptor()
                     {
                         Widget = _equal2,
                         Duration = 0.5f,
-                        Effect = ActionEffect.EaseIn,
-                        Criteria = ActionCriteria.Time
+                        Effect = ActionEffect.Enlarging,
+                        Criteria = ActionCriteria.Duration
                     });
                     break;
                 case GameState.ShowResultItems:
@@ -520,8 +520,8 @@ namespace GalveVel.Kids.View
                         {
                             Widget = item,
                             Duration = Randomizer.RandomFloat(0.5f, 1),
-                            Effect = ActionEffect.EaseIn,
-                            Criteria = ActionCriteria.Time,
+                            Effect = ActionEffect.Enlarging,
+                            Criteria = ActionCriteria.Duration,
                             BringToFront=false
                         });
                     }
@@ -542,25 +542,25 @@ namespace GalveVel.Kids.View
                     this.Audio.Play("215_sparisconoElementi");
                     // PlaceHolder is the base effect. Peel and FruitGround add AnchorTo, and
                     // FallGround leaves it unchanged.
-                    ActionEffect avoidDestinationEffect = ActionEffect.PlaceHolder;
+                    ActionEffect avoidDestinationEffect = ActionEffect.ExponentialVelocity;
                     switch (_subMode)
                     {
                         // Peel mode shows _peel, which this class never creates, so a subclass
                         // using Peel must assign it before this state.
                         case SubstractionMode.Peel:
-                            avoidDestinationEffect |= ActionEffect.AnchorTo;
+                            avoidDestinationEffect |= ActionEffect.SetDisableAtEnd;
                             _peel.IsVisible = true;
                             this.Actions.AddAction(new ActionDescriptor()
                             {
                                 Widget = _peel,
                                 Duration = Randomizer.RandomFloat(0.5f, 1),
-                                Effect = ActionEffect.EaseIn,
-                                Criteria = ActionCriteria.Time,
+                                Effect = ActionEffect.Enlarging,
+                                Criteria = ActionCriteria.Duration,
                                 BringToFront=false
                             });
                             break;
                         case SubstractionMode.FruitGround:
-                            avoidDestinationEffect |= ActionEffect.AnchorTo;
+                            avoidDestinationEffect |= ActionEffect.SetDisableAtEnd;
                             break;
                         case SubstractionMode.FallGround:
                             break;
@@ -570,7 +570,7 @@ namespace GalveVel.Kids.View
                         this.Actions.AddAction(new ActionDescriptor()
                         {
                             Widget = _resultItems[i],
-                            Criteria = ActionCriteria.Never,
+                            Criteria = ActionCriteria.Translation,
                             Effect = avoidDestinationEffect,
                             Destination = new Vector2(_resultItems[i].Rectangle.Center.X + Randomizer.RandomInt(-50, 50), 565 + Randomizer.RandomInt(-13, 13)),
                             BringToFront=false
@@ -588,8 +588,8 @@ namespace GalveVel.Kids.View
                         {
                             Widget = result,
                             Duration = 0.5f * i,
-                            Effect = ActionEffect.EaseIn,
-                            Criteria = ActionCriteria.Time
+                            Effect = ActionEffect.Enlarging,
+                            Criteria = ActionCriteria.Duration
                         });
                     }
                     break;

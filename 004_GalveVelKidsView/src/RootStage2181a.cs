@@ -592,8 +592,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor()
                         {
                             Widget = e.Control,
-                            Criteria = ActionCriteria.Time,
-                            Effect = ActionEffect.GoThereSmoothly,
+                            Criteria = ActionCriteria.Duration,
+                            Effect = ActionEffect.Vanish,
                             Duration = 0.5f
                         });
 

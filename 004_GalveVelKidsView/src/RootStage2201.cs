@@ -290,8 +290,8 @@ namespace GalveVel.Kids.View
 				Actions.AddAction(new ActionDescriptor()
 				{
 					Widget = _cardsPair[0],
-					Criteria = ActionCriteria.Rotation,
-					Effect = ActionEffect.Hide | ActionEffect.Jump,
+					Criteria = ActionCriteria.Duration,
+					Effect = ActionEffect.Vanish | ActionEffect.Popping,
 					Duration = 2f,
 					Delay = 0f,
 					WhenCompleted = new ControlActionCallback(
@@ -303,8 +303,8 @@ namespace GalveVel.Kids.View
 				Actions.AddAction(new ActionDescriptor()
 				{
 					Widget = _cardsPair[1],
-					Criteria = ActionCriteria.Rotation,
-					Effect = ActionEffect.Hide | ActionEffect.Jump,
+					Criteria = ActionCriteria.Duration,
+					Effect = ActionEffect.Vanish | ActionEffect.Popping,
 					Duration = 2f,
 					Delay = 0f,
 				});

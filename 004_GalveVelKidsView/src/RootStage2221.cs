@@ -160,7 +160,7 @@ namespace GalveVel.Kids.View
 				}
 				// The found word keeps toggling between visible and invisible with no end, every 2
 				// seconds, for as long as the stage runs.
-				Actions.AddAction(new ActionDescriptor { Widget = _wordButton[index], Criteria = ActionCriteria.Forever, Effect = ActionEffect.Visible | ActionEffect.Invisible, Duration = 2.0f, Delay = 0.0f, BringToFront = false });
+				Actions.AddAction(new ActionDescriptor { Widget = _wordButton[index], Criteria = ActionCriteria.Duration, Effect = ActionEffect.Blinking | ActionEffect.TransparentMovement, Duration = 2.0f, Delay = 0.0f, BringToFront = false });
 				_animationWordSound = 1.0f;
 				_wordToFind.Remove(_currWord) ;
 			}

@@ -48,8 +48,8 @@ namespace GalveVel.Kids.View
 				Actions.AddAction(new ActionDescriptor()
 				{
 					Widget = _wordButton[j],
-					Criteria = ActionCriteria.None,
-					Effect = ActionEffect.ZoomIn,
+					Criteria = ActionCriteria.Duration,
+					Effect = ActionEffect.Enlarging,
 					Duration = 0.7f,
 					Delay = 0.0f,
 					BringToFront = false

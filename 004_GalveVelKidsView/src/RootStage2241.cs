@@ -396,8 +396,8 @@ namespace GalveVel.Kids.View
 								_traslationCtrl++;
 								Actions.AddAction (new ActionDescriptor () {
 									Widget = _clonedKey [_clonedKeyIDX],
-									Criteria = ActionCriteria.OnEnd,
-									Effect = ActionEffect.Traslation,
+									Criteria = ActionCriteria.Translation,
+									Effect = ActionEffect.ExponentialVelocity,
 									Destination = _word[missing.IndexOf(_keyboard[i].Text[0])].Rectangle.Center,
 									Delay = 0.0f,
 									BringToFront = false,
@@ -547,8 +547,8 @@ namespace GalveVel.Kids.View
 						_traslationCtrl ++;
 						Actions.AddAction (new ActionDescriptor () {
 							Widget = _clonedKey [_clonedKeyIDX],
-							Criteria = ActionCriteria.OnEnd,
-							Effect = ActionEffect.Traslation,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.ExponentialVelocity,
 							Destination = _word[i].Rectangle.Center,
 							Delay = 0.0f,
 							BringToFront = false,
@@ -578,8 +578,8 @@ namespace GalveVel.Kids.View
 					_traslationCtrl ++;
 					Actions.AddAction (new ActionDescriptor () {
 						Widget = bt,
-						Criteria = ActionCriteria.OnEnd,
-						Effect = ActionEffect.Traslation,
+						Criteria = ActionCriteria.Translation,
+						Effect = ActionEffect.ExponentialVelocity,
 						Destination = GetRelativeFromAnchor(_guessStartPos.X + _currGuessIDX * _stepGuessX, _guessStartPos.Y),
 						Delay = 0.0f,
 						BringToFront = false,

@@ -577,8 +577,8 @@ namespace GalveVel.Kids.View
 					this.Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = this._catcherBody,
-						Criteria = ActionCriteria.Always,
-						Effect = ActionEffect.Focus,
+						Criteria = ActionCriteria.Translation,
+						Effect = ActionEffect.ExponentialVelocity,
 						Destination = new Vector2(GameUI.ReferenceWidth / 2.0f, GameUI.ReferenceHeight / 2.0f),
 						MovementSpeed = 0.25f,
 						BringToFront = false
@@ -798,8 +798,8 @@ namespace GalveVel.Kids.View
 				{
 					Widget = this._scoreLabel,
 					Duration = 0.3f,
-					Effect = ActionEffect.Bounce,
-					Criteria = ActionCriteria.Once,
+					Effect = ActionEffect.Popping,
+					Criteria = ActionCriteria.Duration,
 					BringToFront = false,
 					WhenCompleted = x => { this._animatingScore = false; }
 				});
@@ -1028,8 +1028,8 @@ namespace GalveVel.Kids.View
 						this.Actions.AddAction(new ActionDescriptor()
 						{
 							Widget = decoration,							
-							Criteria = ActionCriteria.Always,
-							Effect = ActionEffect.Move,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.LinearVelocity,
 							Destination = this._scoreLabel1Decoration.Rectangle.Center,
 							Delay = 0.15f * i,
 							MovementSpeed = 32.0f,

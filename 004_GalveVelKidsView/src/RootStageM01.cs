@@ -249,8 +249,8 @@ namespace GalveVel.Kids.View
 
 							Actions.AddAction (new ActionDescriptor () {
 								Widget = this._cardsPair [i],
-								Criteria = ActionCriteria.Suggest,
-								Effect = ActionEffect.Rasterize,
+								Criteria = ActionCriteria.Duration,
+								Effect = ActionEffect.Popping,
 								Duration = 2,
 								Delay = 0
 							});
@@ -280,8 +280,8 @@ namespace GalveVel.Kids.View
 						// tap that chose them.
 						Actions.AddAction (new ActionDescriptor () {
 							Widget = this._cardsPair [0],
-							Criteria = ActionCriteria.Default,
-							Effect = ActionEffect.PutOnAnotherPosition,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.ExponentialVelocity,
 							Destination = _dockPosition,
 							Delay = 0.3f,
 						});
@@ -292,8 +292,8 @@ namespace GalveVel.Kids.View
 
 						Actions.AddAction (new ActionDescriptor () {
 							Widget = this._cardsPair [1],
-							Criteria = ActionCriteria.Default,
-							Effect = ActionEffect.ScaleAndPositionToAnotherPosition,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.Diminish,
 							Destination = _dockPosition,
 							Delay = 0.3f,
 						});
@@ -331,8 +331,8 @@ namespace GalveVel.Kids.View
 					if (me != btn) {//se il bottone non è quello stecco disparre
 						Actions.AddAction (new ActionDescriptor () {
 							Widget = btn,
-							Criteria = ActionCriteria.Suggest,
-							Effect = ActionEffect.Disappear,
+							Criteria = ActionCriteria.Duration,
+							Effect = ActionEffect.Vanish,
 							Duration = 0.25f,
 							Delay = 0,
 							BringToFront = false,
@@ -356,8 +356,8 @@ namespace GalveVel.Kids.View
 				if (me.OverlayColor != Color.White) {
 					Actions.AddAction (new ActionDescriptor () {
 						Widget = me,
-						Criteria = ActionCriteria.Suggest,
-						Effect = ActionEffect.Appear,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.FadeIn,
 						Duration = 0.25f,
 						Delay = 0,
 						BringToFront = false,

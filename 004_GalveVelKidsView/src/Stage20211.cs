@@ -326,8 +326,8 @@ namespace GalveVel.Kids.View
                     this.Actions.AddAction(new ActionDescriptor
                     {
                         Widget = e.Control,
-                        Criteria = ActionCriteria.WaitForCompletion,
-                        Effect = ActionEffect.MoveTo | ActionEffect.FadeOut,
+                        Criteria = ActionCriteria.Duration,
+                        Effect = ActionEffect.ExponentialVelocity | ActionEffect.Vanish,
 
                         Duration = 1f
                     });

@@ -326,8 +326,8 @@ namespace GalveVel.Kids.View
                             this.Actions.AddAction(new ActionDescriptor()
                             {
                                 Widget = _sudoku[r, c],
-                                Criteria = ActionCriteria.Delayed,
-                                Effect = ActionEffect.Disappearing,
+                                Criteria = ActionCriteria.Duration,
+                                Effect = ActionEffect.FadeIn,
                                 Duration = 1,
                                 Delay = 0.0f,
                                 BringToFront = false

@@ -335,8 +335,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[0],
-						Criteria = ActionCriteria.Tag,
-						Effect = ActionEffect.AccelerationEaseIn | ActionEffect.Fadeout,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 						Duration = 2,
 						Delay = 0,
 						WhenCompleted = OnCardsDropped
@@ -346,8 +346,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[1],
-						Criteria = ActionCriteria.Tag,
-						Effect = ActionEffect.AccelerationEaseIn | ActionEffect.Fadeout,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 						Duration = 2,
 						Delay = 0,
 					});
@@ -383,8 +383,8 @@ namespace GalveVel.Kids.View
 						Actions.AddAction(new ActionDescriptor()
 						{
 							Widget = _storyCards[i],
-							Criteria = ActionCriteria.ID,
-							Effect = ActionEffect.Move,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.ExponentialVelocity,
 							Destination = destination,
 							Delay = 0
 						});
@@ -403,16 +403,16 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _books[0],
-						Criteria = ActionCriteria.ID,
-						Effect = ActionEffect.Move,
+						Criteria = ActionCriteria.Translation,
+						Effect = ActionEffect.ExponentialVelocity,
 						Destination = GetRelativeFromAnchor(-192f, 160),
 						Delay = 0
 					});
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _books[1],
-						Criteria = ActionCriteria.ID,
-						Effect = ActionEffect.Move,
+						Criteria = ActionCriteria.Translation,
+						Effect = ActionEffect.ExponentialVelocity,
 						Destination = GetRelativeFromAnchor(147, 151),
 						Delay = 0,
 						WhenCompleted = enableDrag
@@ -469,8 +469,8 @@ namespace GalveVel.Kids.View
 						Actions.AddAction(new ActionDescriptor()
 						{
 							Widget = item,
-							Criteria = ActionCriteria.Tag,
-							Effect = ActionEffect.Fadeout,
+							Criteria = ActionCriteria.Duration,
+							Effect = ActionEffect.Vanish,
 							Duration = 0.25f,
 							Delay = 0,
 							BringToFront = false,
@@ -496,7 +496,7 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = me,
-						Criteria = ActionCriteria.Tag,
+						Criteria = ActionCriteria.Duration,
 						Effect = ActionEffect.Flip,
 						Duration = 0.25f,
 						Delay = 0,
@@ -569,8 +569,8 @@ namespace GalveVel.Kids.View
 				Actions.AddAction(new ActionDescriptor()
 				{
 					Widget = e.Control,
-					Criteria = ActionCriteria.Tag,
-					Effect = ActionEffect.AccelerationEaseIn | ActionEffect.Fadeout,
+					Criteria = ActionCriteria.Duration,
+					Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 					Duration = 2,
 					WhenCompleted = OnCardsDropped
 				});

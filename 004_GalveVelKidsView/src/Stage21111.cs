@@ -444,7 +444,7 @@ namespace GalveVel.Kids.View
             // Animation of first scroll
             for (int i = 1; i < _visibleColumn; i++)
             {
-                Actions.AddAction(new ActionDescriptor() { Widget = _currentShow[row, i], Criteria = ActionCriteria.Time, Effect = ActionEffect.FadeMask | ActionEffect.ScaleMask, Duration = 0.25f, Delay = 0.0f, BringToFront = false });
+                Actions.AddAction(new ActionDescriptor() { Widget = _currentShow[row, i], Criteria = ActionCriteria.Duration, Effect = ActionEffect.FadeIn | ActionEffect.Enlarging, Duration = 0.25f, Delay = 0.0f, BringToFront = false });
             }
             // Put central Control to the center
             _currentShow[row, 0] = _currentShow[row, _visibleColumn / 2 - 1];
@@ -498,8 +498,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor()
                         {
                             Widget = _currentShow[row, i],
-                            Criteria = ActionCriteria.Time,
-                            Effect = ActionEffect.FadeOut | ActionEffect.ScaleOut,
+                            Criteria = ActionCriteria.Duration,
+                            Effect = ActionEffect.Vanish | ActionEffect.Diminish,
                             Duration = 0.5f,
                             BringToFront = false,
                             Delay = 0.0f
@@ -516,8 +516,8 @@ namespace GalveVel.Kids.View
                     Destination = new Vector2(destination.X, destination.Y - b.Height / 2),
                     Delay = 0f,
                     BringToFront = false,
-                    Criteria = ActionCriteria.Speed,
-                    Effect = ActionEffect.Move,
+                    Criteria = ActionCriteria.Translation,
+                    Effect = ActionEffect.ExponentialVelocity,
                     WhenCompleted = traslationComplete
                 });
                 _currentChoice[row] = b;

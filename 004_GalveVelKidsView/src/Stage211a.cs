@@ -176,8 +176,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[0],
-						Criteria = ActionCriteria.Tag,
-						Effect = ActionEffect.AccelerationEaseIn | ActionEffect.Fadeout,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 						Duration = 2,
 						Delay = 0,
 						WhenCompleted = OnCardsDropped
@@ -187,8 +187,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[1],
-						Criteria = ActionCriteria.Tag,
-						Effect = ActionEffect.AccelerationEaseIn | ActionEffect.Fadeout,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 						Duration = 2,
 						Delay = 0,
 					});

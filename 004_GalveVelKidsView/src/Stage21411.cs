@@ -421,8 +421,8 @@ namespace GalveVel.Kids.View
 									new ActionDescriptor()
 									{
 										Widget = _currentChoice[i],
-										Criteria = ActionCriteria.None,
-										Effect = ActionEffect.ShakeHorizontal,
+										Criteria = ActionCriteria.Duration,
+										Effect = ActionEffect.TripleLinearPopping,
 										Duration = 1.5f,
 										BringToFront = false,
 										Delay = 0f
@@ -491,8 +491,8 @@ namespace GalveVel.Kids.View
 					new ActionDescriptor()
 					{
 						Widget = _currentShow[row, i],
-						Criteria = ActionCriteria.None,
-						Effect = ActionEffect.Bounce,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Popping,
 						Duration = 0.25f,
 						Delay = 0f,
 						BringToFront = false
@@ -546,8 +546,8 @@ namespace GalveVel.Kids.View
 							new ActionDescriptor()
 							{
 								Widget = _currentShow[row, i],
-								Criteria = ActionCriteria.None,
-								Effect = ActionEffect.ShakeHorizontal,
+								Criteria = ActionCriteria.Duration,
+								Effect = ActionEffect.TripleLinearPopping,
 								Duration = 0.5f,
 								BringToFront = false,
 								Delay = 0f
@@ -582,8 +582,8 @@ namespace GalveVel.Kids.View
 					new ActionDescriptor()
 					{
 						Widget = button,
-						Criteria = ActionCriteria.Default,
-						Effect = ActionEffect.TraslationCenter,
+						Criteria = ActionCriteria.Translation,
+						Effect = ActionEffect.ExponentialVelocity,
 						Destination = new Vector2(
 							pos.X, 
 							pos.Y - button.Height/2

@@ -438,8 +438,8 @@ namespace GalveVel.Kids.View
 
 			Actions.AddAction(new ActionDescriptor()
 			{
-				Criteria = ActionCriteria.ByTime | ActionCriteria.UntilConditionNotMet,
-				Effect = ActionEffect.Move | ActionEffect.FadeIn,
+				Criteria = ActionCriteria.Duration | ActionCriteria.Translation,
+				Effect = ActionEffect.ExponentialVelocity | ActionEffect.FadeIn,
 				Duration = 0.7f,
 				Widget = _currentShow[row, column],
 				BringToFront = false,
@@ -575,8 +575,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor()
 								{
 									Widget = _currentShow[row, col],
-									Criteria = ActionCriteria.ByTime | ActionCriteria.UntilConditionNotMet,
-									Effect = ActionEffect.Blinking | ActionEffect.FadeOut,
+									Criteria = ActionCriteria.Duration | ActionCriteria.Translation,
+									Effect = ActionEffect.Blinking | ActionEffect.Vanish,
 									Duration = 0.5f,
 									Delay = 0f,
 									BringToFront = false,
@@ -584,8 +584,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor()
 								{
 									Widget = _currentShow[row, col],
-									Criteria = ActionCriteria.WithSpeed,
-									Effect = ActionEffect.Move,
+									Criteria = ActionCriteria.Translation,
+									Effect = ActionEffect.ExponentialVelocity,
 									Destination = _catcherContainer.Rectangle.Center,
 									Delay = 0f,
 									BringToFront = false
@@ -593,8 +593,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor()
 								{
 									Widget = _foodMission,
-									Criteria = ActionCriteria.ByTime | ActionCriteria.UntilConditionNotMet,
-									Effect = ActionEffect.Bouncing,
+									Criteria = ActionCriteria.Duration | ActionCriteria.Translation,
+									Effect = ActionEffect.Popping,
 									Duration = 1f,
 									Delay = 0f,
 								});
@@ -606,8 +606,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor()
 								{
 									Widget = _currentShow[row, col],
-									Criteria = ActionCriteria.ByTime | ActionCriteria.UntilConditionNotMet,
-									Effect = ActionEffect.Blinking | ActionEffect.FadeOut,
+									Criteria = ActionCriteria.Duration | ActionCriteria.Translation,
+									Effect = ActionEffect.Blinking | ActionEffect.Vanish,
 									Duration = 0.5f,
 									Delay = 0f,
 									BringToFront = false,
@@ -615,8 +615,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor()
 								{
 									Widget = _currentShow[row, col],
-									Criteria = ActionCriteria.WithSpeed,
-									Effect = ActionEffect.Move,
+									Criteria = ActionCriteria.Translation,
+									Effect = ActionEffect.ExponentialVelocity,
 									Destination = _catcherContainer.Rectangle.Center,
 									Delay = 0f,
 									BringToFront = false

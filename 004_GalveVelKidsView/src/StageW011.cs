@@ -262,8 +262,8 @@ namespace GalveVel.Kids.View
                 Actions.AddAction(new ActionDescriptor
                 {
                     Widget = _wordButton[index],
-                    Criteria = ActionCriteria.OnceOnStart,
-                    Effect = ActionEffect.FadeInThenFadeOut,
+                    Criteria = ActionCriteria.Duration,
+                    Effect = ActionEffect.TransparentMovement,
                     Duration = 2f,
                     Delay = 0,
                     BringToFront = false

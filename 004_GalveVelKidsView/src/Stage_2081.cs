@@ -364,8 +364,8 @@ namespace GalveVel.Kids.View
 							this.Actions.AddAction(new ActionDescriptor
 							{
 								Widget = btn,
-								Criteria = ActionCriteria.WaitCompletion,
-								Effect = ActionEffect.FadeOut,
+								Criteria = ActionCriteria.Duration,
+								Effect = ActionEffect.Vanish,
 								Duration = 1f,
 								Delay = 0f,
 								BringToFront = false,
@@ -376,8 +376,8 @@ namespace GalveVel.Kids.View
 					this.Actions.AddAction(new ActionDescriptor
 					{
 						Widget = _hint,
-						Criteria = ActionCriteria.WaitCompletion,
-						Effect = ActionEffect.FadeOut,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Vanish,
 						Duration = 1f,
 						Delay = 0f,
 						BringToFront = false,
@@ -412,8 +412,8 @@ namespace GalveVel.Kids.View
 				this.Actions.AddAction(new ActionDescriptor
 				{
 					Widget = _questionMark,
-					Criteria = ActionCriteria.WaitCompletion,
-					Effect = ActionEffect.FadeIn | ActionEffect.HMirror,
+					Criteria = ActionCriteria.Duration,
+					Effect = ActionEffect.FadeIn | ActionEffect.Enlarging,
 					Duration = 1f,
 					Delay = 0f,
 					BringToFront = false,
@@ -469,8 +469,8 @@ namespace GalveVel.Kids.View
 				this.Actions.AddAction(new ActionDescriptor
 				{
 					Widget = _questionMark,
-					Criteria = ActionCriteria.WaitCompletion,
-					Effect = ActionEffect.ScaleIn | ActionEffect.Smudge,
+					Criteria = ActionCriteria.Duration,
+					Effect = ActionEffect.Scale | ActionEffect.Vanish,
 					Duration = 1f,
 					EndingScale = 4f,
 					Delay = 0f,
@@ -501,8 +501,8 @@ namespace GalveVel.Kids.View
 			this.Actions.AddAction(new ActionDescriptor
 			{
 				Widget = _hint,
-				Criteria = ActionCriteria.WaitCompletion,
-				Effect = ActionEffect.FadeOut,
+				Criteria = ActionCriteria.Duration,
+				Effect = ActionEffect.Vanish,
 				Delay = 0f,
 				Duration = 1f,
 				EndingScale = 4f,
@@ -547,8 +547,8 @@ namespace GalveVel.Kids.View
 					this.Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = btn,
-						Criteria = ActionCriteria.WaitCompletion,
-						Effect = ActionEffect.Smudge,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Vanish,
 						Duration = 0.25f,
 						Delay = 0f,
 						BringToFront = false,
@@ -567,8 +567,8 @@ namespace GalveVel.Kids.View
 					this.Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = btn,
-						Criteria = ActionCriteria.WaitCompletion,
-						Effect = ActionEffect.GhostIn,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.FadeIn,
 						Duration = 0.25f,
 						Delay = 0f,
 						BringToFront = false,
