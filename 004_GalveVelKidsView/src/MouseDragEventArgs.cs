@@ -15,7 +15,7 @@ namespace GalveVel.Kids.View
         {
             this.Control = control;
             this.Cancel = true;
-            this.Anchoring = DragDropAnchor.Drop;
+            this.Anchoring = DragDropAnchor.TopLeft;
         }
 
         public GameControl Control { get; set; }

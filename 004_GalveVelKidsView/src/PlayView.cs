@@ -576,7 +576,7 @@ namespace GalveVel.Kids.View
 			// The HUD is laid out once with free anchoring while the custom layout flag is set,
 			// which makes AnchorControl skip the relative conversion of the image scale; the
 			// display scale factor is saved and restored around this pass.
-			_dragDropAnchor = DragDropAnchor.Free;
+			_dragDropAnchor = DragDropAnchor.TopLeft;
 			LayoutHUD();
 			_displayScaleFactor = scaleFactor;
 			_isCustomLayout = false;
@@ -649,7 +649,7 @@ namespace GalveVel.Kids.View
 					// start position so a later rewind still returns there.
 					switch (_dragDropState)
 					{
-						case DragDropState.Idle:
+						case DragDropState.Inactive:
 							if (control == null)
 								break;
 							// A tangram piece is rotated unless ToRotate on the cursor position
@@ -657,36 +657,36 @@ namespace GalveVel.Kids.View
 							var rotate = 
 								control is TangramFrame && 
 								!(control as TangramFrame).ToRotate(input.CursorPosition);
-							OnMouseDragBegin(control, rotate ? DragDropState.Rotate : DragDropState.Move);
+							OnMouseDragBegin(control, rotate ? DragDropState.Rotating : DragDropState.Dragging);
 							break;
-						case DragDropState.Rewinding:
+						case DragDropState.Restoring:
 							if (control != _dragControl)
 								break;
 							Vector2 dragStartPosition = _dragStartPosition;
-							OnMouseDragBegin(control, DragDropState.Move);
+							OnMouseDragBegin(control, DragDropState.Dragging);
 							_dragStartPosition = dragStartPosition;
 							break;
 					}
 				}
 				else if (
 					input.IsButtonRelease(MouseButton.LeftButton) && 
-					(_dragDropState == DragDropState.Move || _dragDropState == DragDropState.Rotate))
+					(_dragDropState == DragDropState.Dragging || _dragDropState == DragDropState.Rotating))
 					OnMouseDragEnd(_dragControl);
 			}
 
 			switch (_dragDropState)
 			{
-				case DragDropState.Move:
+				case DragDropState.Dragging:
 					switch (_dragDropAnchor)
 					{
-						case DragDropAnchor.Free:
+						case DragDropAnchor.TopLeft:
 							// Free anchoring keeps the grab offset so the piece does not jump to
 							// the cursor.
 							_dragControl.Move(
 								GameUI.ToRelative(GameContext.Current.Input.CursorPosition) +
 							   _dragOffset);
 							break;
-						case DragDropAnchor.Legacy:
+						case DragDropAnchor.Center:
 							Vector2 cursorRelative = GameUI.ToRelative(GameContext.Current.Input.CursorPosition);
 							Vector2 cursorAnchor = GetAnchorFromRelative(cursorRelative.X, cursorRelative.Y);
 							AnchorControl(_dragControl, cursorAnchor.X, cursorAnchor.Y);
@@ -698,7 +698,7 @@ namespace GalveVel.Kids.View
                     _dragControl.Trasparency = Math.Max(
 						_dragControl.Trasparency - (float)gameTime.ElapsedGameTime.TotalMilliseconds / 2500f, 0.82f);
 					break;
-				case DragDropState.Rotate:
+				case DragDropState.Rotating:
 					if (_allowDragDropRotation)
 					{
 						_dragControl.Angle = _dragStartAngle +
@@ -707,10 +707,10 @@ namespace GalveVel.Kids.View
 							_dragControl.Trasparency - (float)gameTime.ElapsedGameTime.TotalMilliseconds / 2500f, 0.82f);
 					}
 					break;
-				case DragDropState.Rewinding:
+				case DragDropState.Restoring:
 					switch (_dragDropAnchor)
 					{
-						case DragDropAnchor.Free:
+						case DragDropAnchor.TopLeft:
 							// Each frame covers one fifth of the remaining distance, so the piece
 							// eases back; once within 2 units it snaps to the start, raises
 							// ControlRestored and drag state is cleared.
@@ -720,11 +720,11 @@ namespace GalveVel.Kids.View
 								_dragControl.Move(_dragStartPosition);
 								OnControlRestored(_dragControl);
 
-								_dragDropState = DragDropState.Idle;
+								_dragDropState = DragDropState.Inactive;
 								_dragControl = null;
 							}
 							break;
-						case DragDropAnchor.Legacy:
+						case DragDropAnchor.Center:
 							Vector2 actualPosition = GetAnchorFromControl(_dragControl);
 							// Legacy rewinding does the same easing in anchor coordinates (design
 							// pixels from screen center) instead of relative coordinates.
@@ -736,7 +736,7 @@ namespace GalveVel.Kids.View
 								AnchorControl(_dragControl, _dragStartPosition.X, _dragStartPosition.Y);
 								OnControlRestored(_dragControl);
 
-								_dragDropState = DragDropState.Idle;
+								_dragDropState = DragDropState.Inactive;
 								_dragControl = null;
 							}
 							break;
@@ -839,7 +839,7 @@ namespace GalveVel.Kids.View
 		protected void OnMouseDragBegin(GameControl control, DragDropState action)
 		{
 			var arg = new MouseDragEventArgs(control);
-			arg.IsRotating = action == DragDropState.Rotate;
+			arg.IsRotating = action == DragDropState.Rotating;
 
 			if (MouseDragBegin != null)
 				MouseDragBegin(this, arg);
@@ -848,7 +848,7 @@ namespace GalveVel.Kids.View
 			// through the event arguments, and the state here follows what they set.
 			if (arg.Cancel)
 			{
-				_dragDropState = DragDropState.Idle;
+				_dragDropState = DragDropState.Inactive;
 				DragControl = null;
 				return;
 			}
@@ -858,11 +858,11 @@ namespace GalveVel.Kids.View
 			_dragDropAnchor = arg.Anchoring;
 			switch (_dragDropAnchor)
 			{
-				case DragDropAnchor.Free:
+				case DragDropAnchor.TopLeft:
 					_dragStartPosition = _dragControl.Rectangle.Location;
 					_dragOffset = _dragStartPosition - GameUI.ToRelative(GameContext.Current.Input.CursorPosition);
 					break;
-				case DragDropAnchor.Legacy:
+				case DragDropAnchor.Center:
 
 					// In Legacy mode the start position is stored as an anchor, not a relative
 					// location, so the rewind branch compares like with like.
@@ -891,30 +891,30 @@ namespace GalveVel.Kids.View
 			if (MouseDragEnd != null)
 				MouseDragEnd(this, arg);
 
-			if (_dragDropState == DragDropState.Move)
+			if (_dragDropState == DragDropState.Dragging)
 				switch (arg.Action)
 				{
-					case MouseDropAction.AnchorBack:
-						_dragDropState = DragDropState.Rewinding;
+					case MouseDropAction.PushBack:
+						_dragDropState = DragDropState.Restoring;
 						break;
-					case MouseDropAction.RestoreBack:
+					case MouseDropAction.Reposition:
 						_dragControl.Move(_dragStartPosition);
 						OnControlRestored(_dragControl);
-						_dragDropState = DragDropState.Idle;
+						_dragDropState = DragDropState.Inactive;
 						break;
 					// Hide leaves the drag state as Move with the control still held.
-					case MouseDropAction.Hide:
+					case MouseDropAction.MakeInvisible:
 						arg.Control.IsVisible = false;
 						break;
-					case MouseDropAction.Leave:
+					case MouseDropAction.Nothing:
 					default:
-						_dragDropState = DragDropState.Idle;
+						_dragDropState = DragDropState.Inactive;
 						DragControl = null;
 						break;
 				}
 			else
 			{
-				_dragDropState = DragDropState.Idle;
+				_dragDropState = DragDropState.Inactive;
 			}
 		}
 
@@ -1176,16 +1176,16 @@ namespace GalveVel.Kids.View
 
 		protected void UndoDragDrop()
 		{
-			if (_dragDropState == DragDropState.Move ||
-				_dragDropState == DragDropState.Rotate)
-				_dragDropState = DragDropState.Rewinding;
+			if (_dragDropState == DragDropState.Dragging ||
+				_dragDropState == DragDropState.Rotating)
+				_dragDropState = DragDropState.Restoring;
 		}
 
 		protected void CancelDragDrop()
         {
-			if (_dragDropState == DragDropState.Move ||
-				_dragDropState == DragDropState.Rotate)
-				_dragDropState = DragDropState.Idle;
+			if (_dragDropState == DragDropState.Dragging ||
+				_dragDropState == DragDropState.Rotating)
+				_dragDropState = DragDropState.Inactive;
 		}
 
 		protected void SetNewDragDropControl(GameControl gameControl)

@@ -301,7 +301,7 @@ namespace GalveVel.Kids.View
         {
             // The default drop is cancelled; this handler positions the piece itself.
             e.Cancel = true;
-            e.Action = Kids.UI.MouseDropAction.None;
+            e.Action = Kids.UI.MouseDropAction.Nothing;
 
             // Recupera i punti di aggancio validi per questa casella
             Vector2[] anchors = _placingItem.Anchors.ToArray();

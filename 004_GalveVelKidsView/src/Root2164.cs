@@ -194,7 +194,7 @@ namespace GalveVel.Kids.View
         private void RootStage2164_MouseDragEnd(object sender, MouseDragEventArgs e)
         {
             e.Cancel = false;
-            e.Action = Kids.UI.MouseDropAction.None;
+            e.Action = Kids.UI.MouseDropAction.Nothing;
             e.Control.BringToFront();
 
             if (e.IsRotating)

@@ -455,7 +455,7 @@ namespace GalveVel.Kids.View
 			// By default the drop is rejected and the item returns to where it started. Only a
 			// matching silhouette within 110 units accepts it.
 			e.Cancel = true;
-			e.Action = MouseDropAction.MoveToOrigin;
+			e.Action = MouseDropAction.PushBack;
 			foreach(ButtonFrame shadow in _shadows)
 			{
 				float distance = (e.Control.Rectangle.Center - shadow.Rectangle.Center).Length();

@@ -218,7 +218,7 @@ namespace GalveVel.Kids.View
 			// The drop starts cancelled and is reset only on a match, so a miss sends the item
 			// back and plays the wrong-item sound.
 			e.Cancel = true;
-			e.Action = MouseDropAction.Snap;
+			e.Action = MouseDropAction.PushBack;
 
 			foreach (var item in _ordered) 
 			{

@@ -237,7 +237,7 @@ namespace GalveVel.Kids.View
             // The drop is rejected by default and the control stays where it was released, unless
             // it lands on the matching slot.
             e.Cancel = true;
-            e.Action = MouseDropAction.Stay;
+            e.Action = MouseDropAction.PushBack;
 
             foreach (ButtonFrame _ord in _ordered)
             {

@@ -225,7 +225,7 @@ namespace GalveVel.Kids.View
             // Each drop starts as cancelled with a Reset action, so the piece springs back unless
             // a matching slot below clears Cancel.
             e.Cancel = true;
-            e.Action = Kids.UI.MouseDropAction.Reset;
+            e.Action = Kids.UI.MouseDropAction.Reposition;
 
             foreach (ButtonFrame b in _ordered)
             {

@@ -370,7 +370,7 @@ namespace GalveVel.Kids.View
 			// The drop itself is cancelled; the card snaps back unless a swap below changes the
 			// action to Bounce.
 			e.Cancel = true;
-			e.Action = MouseDropAction.Snap;
+			e.Action = MouseDropAction.PushBack;
 						
 			// If the control is not found, row 0 column 0 is used.
 			int i1 =0 ;
@@ -414,7 +414,7 @@ namespace GalveVel.Kids.View
 						
 							Swap(i1, j1, i, j);
 
-							e.Action = MouseDropAction.Bounce;							
+							e.Action = MouseDropAction.Nothing;							
 							Audio.Play("207_clickPuzzle2");
 						}
 					}

@@ -429,7 +429,7 @@ namespace GalveVel.Kids.View
             // A drop is refused unless the checks below pass, so a released card is treated as not
             // dropped.
             e.Cancel = true;
-            e.Action = MouseDropAction.NotAllowed;
+            e.Action = MouseDropAction.PushBack;
             // The _finished check means only the first correct drop counts. Without it,
             // CardsDropped could push _currPair further.
             if (((Button)e.Control).Overlay == _wrongCard && !_finished)
@@ -439,7 +439,7 @@ namespace GalveVel.Kids.View
                 if (distance < 150.0f)
                 {
                     e.Cancel = false;
-                    e.Action = MouseDropAction.TrashCan;
+                    e.Action = MouseDropAction.Nothing;
                     _finished = true;
                     Audio.Play("210_vittoria2");
                     Actions.AddAction(new ActionDescriptor

@@ -284,7 +284,7 @@ namespace GalveVel.Kids.View
             e.Cancel = true;
             // A drop is cancelled unless the element is near its own slot and is the number
             // currently expected.
-            e.Action = MouseDropAction.None;
+            e.Action = MouseDropAction.PushBack;
 
             foreach( Button B in _shadows )
             {

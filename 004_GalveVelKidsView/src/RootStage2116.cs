@@ -257,7 +257,7 @@ namespace GalveVel.Kids.View
 			// the symbol returns home.
 			Audio.Play("211_simboloSbagliato");
 
-			e.Action = MouseDropAction.AnimateToOrigin;
+			e.Action = MouseDropAction.PushBack;
 		}
 	}
 }

@@ -395,7 +395,7 @@ public class RootStage2117 : RootStage211b
         // Reached both for a wrong symbol and for any drop away from the slot; the symbol is
         // released to move freely.
         Audio.Play("211_simboloSbagliato");        
-        e.Action = MouseDropAction.Free;
+        e.Action = MouseDropAction.PushBack;
     }
 }
 }

@@ -264,7 +264,7 @@ namespace GalveVel.Kids.View
 			// Drops are cancelled by default and only accepted when the matching slot is found, so
 			// a circle returns to where it was when released.
 			e.Cancel = true;
-			e.Action = MouseDropAction.Cancel;
+			e.Action = MouseDropAction.PushBack;
 
 			foreach (var s in _shadows)
 			{

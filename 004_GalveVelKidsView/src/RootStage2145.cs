@@ -488,7 +488,7 @@ namespace GalveVel.Kids.View
         {
             // The drag is cancelled with a bounce back unless a correct drop switches it to Move.
             e.Cancel = true;
-            e.Action = MouseDropAction.Bounce;
+            e.Action = MouseDropAction.PushBack;
             bool sound = false;
 
             for (int i = 0; i < _row; i++)
@@ -508,7 +508,7 @@ namespace GalveVel.Kids.View
                                 (e.Control.Tag == "1" && Convert.ToInt32(_elements[i, j * 2].Text) == Convert.ToInt32(_elements[i, j * 2 + 1].Text))||
                                 (e.Control.Tag == "2" && Convert.ToInt32(_elements[i, j * 2].Text) > Convert.ToInt32(_elements[i, j * 2 + 1].Text)))
                             {
-                                e.Action = MouseDropAction.Move;
+                                e.Action = MouseDropAction.Reposition;
                                 ElementMatched((ButtonFrame)e.Control, _operationDock[i, j]);
 
                                 // The number texts are used as indexes into LK.Numeri, so values

@@ -420,7 +420,7 @@ namespace GalveVel.Kids.View
 		private void RootStage2112_MouseDragEnd(object sender, MouseDragEventArgs e)
 		{
 			e.Cancel = true;
-			e.Action = MouseDropAction.Return;
+			e.Action = MouseDropAction.PushBack;
 
 			foreach (var shadow in _shadows)
 			{
@@ -429,7 +429,7 @@ namespace GalveVel.Kids.View
 				if (distance < 70 && e.Control.Tag == shadow.Tag)
 				{
 					e.Cancel = false;
-					e.Action = MouseDropAction.Anchor;
+					e.Action = MouseDropAction.Nothing;
 
 					ElementMatched((Button)e.Control, shadow);
 

@@ -919,7 +919,7 @@ namespace GalveVel.Kids.View
             // Drops return by default. Only a drop within 100 px of the shadow slot currently
             // being filled is accepted, and the dragged button is then destroyed.
             e.Cancel = true;
-            e.Action = MouseDropAction.Return;
+            e.Action = MouseDropAction.PushBack;
 
             Button source = (Button)e.Control;
             _audioHintCountdown = 0.0f;
@@ -935,7 +935,7 @@ namespace GalveVel.Kids.View
                 if(d < 100.0f && _currMatches == Convert.ToInt32(dest.Tag))
                 {
                     e.Cancel = false;
-                    e.Action = MouseDropAction.Destroy;
+                    e.Action = MouseDropAction.MakeInvisible;
                     if(Convert.ToInt32(source.Text) == _operationChain[_currMatches * 2])
                     {
                         _phaseAge = 0.0f;

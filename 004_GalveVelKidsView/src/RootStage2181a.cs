@@ -551,7 +551,7 @@ namespace GalveVel.Kids.View
             // Defaults to sending the word back to its slot; only a correct drop near its own
             // picture overrides this.
             e.Cancel = true;
-            e.Action = MouseDropAction.MoveToOrigin;
+            e.Action = MouseDropAction.PushBack;
 
             foreach (var elem in this._rightElements)
             {
@@ -567,7 +567,7 @@ namespace GalveVel.Kids.View
                     if (d < 140.0f)
                     {
                         e.Cancel = false;
-                        e.Action = MouseDropAction.None;
+                        e.Action = MouseDropAction.Nothing;
                         e.Control.IsEnabled = false;
                         int idx = Convert.ToInt32(e.Control.Tag.Split('_')[0]);
                         

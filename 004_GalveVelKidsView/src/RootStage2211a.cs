@@ -444,7 +444,7 @@ namespace GalveVel.Kids.View
             // A correct drop is shown instead by hiding the source and revealing the slot's own
             // button.
             e.Cancel = true;
-            e.Action = MouseDropAction.Forbbiden;
+            e.Action = MouseDropAction.PushBack;
 
             Button b = (Button)e.Control;
 
@@ -462,7 +462,7 @@ namespace GalveVel.Kids.View
             // fill the slot.
             if (dist < 100 && b.Text == _orderedLetter[_currLetter].Text)
             {
-                e.Action = MouseDropAction.Valid;
+                e.Action = MouseDropAction.Nothing;
 
                 ElementMatched(b, _orderedLetter[_currLetter]);
 

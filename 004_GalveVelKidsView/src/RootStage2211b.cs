@@ -400,7 +400,7 @@ namespace GalveVel.Kids.View
 		private void RootStage2211_MouseDragEnd(object sender, MouseDragEventArgs e)
 		{
 			e.Cancel = true;
-			e.Action = MouseDropAction.DropToZero;
+			e.Action = MouseDropAction.PushBack;
 			var ci = (Button)e.Control;
 			// Distance in pixels between the centres of the dragged word and the picture; under
 			// 150 counts as dropped on it.
@@ -413,7 +413,7 @@ namespace GalveVel.Kids.View
 					"ColorShot0",
 					GameUI.ToAbsolute(ci.Rectangle.Center),
 					0f);
-				e.Action = MouseDropAction.DropToTarget;
+				e.Action = MouseDropAction.Nothing;
 				// Hiding the correct word prevents it being dropped again before the next word is
 				// set.
 				ci.IsVisible = false;
@@ -432,7 +432,7 @@ namespace GalveVel.Kids.View
 			}
 			else
 			{
-				e.Action = MouseDropAction.DropToZero;
+				e.Action = MouseDropAction.PushBack;
 				Audio.Play("221_letteraSbagliata");
 			}
 		}

@@ -994,7 +994,7 @@ namespace GalveVel.Kids.View
 			Audio.Play("21131_inserimentoNumero");
 			// None keeps the button where it was dropped; the code falls through to Revert when no
 			// zone holds the point.
-			e.Action = MouseDropAction.None;
+			e.Action = MouseDropAction.Nothing;
 			
 			Vector2 point = GetAnchorFromControl(e.Control);
 			
@@ -1059,7 +1059,7 @@ namespace GalveVel.Kids.View
 				}
 			}
 
-			e.Action = MouseDropAction.Revert;
+			e.Action = MouseDropAction.Reposition;
 		}
 				
 		private void FadeFrame_FadingComplete(object sender, EventArgs e)

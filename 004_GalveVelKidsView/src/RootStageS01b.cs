@@ -540,7 +540,7 @@ namespace GalveVel.Kids.View
             // The drop is always cancelled and the sticker sent back to its anchor, whether it
             // matched or not.
             e.Cancel = true;
-            e.Action = MouseDropAction.Reset;
+            e.Action = MouseDropAction.Reposition;
         }
 
         void RootStageS01b_ControlRestored(object sender, MouseDragEventArgs e)

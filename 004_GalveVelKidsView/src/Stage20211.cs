@@ -300,7 +300,7 @@ namespace GalveVel.Kids.View
             // Default is to reject the drop and snap the object back; only a close enough release
             // below overrides this.
             e.Cancel = true;
-            e.Action = MouseDropAction.SnapBack;
+            e.Action = MouseDropAction.PushBack;
 
             // Example: if the control's center is 60 units from the target point, 60 < 100 and the
             // drop counts.
@@ -314,7 +314,7 @@ namespace GalveVel.Kids.View
                 _ctrlVoice = 7f;
 
                 e.Cancel = false;
-                e.Action = MouseDropAction.Drop;
+                e.Action = MouseDropAction.Nothing;
                 float RescaleTo = _actionQueue[_currMatches].newScale == 0 ? 0.65f 
                     : _actionQueue[_currMatches].newScale;
 

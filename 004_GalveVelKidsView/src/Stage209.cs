@@ -287,7 +287,7 @@ namespace GalveVel.Kids.View
             // By default a released piece goes back to the palette. Only a correct match changes
             // this to KeepInPlace.
             e.Cancel = true;
-            e.Action = MouseDropAction.Reset;
+            e.Action = MouseDropAction.PushBack;
 
             bool foundOneMotch = false;
 
@@ -333,7 +333,7 @@ namespace GalveVel.Kids.View
                                 BringToFront = false
                             });
                             e.Cancel = true;
-                            e.Action = MouseDropAction.KeepInPlace;
+                            e.Action = MouseDropAction.Reposition;
                             return;
                         }
                         else

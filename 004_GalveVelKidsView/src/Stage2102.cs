@@ -541,7 +541,7 @@ namespace GalveVel.Kids.View
 		private void RootStage263_MouseDragEnd(object sender, MouseDragEventArgs e)
 		{
 			e.Cancel = true;
-			e.Action = MouseDropAction.NotHandled;
+			e.Action = MouseDropAction.PushBack;
 			int index;
 
 			// The third name part, such as "21031_A_A", gives the target book: A means book 0,
@@ -564,7 +564,7 @@ namespace GalveVel.Kids.View
 
 				Audio.Play("210_cartaGiusta");
 				e.Cancel = false;
-				e.Action = MouseDropAction.Contained;
+				e.Action = MouseDropAction.Nothing;
 				e.Control.IsEnabled = false;
 				Actions.AddAction(new ActionDescriptor()
 				{

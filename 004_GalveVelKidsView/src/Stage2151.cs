@@ -377,7 +377,7 @@ namespace GalveVel.Kids.View
 			// By default the drop is rejected and the button snaps back. Only a drop that lands
 			// near the slot overrides this.
 			e.Cancel = true;
-			e.Action = Kids.UI.MouseDropAction.ResetPosition;
+			e.Action = Kids.UI.MouseDropAction.Reposition;
 
 			// The check uses the correct button's position, not the dragged one. A wrong button
 			// dropped on the slot still plays the failure sound, because the correct button stays
@@ -393,7 +393,7 @@ namespace GalveVel.Kids.View
 				if (distance < 100.0f)
 				{
 					e.Cancel = false;
-					e.Action = Kids.UI.MouseDropAction.GoBack;
+					e.Action = Kids.UI.MouseDropAction.Nothing;
 
 					this.AnchorControl(correctResult, 282, 235);
 					Particles.Spawn("CorrectAnswer", "Stars3", correctResult.Rectangle.Center.ToAbsolute());

@@ -397,7 +397,7 @@ namespace GalveVel.Kids.View
 		void  RootStage2154_MouseDragEnd (object sender, MouseDragEventArgs e)
 		{
 			e.Cancel = true;
-			e.Action = MouseDropAction.Undo;
+			e.Action = MouseDropAction.Reposition;
 			for(int i = 0; i < _row; i++)
 			{
 				for(int k = 0; k < _column; k++)
@@ -426,7 +426,7 @@ namespace GalveVel.Kids.View
 							SetState(GameState.LevelCompleted);
 						}
 						e.Cancel = false;
-						e.Action = MouseDropAction.Complete;
+						e.Action = MouseDropAction.Nothing;
 
 						return;
 					}

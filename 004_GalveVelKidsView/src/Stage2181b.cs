@@ -113,7 +113,7 @@ namespace GalveVel.Kids.View
             // Cancelled by default with a Failure action; only the branches below set Success or
             // Reset.
             e.Cancel = true;
-            e.Action = MouseDropAction.Failure;
+            e.Action = MouseDropAction.PushBack;
 
             // have to check it the image has been moved onto the correct image box
             Button b = e.Control as Button;
@@ -126,7 +126,7 @@ namespace GalveVel.Kids.View
                 Particles.Spawn("ColorShot1", GameUI.ToAbsolute(b.Rectangle.Center), 0f);
                 Particles.Spawn("ColorShot1", GameUI.ToAbsolute(b.Rectangle.Center), 0f);
 
-                e.Action = MouseDropAction.Success;
+                e.Action = MouseDropAction.Nothing;
                 b.IsVisible = false;
 
                 _currMatches++;
@@ -152,7 +152,7 @@ namespace GalveVel.Kids.View
             {
                 //NOTE: the speaker should say: ‘no’ each time the child is wrong.
                 Audio.Play("218_oggettoSbagliato");
-                e.Action = MouseDropAction.Reset;
+                e.Action = MouseDropAction.Reposition;
             }
         }
 

@@ -713,7 +713,7 @@ namespace GalveVel.Kids.View
 			// By default the drop is cancelled and the word is moved back. Only a correct
 			// placement overrides this below.
 			e.Cancel = true;
-			e.Action = MouseDropAction.MoveControl;
+			e.Action = MouseDropAction.PushBack;
 
 			bool isFound = false;
 

@@ -573,7 +573,7 @@ namespace GalveVel.Kids.View
             // The drop is always cancelled; the shape stays where the drag left it unless it is
             // discarded.
             e.Cancel = true;
-            e.Action = MouseDropAction.None;
+            e.Action = MouseDropAction.Nothing;
 
             if (HasToDeleted(e.Control))
             {
