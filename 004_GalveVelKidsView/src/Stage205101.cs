@@ -46,14 +46,14 @@ namespace GalveVel.Kids.View
 
 			// Here the image is set after the points are added. The other drawing stages set it
 			// first.
-			this._linesDots.SetImage ("205101", 0f, ImageRatio.Proportional);
+			this._linesDots.SetImage ("205101", 0f, ImageRatio.Squared);
 
 			// Docked layout keeps the palette and tools at the screen edge in this landscape
 			// stage.
-			this._palette.Layout = ControlLayout.Docked;
-			this._palette.Style = PaletteStyle.Alternate;
+			this._palette.Layout = ControlLayout.Landscape;
+			this._palette.Style = PaletteStyle.DoubleLine;
 
-			this._paintTools.Layout = ControlLayout.Docked;
+			this._paintTools.Layout = ControlLayout.Landscape;
 			this._paintTools.AnchorPosition = AnchorPosition.Left;
 
 			base.LayoutControls ();

@@ -32,7 +32,7 @@ namespace GalveVel.Kids.View
 		/// </summary>
 		protected override void LayoutControls ()
 		{
-			this._linesDots.SetImage("205102", 0f, ImageRatio.Proportional);
+			this._linesDots.SetImage("205102", 0f, ImageRatio.Squared);
 
 			this._linesDots
 				.AddPoint(0, new Vector2(171f, 375f))
@@ -47,10 +47,10 @@ namespace GalveVel.Kids.View
 				.AddPoint(0, new Vector2(392f, 613f));
 
 			// Floating layout is used in this portrait stage.
-			this._palette.Layout = ControlLayout.Floating;
-			this._palette.Style = PaletteStyle.Alternate;	
+			this._palette.Layout = ControlLayout.Portrait;
+			this._palette.Style = PaletteStyle.DoubleLine;	
 			
-			this._paintTools.Layout = ControlLayout.Floating;
+			this._paintTools.Layout = ControlLayout.Portrait;
 			this._paintTools.AnchorPosition = AnchorPosition.Left;
 
 			base.LayoutControls ();

@@ -32,7 +32,7 @@ namespace GalveVel.Kids.View
 		/// </summary>
 		protected override void LayoutControls ()
 		{
-			this._linesDots.SetImage("205103", 0f, ImageRatio.Proportional);
+			this._linesDots.SetImage("205103", 0f, ImageRatio.Squared);
 
 			this._linesDots
 				.AddPoint(0, new Vector2(252f, 744f))
@@ -47,10 +47,10 @@ namespace GalveVel.Kids.View
 				.AddPoint(0, new Vector2(334f, 702f));
 
 			// Palette and tools float over the picture.
-			this._palette.Layout = ControlLayout.Floating;
-			this._palette.Style = PaletteStyle.Alternate;
+			this._palette.Layout = ControlLayout.Portrait;
+			this._palette.Style = PaletteStyle.DoubleLine;
 			
-			this._paintTools.Layout = ControlLayout.Floating;
+			this._paintTools.Layout = ControlLayout.Portrait;
 			this._paintTools.AnchorPosition = AnchorPosition.Left;
 
 			base.LayoutControls ();

@@ -31,7 +31,7 @@ namespace GalveVel.Kids.View
 		/// </summary>
 		protected override void LayoutControls ()
 		{
-			this._linesDots.SetImage("205104", 0f, ImageRatio.Proportional);
+			this._linesDots.SetImage("205104", 0f, ImageRatio.Squared);
 
 			this._linesDots
 				.AddPoint(0, new Vector2(899f, 506f))
@@ -46,10 +46,10 @@ namespace GalveVel.Kids.View
 				.AddPoint(0, new Vector2(226f, 333f));
 
 			// Palette and tools float over the picture.
-			this._palette.Layout = ControlLayout.Floating;
-			this._palette.Style = PaletteStyle.Alternate;
+			this._palette.Layout = ControlLayout.Landscape;
+			this._palette.Style = PaletteStyle.DoubleLine;
 			
-			this._paintTools.Layout = ControlLayout.Floating;
+			this._paintTools.Layout = ControlLayout.Landscape;
 			this._paintTools.AnchorPosition = AnchorPosition.Left;
 
 			base.LayoutControls ();

@@ -59,11 +59,11 @@ namespace GalveVel.Kids.View
 				.AddPoint(0, new Microsoft.Xna.Framework.Vector2( 478f, 636f))
 				.AddPoint(0, new Microsoft.Xna.Framework.Vector2( 425f, 557f));
 
-			_palette.Layout = GalveVel.Core.UI.ControlLayout.Anchored;
-			_palette.Style = Kids.UI.PaletteStyle.Vertical;
+			_palette.Layout = GalveVel.Core.UI.ControlLayout.Landscape;
+			_palette.Style = Kids.UI.PaletteStyle.SingleLine;
 
-			_paintTools.Layout = GalveVel.Core.UI.ControlLayout.Anchored;
-			_paintTools.AnchorPosition = GalveVel.Core.UI.AnchorPosition.TopCenter;
+			_paintTools.Layout = GalveVel.Core.UI.ControlLayout.Landscape;
+			_paintTools.AnchorPosition = GalveVel.Core.UI.AnchorPosition.Top;
 
 			// Called last, so the base lays out controls with the settings made above.
 			base.LayoutControls();

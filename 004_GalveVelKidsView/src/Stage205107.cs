@@ -51,11 +51,11 @@ namespace GalveVel.Kids.View
 				.AddPoint(1, new Microsoft.Xna.Framework.Vector2( 911f, 773f))
 				.AddOffset(new Microsoft.Xna.Framework.Vector2(-40f, -40f));
 
-			_palette.Layout = GalveVel.Core.UI.ControlLayout.Anchored;
-			_palette.Style = Kids.UI.PaletteStyle.Vertical;
+			_palette.Layout = GalveVel.Core.UI.ControlLayout.Landscape;
+			_palette.Style = Kids.UI.PaletteStyle.SingleLine;
 
-			_paintTools.Layout = GalveVel.Core.UI.ControlLayout.Anchored;
-			_paintTools.AnchorPosition = GalveVel.Core.UI.AnchorPosition.TopCenter;
+			_paintTools.Layout = GalveVel.Core.UI.ControlLayout.Landscape;
+			_paintTools.AnchorPosition = GalveVel.Core.UI.AnchorPosition.Top;
 
 			// Called after the points and controls are configured so the base works on them.
 			base.LayoutControls();

@@ -55,11 +55,11 @@ namespace GalveVel.Kids.View
 
 			// Absolute layout here, where the landscape dot stages use Anchored; the TopCenter
 			// anchor below is still set.
-			_palette.Layout = GalveVel.Core.UI.ControlLayout.Absolute;
-			_palette.Style = Kids.UI.PaletteStyle.Vertical;
+			_palette.Layout = GalveVel.Core.UI.ControlLayout.Portrait;
+			_palette.Style = Kids.UI.PaletteStyle.SingleLine;
 
-			_paintTools.Layout = GalveVel.Core.UI.ControlLayout.Absolute;
-			_paintTools.AnchorPosition = GalveVel.Core.UI.AnchorPosition.TopCenter;
+			_paintTools.Layout = GalveVel.Core.UI.ControlLayout.Portrait;
+			_paintTools.AnchorPosition = GalveVel.Core.UI.AnchorPosition.Top;
 
 			// Runs last so the base sees the layout settings above.
 			base.LayoutControls();

@@ -55,11 +55,11 @@ namespace GalveVel.Kids.View
 				.AddPoint(1, new Microsoft.Xna.Framework.Vector2(501f, 628f));
 
 			// Anchored layout, the same as the other landscape dot stages.
-			_palette.Layout = GalveVel.Core.UI.ControlLayout.Anchored;
-			_palette.Style = Kids.UI.PaletteStyle.Vertical;
+			_palette.Layout = GalveVel.Core.UI.ControlLayout.Landscape;
+			_palette.Style = Kids.UI.PaletteStyle.SingleLine;
 
-			_paintTools.Layout = GalveVel.Core.UI.ControlLayout.Anchored;
-			_paintTools.AnchorPosition = GalveVel.Core.UI.AnchorPosition.TopCenter;
+			_paintTools.Layout = GalveVel.Core.UI.ControlLayout.Landscape;
+			_paintTools.AnchorPosition = GalveVel.Core.UI.AnchorPosition.Top;
 
 			// Called after configuration so the base uses these values.
 			base.LayoutControls();

@@ -58,11 +58,11 @@ namespace GalveVel.Kids.View
                 .AddPoint(0, new Microsoft.Xna.Framework.Vector2(383f, 502f));
 
 			// Absolute layout, matching the other portrait stage 205108.
-			_palette.Layout = GalveVel.Core.UI.ControlLayout.Absolute;
-			_palette.Style = Kids.UI.PaletteStyle.Vertical;
+			_palette.Layout = GalveVel.Core.UI.ControlLayout.Portrait;
+			_palette.Style = Kids.UI.PaletteStyle.SingleLine;
 
-			_paintTools.Layout = GalveVel.Core.UI.ControlLayout.Absolute;
-			_paintTools.AnchorPosition = GalveVel.Core.UI.AnchorPosition.TopCenter;
+			_paintTools.Layout = GalveVel.Core.UI.ControlLayout.Portrait;
+			_paintTools.AnchorPosition = GalveVel.Core.UI.AnchorPosition.Top;
 
 			// Base layout runs after the settings above.
 			base.LayoutControls();

@@ -39,10 +39,10 @@ namespace GalveVel.Kids.View
 		protected override void LayoutControls()
 		{
 			
-			_palette.Layout = ControlLayout.Anchored;
-			_palette.Style = Kids.UI.PaletteStyle.OmninoView;
+			_palette.Layout = ControlLayout.Portrait;
+			_palette.Style = Kids.UI.PaletteStyle.SingleLine;
 			// Top-left anchor, where the other anchored coloring stages use top centre.
-			_palette.AnchorPosition = AnchorPosition.TopLeft;
+			_palette.AnchorPosition = AnchorPosition.Left;
 
 			base.LayoutControls();
 		}

@@ -35,10 +35,10 @@ namespace GalveVel.Kids.View
 
 		protected override void LayoutControls()
 		{
-			_palette.Layout = ControlLayout.Anchored;
-			_palette.Style = Kids.UI.PaletteStyle.OmninoView;
+			_palette.Layout = ControlLayout.Landscape;
+			_palette.Style = Kids.UI.PaletteStyle.SingleLine;
 			// Set before base.LayoutControls so the base positions the palette with this anchor.
-			_palette.AnchorPosition = AnchorPosition.TopCenter;
+			_palette.AnchorPosition = AnchorPosition.Top;
 
 			base.LayoutControls();
 		}

@@ -20,10 +20,10 @@ namespace GalveVel.Kids.View
 
 	    protected override void LayoutControls()
 		{
-			_palette.Layout = ControlLayout.Anchored;
-			_palette.Style = Kids.UI.PaletteStyle.OmninoView;
+			_palette.Layout = ControlLayout.Landscape;
+			_palette.Style = Kids.UI.PaletteStyle.SingleLine;
 			// Set before base layout, like the other coloring stages.
-			_palette.AnchorPosition = AnchorPosition.TopCenter;
+			_palette.AnchorPosition = AnchorPosition.Top;
 
 			base.LayoutControls();
 		}

@@ -36,9 +36,9 @@ namespace GalveVel.Kids.View
 
         protected override void LayoutControls()
         {
-            _palette.Layout = ControlLayout.Absolute;
-            _palette.Style = Kids.UI.PaletteStyle.OmninoView;
-            _palette.AnchorPosition = AnchorPosition.TopCenter;
+            _palette.Layout = ControlLayout.Portrait;
+            _palette.Style = Kids.UI.PaletteStyle.SingleLine;
+            _palette.AnchorPosition = AnchorPosition.Top;
             // The spacing is the reference width times BorderPercentage; for example 1024 × 0.05
             // gives 51.2.
             _palette.BorderSpacing = GameUI.ReferenceWidth * this.BorderPercentage;

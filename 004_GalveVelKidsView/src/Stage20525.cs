@@ -36,9 +36,9 @@ namespace GalveVel.Kids.View
 
         protected override void LayoutControls()
         {
-            _palette.Layout = ControlLayout.Absolute;
-            _palette.Style = Kids.UI.PaletteStyle.OmninoView;
-            _palette.AnchorPosition = AnchorPosition.TopCenter;
+            _palette.Layout = ControlLayout.Portrait;
+            _palette.Style = Kids.UI.PaletteStyle.SingleLine;
+            _palette.AnchorPosition = AnchorPosition.Top;
             // Spacing scales with the reference width; a width of 800 and a percentage of 0.1 give
             // 80.
             _palette.BorderSpacing = GameUI.ReferenceWidth * this.BorderPercentage;

@@ -67,8 +67,8 @@ namespace GalveVel.Kids.View
             this._paintTools = new PaintTools()
             {
                 ID = "PaintTools"
-                , Layout = ControlLayout.Vertical
-                , AnchorPosition = AnchorPosition.TopLeft
+                , Layout = ControlLayout.Portrait
+                , AnchorPosition = AnchorPosition.Left
             };
             this._paintTools.ItemCommand += ToolBar_ItemCommand;
             this._paintTools.MouseOver += Palette_MouseOver;
@@ -78,8 +78,8 @@ namespace GalveVel.Kids.View
             this._palette = new Palette()
             {
                 ID = "Palette"
-                , Layout = ControlLayout.Vertical
-                , Style = PaletteStyle.SemiCircle
+                , Layout = ControlLayout.Portrait
+                , Style = PaletteStyle.DoubleLine
                 , OuterPan = 100
                 , BorderSpacing = GameUI.ReferenceWidth * BorderPercentage
             };

@@ -30,7 +30,7 @@ namespace GalveVel.Kids.View
             _anchor = new Vector2(131f, -18.7f);
             _scale = 1.1f;
 
-            _paintBrush.LoadImage("frames_draw0", 0, ImageRatio.Fit);
+            _paintBrush.LoadImage("frames_draw0", 0, ImageRatio.Squared);
             
             // The target area colour is derived from the same RGB as the brush, reduced to 16-bit
             // 4444, so a fill with this brush matches it.

@@ -32,7 +32,7 @@ namespace GalveVel.Kids.View
             
             // Loads a different drawing, so the sample points below belong to this image only and
             // will not fit frames_draw0.
-            _paintBrush.LoadImage("frames_draw1", 0, ImageRatio.Fit);
+            _paintBrush.LoadImage("frames_draw1", 0, ImageRatio.Squared);
             
             // Brush and target colours per shape match Stage21621, so a given button paints the
             // same colour on both stages.

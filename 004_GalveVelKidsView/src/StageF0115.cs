@@ -45,7 +45,7 @@ namespace GalveVel.Kids.View
 			_anchor = new Vector2(138.2f, -2.3f);
 			_scale = 0.987272f;
 
-			_paintBrush.LoadImage("frames_draw5", 0, ImageRatio.HalfHD);
+			_paintBrush.LoadImage("frames_draw5", 0, ImageRatio.Iso16x10);
 
 			// 1
 			_brushColors[0] = new Color(191, 0, 0);

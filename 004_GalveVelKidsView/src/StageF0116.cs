@@ -45,7 +45,7 @@ namespace GalveVel.Kids.View
 			_anchor = new Vector2(138.8f, -4.699f);
 			_scale = 1.09871f;
 
-			_paintBrush.LoadImage("frames_draw6", 0, ImageRatio.HalfHD);
+			_paintBrush.LoadImage("frames_draw6", 0, ImageRatio.Iso16x10);
 
 			// 1
 			_brushColors[0] = new Color(63, 155, 255);

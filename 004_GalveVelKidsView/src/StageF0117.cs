@@ -48,7 +48,7 @@ namespace GalveVel.Kids.View
 			// point index used (4).
 			_shapesCount = 5;
 
-			_paintBrush.LoadImage("frames_draw7", 0, ImageRatio.HalfHD);
+			_paintBrush.LoadImage("frames_draw7", 0, ImageRatio.Iso16x10);
 
 			// 1
 			_brushColors[0] = new Color(223, 0, 56);

@@ -462,8 +462,8 @@ namespace GalveVel.Kids.View
             UI.Controls.Add(_imageHand);
 
             _palette = new Palette(0.7f);
-            _palette.Style = PaletteStyle.Palette;
-            _palette.Layout = ControlLayout.Vertical;
+            _palette.Style = PaletteStyle.DoubleLine;
+            _palette.Layout = ControlLayout.Portrait;
             _palette.BackColor = new Color(235, 235, 210);
             _palette.ID = "Palette";
             _palette.ChangeColor += new EventHandler<EventArgs>(Palette_ChangeColor);
