@@ -172,7 +172,7 @@ namespace GalveVel.Kids.View
 			carousel.ID = "Carousel";
 			carousel.Width = 900f;
 			carousel.Height = 200f;
-			carousel.Move(GameUI.Location(ViewLocation.CENTER,
+			carousel.Move(GameUI.Location(ViewLocation.CenterMiddle,
 				-carousel.Width / 2,
 				-carousel.Height / 2));
 
@@ -228,7 +228,7 @@ namespace GalveVel.Kids.View
 			this._gameDescription.MaxWidth = GameUI.ReferenceWidth * 0.9f;
 			this._gameDescription.MaxHeight = 200f;
 			this._gameDescription.Text = "";
-			this._gameDescription.TextAlignment = TextAlign.CENTER;
+			this._gameDescription.TextAlignment = TextAlign.Centered;
 			this._gameDescription.IsMultiline = true;
 			this.UI.Controls.Add(this._gameDescription);
 
@@ -239,7 +239,7 @@ namespace GalveVel.Kids.View
 			buttonBack.ImageColor = Color.White * 0.65f;
 			buttonBack.ClickSound = "click1";
 			buttonBack.AdjustSizeByImage(0.6f, float.MaxValue, float.MaxValue);
-			buttonBack.Move(GameUI.Location(ViewLocation.TOP_LEFT, 8, 8));
+			buttonBack.Move(GameUI.Location(ViewLocation.LeftTop, 8, 8));
 			buttonBack.Click += (sender, e) =>
 			{
 				this.Exit();

@@ -77,8 +77,8 @@ namespace GalveVel.Kids.View
             playButton.AdjustSizeByImage(0.6f, float.MaxValue, float.MaxValue);
             // In portrait the button is rotated a quarter turn and placed at the bottom-left, so
             // that it sits at the top-left when the device is turned.
-            playButton.Move(_isLandscape ? GameUI.Location(ViewLocation.TopLeft, 8, 8) :
-                GameUI.Location(ViewLocation.BottomLeft, 8, -(playButton.Height + 8)));
+            playButton.Move(_isLandscape ? GameUI.Location(ViewLocation.LeftTop, 8, 8) :
+                GameUI.Location(ViewLocation.LeftBottom, 8, -(playButton.Height + 8)));
             playButton.Click += PlayButton_Click;
             UI.Controls.Add(playButton);
 

@@ -151,7 +151,7 @@ namespace GalveVel.Kids.View
 
             // A left click or menu cancel skips the intro, even if the logo animation is still
             // running.
-            if (input.IsButtonPress(MouseButton.Left) ||
+            if (input.IsButtonPress(MouseButton.LeftButton) ||
                 input.IsMenuCancel(null, ref playerIndex))
             {
                 _mustChangeLevel = true;

@@ -49,7 +49,7 @@ namespace GalveVel.Kids.View
             this.Components
                 .Register<ParticleSystem>()
                     .Configure<ParticleSystem>()
-                        .Set(x => x.Mode = ParticleSystemMode.SmokeBubbles)
+                        .Set(x => x.Mode = ParticleSystemMode.ScreenCoordinates)
                         .Set(x => x.Speed = 1.0f)
                 .Register<UserInterface>()
                 .Register<AudioSystem>()

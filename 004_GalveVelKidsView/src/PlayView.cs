@@ -341,7 +341,7 @@ namespace GalveVel.Kids.View
         {
 			Components.
 				Register<ParticleSystem>().Configure<ParticleSystem>().
-					Set(x => x.Mode = ParticleSystemMode.Overlay).
+					Set(x => x.Mode = ParticleSystemMode.ScreenCoordinates).
 					Set(x => x.OverScale = _displayScaleFactor * 0.9f).
 					Set(x => x.Speed = 1f).
 					Set(x => x.GlobalAngle = IsLandscape ? 0 : -MathHelper.PiOver2).
@@ -492,13 +492,13 @@ namespace GalveVel.Kids.View
 
 			// Setup the message viewer
 			_messageViewer.AddStyle("default", new
-				MessageStyle("floraless0", 1.4f, FontStyle.Regular, Color.White, PresentationStyle.Gliding, 0.2f, 0.3f));
+				MessageStyle("floraless0", 1.4f, FontStyle.Default, Color.White, PresentationStyle.FadingInOut, 0.2f, 0.3f));
 
 			_messageViewer.AddStyle("info1", new
-				MessageStyle("floraless0", 1.4f, FontStyle.Regular, Color.Black, PresentationStyle.Gliding, 0.2f, 0.4f));
+				MessageStyle("floraless0", 1.4f, FontStyle.Default, Color.Black, PresentationStyle.FadingInOut, 0.2f, 0.4f));
 
 			_messageViewer.AddStyle("Title1", new
-				MessageStyle("floraless0", 1.4f, FontStyle.Regular, Color.White, PresentationStyle.Typewrite, 0.2f, 0.2f));
+				MessageStyle("floraless0", 1.4f, FontStyle.Default, Color.White, PresentationStyle.Still, 0.2f, 0.2f));
 			base.LoadControls();
 		}
 
@@ -744,7 +744,7 @@ namespace GalveVel.Kids.View
 					break;
 			}
 
-			if (ViewState == ViewState.InUse)
+			if (ViewState == ViewState.Active)
 			{
 				var goalStatus = CheckGoalStatus();
 				// Praise sounds play only on the frame the status turns Completed, so they are not

@@ -250,7 +250,7 @@ namespace GalveVel.Kids.View
         {
             // Calcola il punto di aggancio del frame per la gru in maniera
             // relativa alle dimensioni dello schermo
-            var cp = GameUI.Location(ViewLocation.TopCenter, -25, 150);
+            var cp = GameUI.Location(ViewLocation.CenterTop, -25, 150);
             var cap = GetAnchorFromRelative(cp.X, cp.Y);
 
             // Posiziona l'oggetto cella della gru
@@ -258,7 +258,7 @@ namespace GalveVel.Kids.View
 
             // Calcola il punto di aggancio della gru in maniera relativa
             // alle dimensioni dello schermo
-            var hp = GameUI.Location(ViewLocation.TopRight, 100, 0);
+            var hp = GameUI.Location(ViewLocation.RightTop, 100, 0);
             var hap = GetAnchorFromRelative(hp.X, hp.Y);
 
             // Posiziona l'oggetto gancio della gru

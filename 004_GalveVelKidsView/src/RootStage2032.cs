@@ -126,7 +126,7 @@ namespace GalveVel.Kids.View
 			switch (gameState) 
 			{
 				case GameState.Tutorial :
-					Messages.AddMessage(_whatToDo,4500,"info1",new Vector2(0, 50),PositionType.Center,0);
+					Messages.AddMessage(_whatToDo,4500,"info1",new Vector2(0, 50),PositionType.Centered,0);
 					this._nextEventTime = 3f;
 					break;
 				case GameState.ShowImg :

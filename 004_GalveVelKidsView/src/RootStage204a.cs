@@ -116,7 +116,7 @@ namespace GalveVel.Kids.View
 		{
 			// In portrait the message sits on the right and is rotated by -π/2 to read along the
 			// long side.
-			_messagePosition = IsLandscape ? PositionType.Top : PositionType.Right;
+			_messagePosition = IsLandscape ? PositionType.CenteredTop : PositionType.CenteredAndVertical;
 			_messageAngle = IsLandscape ? 0.0f : -(float)Math.PI / 2;
 
 			_instructionFrame.Image = _imageNames[0];

@@ -154,7 +154,7 @@ namespace GalveVel.Kids.View
 					case PaintBrushTool.Bucket:
 						// Only act when no UI control is active, so tapping a control does not
 						// also fill the canvas.
-						if (input.IsButtonPress(MouseButton.Left) && this.UI.ActiveControl == null)
+						if (input.IsButtonPress(MouseButton.LeftButton) && this.UI.ActiveControl == null)
 						{
 							_linesDots.FillCursorArea();
 							Audio.Play("205_coloroDisegno");
@@ -165,9 +165,9 @@ namespace GalveVel.Kids.View
 					case PaintBrushTool.Eraser:
 						// A fresh press starts a stroke. Moving while the button is held continues
 						// it.
-						if (input.IsButtonPress(MouseButton.Left) && this.UI.ActiveControl == null)
+						if (input.IsButtonPress(MouseButton.LeftButton) && this.UI.ActiveControl == null)
 							_linesDots.PaintAtCursor();
-						else if (input.IsCursorMoving && input.IsButtonDown(MouseButton.Left) && this.UI.ActiveControl == null)
+						else if (input.IsCursorMoving && input.IsButtonDown(MouseButton.LeftButton) && this.UI.ActiveControl == null)
 							_linesDots.KeepDrawing();
 
 						break;

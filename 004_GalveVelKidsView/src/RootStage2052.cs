@@ -190,12 +190,12 @@ namespace GalveVel.Kids.View
 
 			// A press outside any control disables the palette and tools during the stroke; the
 			// release re-enables them.
-			if (_input.IsButtonPress(MouseButton.Left) && UI.ActiveControl == null)
+			if (_input.IsButtonPress(MouseButton.LeftButton) && UI.ActiveControl == null)
 			{
 				_paintTools.IsEnabled = false;
 				_palette.IsEnabled = false;
 			}
-			else if (_input.IsButtonRelease(MouseButton.Left) && UI.ActiveControl == null)
+			else if (_input.IsButtonRelease(MouseButton.LeftButton) && UI.ActiveControl == null)
 			{
 				_paintTools.IsEnabled = true;
 				_palette.IsEnabled = true;
@@ -205,7 +205,7 @@ namespace GalveVel.Kids.View
 			{
 				case PaintBrushTool.Bucket:
 					// A fill happens only once per press, not on every frame the button is held.
-					if (_input.IsButtonPress(MouseButton.Left) && UI.ActiveControl == null)
+					if (_input.IsButtonPress(MouseButton.LeftButton) && UI.ActiveControl == null)
 					{
 						_paintBrush.FillCursorArea();
 						Audio.Play("205_coloroDisegno");
@@ -216,11 +216,11 @@ namespace GalveVel.Kids.View
 				case PaintBrushTool.Eraser:
 					// The press starts a stroke; further movement with the button held continues
 					// it.
-					if (_input.IsButtonPress(MouseButton.Left) && UI.ActiveControl == null)
+					if (_input.IsButtonPress(MouseButton.LeftButton) && UI.ActiveControl == null)
 					{
 						_paintBrush.PaintAtCursor();
 					}
-					else if (_input.IsCursorMoving && _input.IsButtonDown(MouseButton.Left) && UI.ActiveControl == null)
+					else if (_input.IsCursorMoving && _input.IsButtonDown(MouseButton.LeftButton) && UI.ActiveControl == null)
 					{
 						_paintBrush.KeepDrawing();
 					}

@@ -81,7 +81,7 @@ namespace GalveVel.Kids.View
         {
             // Any release during the preview sets the countdown to zero so play starts on the next
             // update.
-            if (input.IsButtonRelease(MouseButton.Left))
+            if (input.IsButtonRelease(MouseButton.LeftButton))
                 if (_gameState == GameState.ShowPuzzle)
                     _nextEventTime = 0;
 

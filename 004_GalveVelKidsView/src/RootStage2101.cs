@@ -64,7 +64,7 @@ namespace GalveVel.Kids.View
         {
             // Releasing the mouse during the preview cuts the remaining show time to 0.1 s. The
             // 0.4 s guard stops the click that opened the stage from skipping the preview at once.
-            if (_gameState == GameState.ShowCards && _stateAge > .4f && input.IsButtonRelease(MouseButton.Left))
+            if (_gameState == GameState.ShowCards && _stateAge > .4f && input.IsButtonRelease(MouseButton.LeftButton))
             {
                 _nextEventTime = .1f;
             }

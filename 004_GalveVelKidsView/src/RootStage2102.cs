@@ -65,7 +65,7 @@ namespace GalveVel.Kids.View
 
         public override void HandleInput(InputController input)
         {
-            if (_gameState == GameState.ShowCards && _stateAge > .4f && input.IsButtonRelease(MouseButton.Left))
+            if (_gameState == GameState.ShowCards && _stateAge > .4f && input.IsButtonRelease(MouseButton.LeftButton))
             {
                 _nextEventTime = .1f;
             }

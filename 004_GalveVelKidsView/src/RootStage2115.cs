@@ -493,7 +493,7 @@ namespace GalveVel.Kids.View
 
 					if(_totalMatched == _totalToMatch)
 					{
-						Particles.Spawn("Closure1", GameUI.ToAbsolute(GameUI.Location(ViewLocation.Center)), 0f);
+						Particles.Spawn("Closure1", GameUI.ToAbsolute(GameUI.Location(ViewLocation.CenterMiddle)), 0f);
 						Audio.Play("211_completato");
 					}
 

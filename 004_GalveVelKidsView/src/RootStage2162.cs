@@ -171,7 +171,7 @@ namespace GalveVel.Kids.View
             float timeElapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
             // A press only paints when no UI control took it, so tapping a colour button does not
             // also fill the area under it.
-            if (input.IsButtonPress(MouseButton.Left) && this.UI.ActiveControl == null)
+            if (input.IsButtonPress(MouseButton.LeftButton) && this.UI.ActiveControl == null)
             {
                 // Taken before filling so the check below can tell whether this fill raised the
                 // count of correctly coloured sample points.

@@ -548,7 +548,7 @@ namespace GalveVel.Kids.View
                         letter.IsVisible = false;
                     if (_totalMatched == _totalToMatch)
                     {
-                        Particles.Spawn("Closure1", UI.GameUI.ToAbsolute(UI.GameUI.Location(ViewLocation.BottomCenter, 0, 0)), 0);
+                        Particles.Spawn("Closure1", UI.GameUI.ToAbsolute(UI.GameUI.Location(ViewLocation.CenterBottom, 0, 0)), 0);
                         Audio.Play("219_completato");
                     }
                     _nextEventTime = 2;

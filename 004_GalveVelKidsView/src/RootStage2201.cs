@@ -89,7 +89,7 @@ namespace GalveVel.Kids.View
 			float fontScale = 0.45f;
 			if (GameContext.Current.Dictionary.IsCulture(GameLanguage.English))
 				fontScale = 1.1f;
-			else if (GameContext.Current.Dictionary.IsCulture(GameLanguage.FrenchCA))
+			else if (GameContext.Current.Dictionary.IsCulture(GameLanguage.French))
 				fontScale = 0.9f;
 
 			int i;

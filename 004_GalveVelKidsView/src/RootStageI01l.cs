@@ -759,7 +759,7 @@ namespace GalveVel.Kids.View
 		public override void HandleInput(InputController input)
 		{
 			// Handle input here
-			if (input.IsButtonPress(MouseButton.Left))
+			if (input.IsButtonPress(MouseButton.LeftButton))
 			{
 				// Taps are accepted during Play, and also while a hint or retry is pending
 				// (_nextState is AnimateDrumKit or End). The inner check still blocks the fade,

@@ -370,14 +370,14 @@ namespace GalveVel.Kids.View
 					cursorPosition = GameUI.ToRelative(input.CursorPosition);
 					if(this._isDragging)
 					{
-						if(input.IsButtonUp(MouseButton.Left))
+						if(input.IsButtonUp(MouseButton.LeftButton))
 							this._isDragging = false;
 						else
 							this._catcherBody.Move(cursorPosition - this._touchOffset);
 					}
 					else
 					{
-						if(input.IsButtonPress(MouseButton.Left))
+						if(input.IsButtonPress(MouseButton.LeftButton))
 						{
 							// A press starts a drag only on the body or the catcher frame; the
 							// offset keeps the grab point under the finger instead of snapping the

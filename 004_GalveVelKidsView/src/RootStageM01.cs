@@ -73,7 +73,7 @@ namespace GalveVel.Kids.View
 		{
 			// Tapping after the first 0.4 s of the preview cuts it short: the cards turn face down
 			// about 0.1 s later.
-			if (this._gameState == GameState.ShowCards && this._stateAge > 0.4f && input.IsButtonRelease (MouseButton.Left)) {
+			if (this._gameState == GameState.ShowCards && this._stateAge > 0.4f && input.IsButtonRelease (MouseButton.LeftButton)) {
 				this._nextEventTime = 0.1f;
 			}
             

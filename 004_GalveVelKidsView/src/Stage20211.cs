@@ -157,7 +157,7 @@ namespace GalveVel.Kids.View
             {
                 this.Messages.AddMessage(
                     this._actionQueue[_currMatches].ActionDescription,
-                    4000, "info1", new Vector2(0, 50), PositionType.BottomCenter);
+                    4000, "info1", new Vector2(0, 50), PositionType.Centered);
 
                 this._ctrlVoice = 7f;
             }
@@ -276,7 +276,7 @@ namespace GalveVel.Kids.View
 
                 this.Messages.AddMessage(
                     this._actionQueue[_currMatches].ActionDescription,
-                    4000, "info1", new Vector2(0, 50), PositionType.BottomCenter);
+                    4000, "info1", new Vector2(0, 50), PositionType.Centered);
             }
         }
 

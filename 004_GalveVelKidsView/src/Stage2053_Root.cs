@@ -171,13 +171,13 @@ namespace GalveVel.Kids.View
             var input = GameContext.Current.Input;
 
             // Input management
-            if (input.IsButtonPress(MouseButton.Left) && this.UI.ActiveControl == null)
+            if (input.IsButtonPress(MouseButton.LeftButton) && this.UI.ActiveControl == null)
             {
                 this._paintTools.IsEnabled = false;
                 this._palette.IsEnabled = false;
             }
             // Input management
-            else if (input.IsButtonRelease(MouseButton.Left) && this.UI.ActiveControl == null)
+            else if (input.IsButtonRelease(MouseButton.LeftButton) && this.UI.ActiveControl == null)
             {
                 this._paintTools.IsEnabled = true;
                 this._palette.IsEnabled = true;
@@ -186,7 +186,7 @@ namespace GalveVel.Kids.View
             // The bucket acts only on the press, so holding and dragging fills once.
             if (this._selectedTool == PaintBrushTool.Bucket)
             {
-                if (input.IsButtonPress(MouseButton.Left) && this.UI.ActiveControl == null)
+                if (input.IsButtonPress(MouseButton.LeftButton) && this.UI.ActiveControl == null)
                 {
                     this._paintBrush.FillCursorArea();
 
@@ -198,11 +198,11 @@ namespace GalveVel.Kids.View
             {
                 // The press stamps the first point; later frames continue the line only while the
                 // cursor moves, so a held still cursor adds nothing.
-                if (input.IsButtonPress(MouseButton.Left) && this.UI.ActiveControl == null)
+                if (input.IsButtonPress(MouseButton.LeftButton) && this.UI.ActiveControl == null)
                 {
                     this._paintBrush.PaintAtCursor();
                 }
-                else if (input.IsCursorMoving && input.IsButtonDown(MouseButton.Left) && this.UI.ActiveControl == null)
+                else if (input.IsCursorMoving && input.IsButtonDown(MouseButton.LeftButton) && this.UI.ActiveControl == null)
                 {
                     this._paintBrush.KeepDrawing();
                 }

@@ -163,7 +163,7 @@ namespace GalveVel.Kids.View
 
                         this._object.Body.ApplyForce(forceForObject * 15);
                     }
-                    else if (GameContext.Current.Input.IsButtonDown(MouseButton.Left))
+                    else if (GameContext.Current.Input.IsButtonDown(MouseButton.LeftButton))
                     {
                         Vector2 goal = this.FromViewportToSim(GameContext.Current.Input.CursorPosition);
 

@@ -257,7 +257,7 @@ namespace GalveVel.Kids.View
 
         public override void HandleInput(InputController input)
         {
-            if (input.IsButtonPress(MouseButton.Left))
+            if (input.IsButtonPress(MouseButton.LeftButton))
             {
                 if (this._gameState == GameState.Tutorial)
                     _nextEventTime = 0;

@@ -161,7 +161,7 @@ namespace GalveVel.Kids.View
 		{
 			// A tap during the preview shortens the remaining show time to 0.1 s, and the 0.4 s
 			// age check keeps the tap that opened the stage from skipping the preview.
-			if (_gameState == GameState.ShowCards && _stateAge > 0.4f && input.IsButtonRelease(Core.Input.MouseButton.Left))
+			if (_gameState == GameState.ShowCards && _stateAge > 0.4f && input.IsButtonRelease(Core.Input.MouseButton.LeftButton))
 			{
 				_nextEventTime = 0.1f;
 			}

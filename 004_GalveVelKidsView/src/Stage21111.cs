@@ -148,7 +148,7 @@ namespace GalveVel.Kids.View
                 _aniBoat[i] = new SpringUpFrame();
                 _aniBoat[i].Image = "21111_naveFumo";
                 _aniBoat[i].ID = string.Format("aniBoat{0}", i);
-                _aniBoat[i].Mode = DirectionFlow.OutScaling;
+                _aniBoat[i].Mode = DirectionFlow.DownTop;
                 _aniBoat[i].IsVisible = false;
                 this.UI.Controls.Add(_aniBoat[i]);
             }
@@ -375,7 +375,7 @@ namespace GalveVel.Kids.View
                                 Particles.Spawn("Water" + i, "MegaBubble", GameUI.ToAbsolute(_aniBoat[i].Rectangle.Center + new Vector2(0, _aniBoat[i].Height / 2)), Vector2.Zero, 0f, 0.1f, ParticlePosition.BehindUI);
                                 _aniBoat[i].TransitionPosition = 1.0f;
                                 _aniBoat[i].Speed = 0.8f;
-                                _aniBoat[i].State = TransitionState.Dynamic;
+                                _aniBoat[i].State = TransitionState.Opened;
                                 _aniBoat[i].SendOut();                               
                             }
                         }

@@ -104,7 +104,7 @@ namespace GalveVel.Kids.View
         public override void HandleInput(InputController input)
         {
             float yDelta = 0;
-            if (input.IsButtonDown(MouseButton.Left))
+            if (input.IsButtonDown(MouseButton.LeftButton))
                 yDelta = input.CursorDelta.Y;
             if (Math.Abs(yDelta) > 10 && _moveBrick)
             {
@@ -182,7 +182,7 @@ namespace GalveVel.Kids.View
                         }
 
                         // New bricks appear 30 units from the top edge.
-                        Vector2 relDock = GameUI.Location(ViewLocation.Top, 30);
+                        Vector2 relDock = GameUI.Location(ViewLocation.CenterTop, 30);
                         Vector2 anchorDock = GetAnchorFromRelative(relDock.X, relDock.Y);
                         Button b = new Button();
                         b.ID = string.Format("Brick{0}", ++_brickID);

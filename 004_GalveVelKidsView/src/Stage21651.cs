@@ -500,7 +500,7 @@ namespace GalveVel.Kids.View
 
 						if (_totalMatched == _totalToMatch)
 						{
-							Particles.Spawn("Closure1", GameUI.Location(ViewLocation.Center).ToAbsolute(), 0f);
+							Particles.Spawn("Closure1", GameUI.Location(ViewLocation.CenterMiddle).ToAbsolute(), 0f);
 							this.Audio.Play("216_completato");
 						}
 

@@ -212,7 +212,7 @@ namespace GalveVel.Kids.View
 
         public override void HandleInput(InputController input)
         {
-            if (input.IsButtonDown(MouseButton.Left))
+            if (input.IsButtonDown(MouseButton.LeftButton))
             {
                 // Any press while the tutorial runs cuts it short: 0.05 s later Update removes it.
                 _tutorialCountdown = 0.05f;
@@ -479,11 +479,11 @@ namespace GalveVel.Kids.View
             _shapesPalette.Image = "dot_1";
             _shapesPalette.ImageColor = Color.Black * 0.75f;
             _shapesPalette.FrameSpacing = 4;
-            _shapesPalette.SwipeMode = SwipeMode.Free;
+            _shapesPalette.SwipeMode = SwipeMode.Flowing;
             _shapesPalette.IsTitleVisible = false;
                   
             // Places the strip along the bottom edge, one strip-height above the bottom.
-            _shapesPalette.Move(GameUI.Location(ViewLocation.Bottom, 0, -_shapesPalette.Height));
+            _shapesPalette.Move(GameUI.Location(ViewLocation.CenterBottom, 0, -_shapesPalette.Height));
             UI.Controls.Add(_shapesPalette);
 
             for (int i = 0; i < 19; ++i)

@@ -45,7 +45,7 @@ namespace GalveVel.Kids.View
             // call components in the order they are listed.
             base.Components
                 .Register<ParticleSystem>()
-                .Configure<ParticleSystem>().Set(x => x.Mode = ParticleSystemMode.Dual)
+                .Configure<ParticleSystem>().Set(x => x.Mode = ParticleSystemMode.ScreenCoordinates)
                 .Set(x => x.Speed = 1)
                 .Register<UserInterface>()
                 .Register<AudioSystem>();

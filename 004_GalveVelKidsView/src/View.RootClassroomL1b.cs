@@ -624,7 +624,7 @@ namespace GalveVel.Kids.View
 
         public override void HandleInput(InputController input)
 		{
-            if (input.IsButtonPress(MouseButton.Left)) 
+            if (input.IsButtonPress(MouseButton.LeftButton)) 
             {
 				// Taps sound the drums only while playing, or during the Next pause after a
 				// mistake or before the level ends. The inner check then rules out the fade and

@@ -151,7 +151,7 @@ namespace GalveVel.Kids.View
             backButton.ImageColor = Microsoft.Xna.Framework.Color.White * 0.65f;
             backButton.ClickSound = "click2";
             backButton.AdjustSizeByImage(0.65f);
-            backButton.Move(GameUI.Location(ViewLocation.TopLeft, 8, 8));
+            backButton.Move(GameUI.Location(ViewLocation.LeftTop, 8, 8));
             backButton.Click += (sender, e) =>
             {
                 this.Exit();

@@ -29,7 +29,7 @@ namespace GalveVel.Kids.Localization
         public override void LoadResources()
         {
             this.Dictionary
-                .InCulture(GameLanguage.De)
+                .InCulture(GameLanguage.German)
                 .AddResource("GameLoadingMessage1", "Laden, bitte warten")
                 .AddResource("GameLoadingMessage2", "Laden...")
                 .AddResource("MuteButtonText", "Dämpfen")

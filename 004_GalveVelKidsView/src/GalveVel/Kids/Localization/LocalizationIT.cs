@@ -27,7 +27,7 @@ namespace GalveVel.Kids.Localization
 		{
 
 			base.Dictionary.
-				InCulture (GameLanguage.it).
+				InCulture (GameLanguage.Italian).
 
 				AddResource ("GameLoadingMessage1", "Caricamento, attendere prego").
 				AddResource ("GameLoadingMessage2", "Caricamento...").

@@ -27,7 +27,7 @@ namespace GalveVel.Kids.Localization
 		public override void LoadResources()
 		{
 			base.Dictionary
-				.InCulture(GameLanguage.RU)
+				.InCulture(GameLanguage.Russian)
 				.UseCustomSpriteMap()
 				// Sprite Font
 				.DisableLowerCase()

@@ -32,7 +32,7 @@ namespace GalveVel.Kids.Localization
 			// upper-case handling turned off. Every MapCustomGlyph and AddResource after this
 			// point belongs to that setup.
 			this.Dictionary
-				.InCulture(GameLanguage.ZH).UseCustomSpriteMap().DisableLowerCase().DisableUpperCase()
+				.InCulture(GameLanguage.Chinese).UseCustomSpriteMap().DisableLowerCase().DisableUpperCase()
                 .MapCustomGlyph("É", '^')
                 .MapCustomGlyph("ǐ", '_')
                 .MapCustomGlyph("一", '`')

@@ -49,7 +49,7 @@ namespace GalveVel.Kids.UI
             this.Image = "menuIAP_back";
             this.ImageColor = Color.White;
             this.AdjustSizeByImage(1.0f, float.MaxValue, float.MaxValue);
-            this.Center(GameUI.Location(ViewLocation.Center, Vector2.Zero));
+            this.Center(GameUI.Location(ViewLocation.CenterMiddle, Vector2.Zero));
 
             this.EnsureChildControls();
         }
@@ -276,7 +276,7 @@ namespace GalveVel.Kids.UI
             _descriptionLabel.FontScale = 0.75f;
             _descriptionLabel.FontColor = Color.White;
             _descriptionLabel.IsMultiline = true;
-            _descriptionLabel.TextAlignment = TextAlign.Center;
+            _descriptionLabel.TextAlignment = TextAlign.Centered;
             _descriptionLabel.IsVisible = false;
             Controls.Add(_descriptionLabel);
 
