@@ -773,7 +773,7 @@ namespace GalveVel.Kids.View
                                     {
                                         Widget = this._currentShow[currentRow, currentColumn],
                                         Criteria = ActionCriteria.Duration,
-                                        Effect = ActionEffect.Vanish | ActionEffect.Scale,
+                                        Effect = ActionEffect.Vanish | ActionEffect.Diminish,
                                         Duration = 0.5f,
                                         Delay = 0.0f,
                                         BringToFront = false
@@ -813,7 +813,7 @@ namespace GalveVel.Kids.View
                                     {
                                         Widget = this._currentShow[currentRow, currentColumn],
                                         Criteria = ActionCriteria.Duration,
-                                        Effect = ActionEffect.Vanish | ActionEffect.Scale,
+                                        Effect = ActionEffect.Vanish | ActionEffect.Diminish,
                                         Duration = 0.5f,
                                         Delay = 0.0f,
                                         BringToFront = false

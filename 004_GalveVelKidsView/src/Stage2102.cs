@@ -497,7 +497,7 @@ namespace GalveVel.Kids.View
 					{
 						Widget = me,
 						Criteria = ActionCriteria.Duration,
-						Effect = ActionEffect.Flip,
+						Effect = ActionEffect.FadeIn,
 						Duration = 0.25f,
 						Delay = 0,
 						BringToFront = false,

@@ -576,7 +576,7 @@ namespace GalveVel.Kids.View
 								{
 									Widget = _currentShow[row, col],
 									Criteria = ActionCriteria.Duration | ActionCriteria.Translation,
-									Effect = ActionEffect.Blinking | ActionEffect.Vanish,
+									Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 									Duration = 0.5f,
 									Delay = 0f,
 									BringToFront = false,
@@ -607,7 +607,7 @@ namespace GalveVel.Kids.View
 								{
 									Widget = _currentShow[row, col],
 									Criteria = ActionCriteria.Duration | ActionCriteria.Translation,
-									Effect = ActionEffect.Blinking | ActionEffect.Vanish,
+									Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 									Duration = 0.5f,
 									Delay = 0f,
 									BringToFront = false,
