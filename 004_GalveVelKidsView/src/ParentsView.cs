@@ -245,8 +245,8 @@ namespace GalveVel.Kids.View
             var b = sender as Button;
             // The button rectangle is in UI coordinates. It is converted with ToAbsolute because
             // the particles are spawned with ParticlePosition.Absolute.
-            base.Particles.SpawnParticle("ColorShot0", GameUI.ToAbsolute(b.Rectangle.Center), 0, 0, ParticlePosition.Absolute);
-            base.Particles.SpawnParticle("ColorShot1", GameUI.ToAbsolute(b.Rectangle.Center), 0, 0, ParticlePosition.Absolute);
+            base.Particles.SpawnParticle("ColorShot0", GameUI.ToAbsolute(b.Rectangle.Center), 0, 0, ParticlePosition.Aligned);
+            base.Particles.SpawnParticle("ColorShot1", GameUI.ToAbsolute(b.Rectangle.Center), 0, 0, ParticlePosition.Aligned);
             base.Audio.PlaySound("bonusSound");
         }
 

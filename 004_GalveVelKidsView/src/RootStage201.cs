@@ -303,7 +303,7 @@ namespace GalveVel.Kids.View
 		{
 
 			Audio.Play("201_popup");
-			Particles.Spawn("PopUp", _spawnParticle, GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0, LayerDepth.GetAdjacentZ(me.RenderDepth, AdjacentDepth.Behind), ParticlePosition.Relative);
+			Particles.Spawn("PopUp", _spawnParticle, GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0, LayerDepth.GetAdjacentZ(me.RenderDepth, AdjacentDepth.Back), ParticlePosition.Aligned);
 		}
 
 		protected override GoalStatus CheckGoalStatus()
@@ -421,7 +421,7 @@ namespace GalveVel.Kids.View
 			Particles.Spawn("RightMatch", "Stars", 
 							GameUI.ToAbsolute(dest.Rectangle.Center), 
 							Vector2.Zero, 0, 0.1f,
-							ParticlePosition.Relative);
+							ParticlePosition.Aligned);
 
 			// The victory sound plays on the last match; the state change to Closing follows on
 			// the next Update.

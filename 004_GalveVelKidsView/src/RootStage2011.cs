@@ -71,7 +71,7 @@ namespace GalveVel.Kids.View
 		private void PopUpItem(GameControl me)
 		{	
 			Audio.Play("201_popup");
-			Particles.Spawn("PopUp", _spawnParticle, GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Relative);
+			Particles.Spawn("PopUp", _spawnParticle, GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Aligned);
 		}
 	}
 }

@@ -157,7 +157,7 @@ namespace GalveVel.Kids.View
         private void PopUpItem(GameControl me)
         {
             Audio.Play("203_popUpOggetti1");
-            Particles.Spawn("PopUp", "Sparks0", GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0f, .1f, ParticlePosition.Center);
+            Particles.Spawn("PopUp", "Sparks0", GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0f, .1f, ParticlePosition.Front);
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace GalveVel.Kids.View
                     ElementMatched((ButtonFrame)e.Control, _ord);
 
                     this.Audio.Play("203_vignettaCorretta");
-                    Particles.Spawn("RightMatch", "Wordsearch", GameUI.ToAbsolute(_ord.Rectangle.Center), Vector2.Zero, 0f, 0.1f, ParticlePosition.Center);
+                    Particles.Spawn("RightMatch", "Wordsearch", GameUI.ToAbsolute(_ord.Rectangle.Center), Vector2.Zero, 0f, 0.1f, ParticlePosition.Front);
 
                     return;
                 }

@@ -147,7 +147,7 @@ namespace GalveVel.Kids.View
         void PopUpItem(GameControl me)
         {
             Audio.Play("203_popUpOggetti1");
-            Particles.Spawn("PopUp", "Sparks0", GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.OutTop);
+            Particles.Spawn("PopUp", "Sparks0", GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Front);
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace GalveVel.Kids.View
 
                         Audio.Play("203_vignettaCorretta");
                         Particles.Spawn("RightMatch", "Wordsearch", GameUI.ToAbsolute(b.Rectangle.Center),
-                            Vector2.Zero, 0.0f, 0.1f, ParticlePosition.OutTop);
+                            Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Front);
                         return;
                     }
                 }

@@ -805,7 +805,7 @@ namespace GalveVel.Kids.View
 					Vector2.Zero,
 					0.0f,
 					0.1f,
-					ParticlePosition.Center
+					ParticlePosition.Front
 				);
 
 			// The key stays tinted in its own colour until the release delegate resets it to
@@ -838,7 +838,7 @@ namespace GalveVel.Kids.View
 					Vector2.Zero,
 					0.0f,
 					0.1f,
-					ParticlePosition.Center
+					ParticlePosition.Front
 				);
 
 			(sender as Button).ImageColor = _buttonColors[idx];

@@ -476,7 +476,7 @@ namespace GalveVel.Kids.View
 
 				case GameState.SequenceDone:
 					Audio.Play(_sequenceDoneSound);
-					Particles.Spawn("RightChoise", _completeSequenceEffect, GameUI.ToAbsolute(_catcher[1].Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Relative);
+					Particles.Spawn("RightChoise", _completeSequenceEffect, GameUI.ToAbsolute(_catcher[1].Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Aligned);
 					_nextEventTime = 2;
 
 					break;
@@ -550,7 +550,7 @@ namespace GalveVel.Kids.View
 			_currentShow[1, i].Move(-500, -500);
 
 			Particles.Remove("jet" + i);
-			Particles.Spawn("jet" + i, _starshipTraceEffect, GameUI.ToAbsolute(_currentShow[1, i].Rectangle.Center), Vector2.Zero, MathHelper.Pi * 1.5f, LayerDepth.GetAdjacentZ(_catcherContainer.RenderDepth, AdjacentDepth.Behind), ParticlePosition.Absolute);
+			Particles.Spawn("jet" + i, _starshipTraceEffect, GameUI.ToAbsolute(_currentShow[1, i].Rectangle.Center), Vector2.Zero, MathHelper.Pi * 1.5f, LayerDepth.GetAdjacentZ(_catcherContainer.RenderDepth, AdjacentDepth.Back), ParticlePosition.Aligned);
 			
 			// A tapped sphere was brought to front, so its depth is restored when it is reused.
 			_currentShow[0, i].RenderDepth = _balloonDepth;
@@ -605,7 +605,7 @@ namespace GalveVel.Kids.View
 					// misses the slot keeps falling until NewColumn recycles it at the bottom.
 					if ((_currentShow[0, i].Rectangle.Center - _catcher[0].Rectangle.Center).Length() < 64 && _catcher[0].Text == string.Empty && Convert.ToInt32(_currentShow[0, i].Text) == test - 1)
 					{
-						Particles.Spawn("RightChoise", _catchNumberEffect, GameUI.ToAbsolute(_catcher[0].Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Relative);
+						Particles.Spawn("RightChoise", _catchNumberEffect, GameUI.ToAbsolute(_catcher[0].Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Aligned);
 
 						//Change the catcher text with the number's spaceship touched
 						_catcher[0].Text = _currentShow[0, i].Text;
@@ -619,7 +619,7 @@ namespace GalveVel.Kids.View
 
 					if ((_currentShow[0, i].Rectangle.Center - _catcher[2].Rectangle.Center).Length() < 64 && _catcher[2].Text == string.Empty && Convert.ToInt32(_currentShow[0, i].Text) == test + 1)
 					{
-						Particles.Spawn("RightChoise", _catchNumberEffect, GameUI.ToAbsolute(_catcher[2].Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Relative);
+						Particles.Spawn("RightChoise", _catchNumberEffect, GameUI.ToAbsolute(_catcher[2].Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Aligned);
 
 						//Change the catcher text with the number's spaceship touched
 						_catcher[2].Text = _currentShow[0, i].Text;

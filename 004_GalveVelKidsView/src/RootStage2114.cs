@@ -625,7 +625,7 @@ namespace GalveVel.Kids.View
                                                                 GameUI.ToAbsolute(this._currentShow[currentRow, currentColumn].Rectangle.Center + new Vector2(10.0f, 0.0f)),
                                                                 Vector2.Zero, 0.0f,
                                                                 0.1f,
-                                                                ParticlePosition.Center);
+                                                                ParticlePosition.Front);
                             // play audio
                             if (currentRow == 0 || currentRow == 1)
                             {

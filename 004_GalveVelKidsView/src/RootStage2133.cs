@@ -416,7 +416,7 @@ namespace GalveVel.Kids.View
 				// itself.
 				if (!this._isRunning)
 				{
-					Particles.Spawn("Avatar", this._movementEffectName, GalveVel.Core.UI.GameUI.ToAbsolute(this._avatar.Rectangle.Center + new Vector2(0,this._avatar.Height/2)), Vector2.Zero, 0, 0.1f, ParticlePosition.Top);
+					Particles.Spawn("Avatar", this._movementEffectName, GalveVel.Core.UI.GameUI.ToAbsolute(this._avatar.Rectangle.Center + new Vector2(0,this._avatar.Height/2)), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 					this._isRunning = true;
 					NextTraslation();
 				}

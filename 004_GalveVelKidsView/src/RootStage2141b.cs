@@ -164,7 +164,7 @@ namespace GalveVel.Kids.View
                     break;
 
                 case GameState.CorrectMatch:
-                    Particles.Spawn("RightMatch", "Wordsearch", GameUI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.BehindViews);
+                    Particles.Spawn("RightMatch", "Wordsearch", GameUI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Back);
                     ActionDescriptor action1 = new ActionDescriptor()
                     {
                         Widget = _cardsPair[0],
@@ -176,7 +176,7 @@ namespace GalveVel.Kids.View
                     };
                     Actions.AddAction(action1);
 
-                    Particles.Spawn("RightMatch", "BubbleShotSmall", GameUI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.BehindViews);
+                    Particles.Spawn("RightMatch", "BubbleShotSmall", GameUI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Back);
                     ActionDescriptor action2 = new ActionDescriptor()
                     {
                         Widget = _cardsPair[1],

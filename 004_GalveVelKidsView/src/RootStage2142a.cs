@@ -275,7 +275,7 @@ namespace GalveVel.Kids.View
 						e.Cancel = false;
 						ElementMatched((Button)e.Control, s);
 						base.Audio.Play("21421_casellaGiusta");
-						Particles.Spawn("RightMatch", _placementEffect, GameUI.ToAbsolute(s.Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Center);
+						Particles.Spawn("RightMatch", _placementEffect, GameUI.ToAbsolute(s.Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Front);
 						_currNumber += _step;
 						return;
 					}

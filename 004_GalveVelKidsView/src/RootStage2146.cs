@@ -449,7 +449,7 @@ namespace GalveVel.Kids.View
 						Vector2.Zero,
 						0,
 						0.1f,
-						ParticlePosition.Topleft
+						ParticlePosition.Front
 						);
 
 

@@ -286,7 +286,7 @@ namespace GalveVel.Kids.View
 			case GameState.CorrectMatch:
 				Particles.Spawn("rightPair", "BigStar1",
 					GameUI.ToAbsolute(_cardsPair[0].Rectangle.Center),
-					Vector2.Zero, 0f, 0.1f, ParticlePosition.AfterWidgets);
+					Vector2.Zero, 0f, 0.1f, ParticlePosition.Front);
 				Actions.AddAction(new ActionDescriptor()
 				{
 					Widget = _cardsPair[0],
@@ -299,7 +299,7 @@ namespace GalveVel.Kids.View
 				});
 				Particles.Spawn("rightPair", "BigStar1",
 					GameUI.ToAbsolute(_cardsPair[1].Rectangle.Center),
-					Vector2.Zero, 0f, 0.1f, ParticlePosition.AfterWidgets);
+					Vector2.Zero, 0f, 0.1f, ParticlePosition.Front);
 				Actions.AddAction(new ActionDescriptor()
 				{
 					Widget = _cardsPair[1],

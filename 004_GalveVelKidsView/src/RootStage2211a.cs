@@ -362,7 +362,7 @@ namespace GalveVel.Kids.View
                         Audio.Play("221_jingle");
 
                         foreach (Vector2 pos in _effectPosition)
-                            Particles.Spawn("RightMatch", "FireworkExplosion2", GameUI.ToAbsolute(GetRelativeFromAnchor(pos.X, pos.Y)), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.MiddleCenter);
+                            Particles.Spawn("RightMatch", "FireworkExplosion2", GameUI.ToAbsolute(GetRelativeFromAnchor(pos.X, pos.Y)), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Front);
                         // This is a nested transition. EndGame runs after the jingle and fireworks
                         // are started and replaces the 2.8-second wait with 3.0 seconds. The
                         // Update check for WordComplete never fires for the last word.

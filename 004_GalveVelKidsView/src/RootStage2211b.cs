@@ -317,7 +317,7 @@ namespace GalveVel.Kids.View
 							Vector2.Zero,
 							0f,
 							0.1f,
-							ParticlePosition.Center);
+							ParticlePosition.Front);
 					}
 				}
 				break;

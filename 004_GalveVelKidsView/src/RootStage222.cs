@@ -385,7 +385,7 @@ namespace GalveVel.Kids.View
 			if ((_selectedWord.Count != 0 && me != _selectedWord.Last()) || _selectedWord.Count == 0) {
 				Audio.Play ("222_toccoLettera");
 
-				Particles.Spawn ("WS_selection", "Wordsearch", me.Rectangle.Center.ToAbsolute (), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Below);
+				Particles.Spawn ("WS_selection", "Wordsearch", me.Rectangle.Center.ToAbsolute (), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Back);
 
 				// Intersect colour marks a letter shared by the current stroke and a word already
 				// found, so a failed stroke can restore it.

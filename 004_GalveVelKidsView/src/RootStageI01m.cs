@@ -480,7 +480,7 @@ namespace GalveVel.Kids.View
 
 				case GameState.ScoreboardParty:
 					float z = LayerDepth.GetAdjacentZ(this._fadeFrame.RenderDepth, AdjacentDepth.Front);
-					ParticlePosition position = ParticlePosition.Relative;
+					ParticlePosition position = ParticlePosition.Aligned;
 					Vector2 randomPoint = Randomizer.PointInGameUI();
 					Vector2 randomSpeed = Vector2.Zero;
 					float randomAngularSpeed = 0.0f;
@@ -688,7 +688,7 @@ namespace GalveVel.Kids.View
 			Particles.Spawn("Appear" + bonusItem.ImageFrame.ID, this._spawnEffect, 
 				GameUI.ToAbsolute(bonusItem.ImageFrame.Rectangle.Center), Vector2.Zero, 0.0f,
 			    LayerDepth.GetAdjacentZ(bonusItem.ImageFrame.RenderDepth, AdjacentDepth.Back),
-			    ParticlePosition.Random);
+			    ParticlePosition.Aligned);
 
 			// Live items are packed into the first _currentItems slots; the spawned item takes the
 			// first free slot and the count grows only after the struct copy is written back.
@@ -772,7 +772,7 @@ namespace GalveVel.Kids.View
 				Particles.Spawn("Disappear" + item.ImageFrame.ID, this._disappearEffect, 
 					GameUI.ToAbsolute(item.ImageFrame.Rectangle.Center), Vector2.Zero, 0.0f,
 				    LayerDepth.GetAdjacentZ(item.ImageFrame.RenderDepth, AdjacentDepth.Back),
-				    ParticlePosition.Random);
+				    ParticlePosition.Aligned);
 			}
 		}
 		
@@ -785,7 +785,7 @@ namespace GalveVel.Kids.View
 			Particles.Spawn("Disappear" + this._items[i].ImageFrame.ID, this._catchEffect, 
 				GameUI.ToAbsolute(this._items[i].ImageFrame.Rectangle.Center), Vector2.Zero, 0.0f,
 			    LayerDepth.GetAdjacentZ(this._items[i].ImageFrame.RenderDepth, AdjacentDepth.Back),
-			    ParticlePosition.Random);
+			    ParticlePosition.Aligned);
 			
 			// Each catch raises the score by one; the bounce is not restarted while one is
 			// running.
@@ -1011,7 +1011,7 @@ namespace GalveVel.Kids.View
 					Particles.Spawn("Collected" + e.Control.ID, this._spawnEffect, 
 						GameUI.ToAbsolute(e.Control.Rectangle.Center), Vector2.Zero, 0.0f,
 					    LayerDepth.GetAdjacentZ(e.Control.RenderDepth, AdjacentDepth.Back),
-					    ParticlePosition.Random);					
+					    ParticlePosition.Aligned);					
 					
 					this._scoreLabel0.Text = this._collectedItems.Count.ToString();
 					this._scoreLabel0.AdjustSizeByImage();
@@ -1048,7 +1048,7 @@ namespace GalveVel.Kids.View
 								Particles.Spawn("", "StarsGoldSmall", 
 							        GameUI.ToAbsolute(this._scoreLabel1Decoration.Rectangle.Center), Vector2.Zero, 0.0f,
 							    	LayerDepth.GetAdjacentZ(this._scoreLabel1Decoration.RenderDepth, AdjacentDepth.Back),
-							    	ParticlePosition.Random);
+							    	ParticlePosition.Aligned);
 							    
 							    Audio.Play("211_completato");
 							}

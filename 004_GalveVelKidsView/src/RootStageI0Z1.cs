@@ -190,7 +190,7 @@ namespace GalveVel.Kids.View
                         Vector2.Zero,
                         0,
                         0.9f,
-                        ParticlePosition.BackOfGame);
+                        ParticlePosition.Back);
                     Particles.Spawn(
                         "Bubbles1",
                         "Bubble3",
@@ -198,7 +198,7 @@ namespace GalveVel.Kids.View
                         Vector2.Zero,
                         0,
                         0.9f,
-                        ParticlePosition.BackOfGame);
+                        ParticlePosition.Back);
                     Particles.Spawn(
                         "Bubbles2",
                         "Bubble2",
@@ -206,7 +206,7 @@ namespace GalveVel.Kids.View
                         Vector2.Zero,
                         0,
                         0.9f,
-                        ParticlePosition.BackOfGame);
+                        ParticlePosition.Back);
 
                     // Level 0 starts its sea background sound here, and Active starts it again
                     // when the stage resumes.

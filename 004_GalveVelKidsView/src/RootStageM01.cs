@@ -245,7 +245,7 @@ namespace GalveVel.Kids.View
 							Particles.Spawn ("rightPair",
                                 this._rightPairEffect,
                                 GameUI.ToAbsolute(this._cardsPair[i].Rectangle.Center), Vector2.Zero, 0, 0.1f,
-								ParticlePosition.CenteredOnParent);
+								ParticlePosition.Front);
 
 							Actions.AddAction (new ActionDescriptor () {
 								Widget = this._cardsPair [i],
@@ -274,7 +274,7 @@ namespace GalveVel.Kids.View
 						this._currPair += 2;
 						Particles.Spawn ("rightPair","BigStar1",
 							GameUI.ToAbsolute (this._cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f,
-							ParticlePosition.CenteredOnParent);
+							ParticlePosition.Front);
 
 						// Both cards travel to the dock after 0.3 s. They stay disabled from the
 						// tap that chose them.
@@ -288,7 +288,7 @@ namespace GalveVel.Kids.View
 
 						Particles.Spawn ("rightPair","BigStar1",
 							GameUI.ToAbsolute (this._cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f,
-							ParticlePosition.CenteredOnParent);
+							ParticlePosition.Front);
 
 						Actions.AddAction (new ActionDescriptor () {
 							Widget = this._cardsPair [1],

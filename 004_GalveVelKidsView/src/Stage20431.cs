@@ -218,7 +218,7 @@ namespace GalveVel.Kids.View
 				Audio.Play (_audioNames[id]);
 
 			Particles.Spawn("KeyPressed", "Notes", 
-			                GameContext.Current.Input.CursorPosition, Vector2.Zero, 0f, 0.1f, ParticlePosition.RelativeToView);
+			                GameContext.Current.Input.CursorPosition, Vector2.Zero, 0f, 0.1f, ParticlePosition.Aligned);
 
 			((Button)sender).ImageColor = _buttonColors[id];
 		}
@@ -246,7 +246,7 @@ namespace GalveVel.Kids.View
 			((Button)sender).ImageColor = Color.LightGray;
 
 			Particles.Spawn("KeyPressed", "Notes", 
-			                GameContext.Current.Input.CursorPosition, Vector2.Zero, 0f, 0.1f, ParticlePosition.RelativeToView);
+			                GameContext.Current.Input.CursorPosition, Vector2.Zero, 0f, 0.1f, ParticlePosition.Aligned);
 		}
 		private void ButtonBlack_Released (object sender, EventArgs e)
 		{

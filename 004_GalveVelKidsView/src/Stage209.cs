@@ -321,7 +321,7 @@ namespace GalveVel.Kids.View
                             else
                                 Audio.Play("209_lascioOggettoGiusto");
 
-                            this.Particles.Spawn("RightMatch", _particleEffect, GameUI.ToAbsolute(_sudoku[r, c].Rectangle.Center), Vector2.Zero, 0f, 0.1f, ParticlePosition.Foreground);
+                            this.Particles.Spawn("RightMatch", _particleEffect, GameUI.ToAbsolute(_sudoku[r, c].Rectangle.Center), Vector2.Zero, 0f, 0.1f, ParticlePosition.Front);
 
                             this.Actions.AddAction(new ActionDescriptor()
                             {

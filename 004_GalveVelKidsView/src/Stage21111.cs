@@ -372,7 +372,7 @@ namespace GalveVel.Kids.View
                                 _currentChoice[i].IsVisible = false;
                                 _aniBoat[i].IsVisible = true;
                                 AnchorControl(_aniBoat[i], _scale, GetAnchorFromControl(_currentChoice[i]).X, GetAnchorFromControl(_currentChoice[i]).Y);
-                                Particles.Spawn("Water" + i, "MegaBubble", GameUI.ToAbsolute(_aniBoat[i].Rectangle.Center + new Vector2(0, _aniBoat[i].Height / 2)), Vector2.Zero, 0f, 0.1f, ParticlePosition.BehindUI);
+                                Particles.Spawn("Water" + i, "MegaBubble", GameUI.ToAbsolute(_aniBoat[i].Rectangle.Center + new Vector2(0, _aniBoat[i].Height / 2)), Vector2.Zero, 0f, 0.1f, ParticlePosition.Back);
                                 _aniBoat[i].TransitionPosition = 1.0f;
                                 _aniBoat[i].Speed = 0.8f;
                                 _aniBoat[i].State = TransitionState.Opened;
@@ -386,7 +386,7 @@ namespace GalveVel.Kids.View
                         Audio.Play("211_suonoFornace");
                         for (int i = 0; i < _row; ++i)
                         {
-                            Particles.Spawn("Smoke" + i, "MegaSmoke", GameUI.ToAbsolute(_currentChoice[i].Rectangle.Center - new Vector2(-_aniBoat[i].Width / 4 + 30, _aniBoat[i].Height / 2 - 80)), Vector2.Zero, 0f, 0.1f, ParticlePosition.BehindUI);
+                            Particles.Spawn("Smoke" + i, "MegaSmoke", GameUI.ToAbsolute(_currentChoice[i].Rectangle.Center - new Vector2(-_aniBoat[i].Width / 4 + 30, _aniBoat[i].Height / 2 - 80)), Vector2.Zero, 0f, 0.1f, ParticlePosition.Back);
                             // Cleared so the next RunningSequence rebuilds these rows with a
                             // random center rather than the matched boat.
                             _currentChoice[i] = null;

@@ -349,7 +349,7 @@ namespace GalveVel.Kids.View
             // The highlight is placed at the absolute point for (1050, 750), with zero velocity,
             // relative to the particle position.
             Particles.Spawn("Statue", "Highlight0",
-                GameUI.ToAbsolute(new Vector2(1050, 750)), Vector2.Zero, 0f, 0.1f, ParticlePosition.Relative);
+                GameUI.ToAbsolute(new Vector2(1050, 750)), Vector2.Zero, 0f, 0.1f, ParticlePosition.Aligned);
 
             // The track is replayed in Active as well, so it starts when the stage is prepared and
             // again each time it becomes active.

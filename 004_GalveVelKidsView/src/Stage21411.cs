@@ -397,7 +397,7 @@ namespace GalveVel.Kids.View
 								Vector2.Zero,
 								0.0f,
 								100.0f / 1000.0f,
-								ParticlePosition.BehindForeground
+								ParticlePosition.Back
 							);
 							
 							// Clearing the choice makes the next RunningSequence pick a new random

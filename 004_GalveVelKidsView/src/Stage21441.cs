@@ -481,7 +481,7 @@ namespace GalveVel.Kids.View
 						if(_currentShow[row, column].Left>_startXacc && !_isFalling[row, column] && _currentShow[row, column].IsVisible)
 						{
 							_isFalling[row, column] = true;
-							Particles.Spawn("Poping", "Wordsearch", GameUI.ToAbsolute(_currentShow[row,column].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.BeforeUI);
+							Particles.Spawn("Poping", "Wordsearch", GameUI.ToAbsolute(_currentShow[row,column].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 							
 							// Only rows 0 and 1 play the falling sound, so two simultaneous spawns
 							// make one sound, not two.

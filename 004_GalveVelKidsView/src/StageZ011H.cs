@@ -78,7 +78,7 @@ namespace GalveVel.Kids.View
                 Vector2.Zero,
                 0,
                 0.51f, 
-                ParticlePosition.Under
+                ParticlePosition.Back
                 );
 
             base.Prepare();

@@ -87,7 +87,7 @@ namespace GalveVel.Kids.View
 		private void PopUpItem(GameControl me)
 		{
 			Audio.Play("201_popup");
-			Particles.Spawn("PopUp", "Spawn2", GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Center);
+			Particles.Spawn("PopUp", "Spawn2", GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Front);
 		}
 	}
 
