@@ -49,7 +49,7 @@ namespace GalveVel.Kids.View
             this.Components
                 .Register<ParticleSystem>()
                     .Configure<ParticleSystem>()
-                        .Set(x => x.Mode = ParticleSystemMode.SmokeBubbles)
+                        .Set(x => x.Mode = ParticleSystemMode.ScreenCoordinates)
                         .Set(x => x.Speed = 1.0f)
                 .Register<UserInterface>()
                 .Register<AudioSystem>()
@@ -245,8 +245,8 @@ namespace GalveVel.Kids.View
             var b = sender as Button;
             // The button rectangle is in UI coordinates. It is converted with ToAbsolute because
             // the particles are spawned with ParticlePosition.Absolute.
-            base.Particles.SpawnParticle("ColorShot0", GameUI.ToAbsolute(b.Rectangle.Center), 0, 0, ParticlePosition.Absolute);
-            base.Particles.SpawnParticle("ColorShot1", GameUI.ToAbsolute(b.Rectangle.Center), 0, 0, ParticlePosition.Absolute);
+            base.Particles.SpawnParticle("ColorShot0", GameUI.ToAbsolute(b.Rectangle.Center), 0, 0, ParticlePosition.Aligned);
+            base.Particles.SpawnParticle("ColorShot1", GameUI.ToAbsolute(b.Rectangle.Center), 0, 0, ParticlePosition.Aligned);
             base.Audio.PlaySound("bonusSound");
         }
 

@@ -185,9 +185,9 @@ namespace GalveVel.Kids.View
                 // Aggiunge l'azione di animazione della scala della casella
                 Actions.AddAction(new ActionDescriptor()
                 {
-                    Criteria = ActionCriteria.IsHidden,
+                    Criteria = ActionCriteria.Duration,
                     Duration = 0.5f,
-                    Effect = ActionEffect.Pulse,
+                    Effect = ActionEffect.Popping,
                     Widget = _placingFrame,
                     BringToFront = false
                 });
@@ -241,16 +241,16 @@ namespace GalveVel.Kids.View
             // The stage counts as complete only after the ending delay has run out, not as soon as
             // the last piece is placed.
             if (!_finished)
-                return GoalStatus.Going;
+                return GoalStatus.ContinuePlaying;
 
-            return GoalStatus.Completed;
+            return GoalStatus.YouSucceeded;
         }
 
         protected override void LayoutControls()
         {
             // Calcola il punto di aggancio del frame per la gru in maniera
             // relativa alle dimensioni dello schermo
-            var cp = GameUI.Location(ViewLocation.TopCenter, -25, 150);
+            var cp = GameUI.Location(ViewLocation.CenterTop, -25, 150);
             var cap = GetAnchorFromRelative(cp.X, cp.Y);
 
             // Posiziona l'oggetto cella della gru
@@ -258,7 +258,7 @@ namespace GalveVel.Kids.View
 
             // Calcola il punto di aggancio della gru in maniera relativa
             // alle dimensioni dello schermo
-            var hp = GameUI.Location(ViewLocation.TopRight, 100, 0);
+            var hp = GameUI.Location(ViewLocation.RightTop, 100, 0);
             var hap = GetAnchorFromRelative(hp.X, hp.Y);
 
             // Posiziona l'oggetto gancio della gru
@@ -301,7 +301,7 @@ namespace GalveVel.Kids.View
         {
             // The default drop is cancelled; this handler positions the piece itself.
             e.Cancel = true;
-            e.Action = Kids.UI.MouseDropAction.None;
+            e.Action = Kids.UI.MouseDropAction.Nothing;
 
             // Recupera i punti di aggancio validi per questa casella
             Vector2[] anchors = _placingItem.Anchors.ToArray();

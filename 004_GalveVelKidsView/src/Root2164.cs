@@ -158,9 +158,9 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (_matches == _pieceCount)
-                return GoalStatus.Completed;
+                return GoalStatus.YouSucceeded;
 
-            return GoalStatus.Going;
+            return GoalStatus.ContinuePlaying;
         }
 
         private void RootStage2164_MouseDragBegin(object sender, MouseDragEventArgs e)
@@ -194,7 +194,7 @@ namespace GalveVel.Kids.View
         private void RootStage2164_MouseDragEnd(object sender, MouseDragEventArgs e)
         {
             e.Cancel = false;
-            e.Action = Kids.UI.MouseDropAction.None;
+            e.Action = Kids.UI.MouseDropAction.Nothing;
             e.Control.BringToFront();
 
             if (e.IsRotating)

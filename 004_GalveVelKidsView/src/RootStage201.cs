@@ -246,8 +246,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor
 						{
 							Widget = widget,
-							Criteria = ActionCriteria.Linear,
-							Effect = ActionEffect.Move,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.ExponentialVelocity,
 							Destination = destination,
 							Delay = 0,
 							BringToFront = false
@@ -264,8 +264,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor
 						{
 							Widget = _elements[i],
-							Criteria = ActionCriteria.ElasticEaseIn,
-							Effect = ActionEffect.FadeIn | ActionEffect.ScaleIn,
+							Criteria = ActionCriteria.Duration,
+							Effect = ActionEffect.FadeIn | ActionEffect.Enlarging,
 							Duration = 300 / 1000.0f,
 							Delay = 1.5f + tOffset,
 							WhenBegin = PopUpItem,
@@ -303,15 +303,15 @@ namespace GalveVel.Kids.View
 		{
 
 			Audio.Play("201_popup");
-			Particles.Spawn("PopUp", _spawnParticle, GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0, LayerDepth.GetAdjacentZ(me.RenderDepth, AdjacentDepth.Behind), ParticlePosition.Relative);
+			Particles.Spawn("PopUp", _spawnParticle, GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0, LayerDepth.GetAdjacentZ(me.RenderDepth, AdjacentDepth.Back), ParticlePosition.Aligned);
 		}
 
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if(_gameState == GameState.Succeeded)
-				return GoalStatus.Succeeded;
+				return GoalStatus.YouSucceeded;
 			
-			return GoalStatus.Unknown;	
+			return GoalStatus.ContinuePlaying;	
 		}
 
 
@@ -421,7 +421,7 @@ namespace GalveVel.Kids.View
 			Particles.Spawn("RightMatch", "Stars", 
 							GameUI.ToAbsolute(dest.Rectangle.Center), 
 							Vector2.Zero, 0, 0.1f,
-							ParticlePosition.Relative);
+							ParticlePosition.Aligned);
 
 			// The victory sound plays on the last match; the state change to Closing follows on
 			// the next Update.
@@ -455,7 +455,7 @@ namespace GalveVel.Kids.View
 			// By default the drop is rejected and the item returns to where it started. Only a
 			// matching silhouette within 110 units accepts it.
 			e.Cancel = true;
-			e.Action = MouseDropAction.MoveToOrigin;
+			e.Action = MouseDropAction.PushBack;
 			foreach(ButtonFrame shadow in _shadows)
 			{
 				float distance = (e.Control.Rectangle.Center - shadow.Rectangle.Center).Length();

@@ -126,7 +126,7 @@ namespace GalveVel.Kids.View
 			switch (gameState) 
 			{
 				case GameState.Tutorial :
-					Messages.AddMessage(_whatToDo,4500,"info1",new Vector2(0, 50),PositionType.Center,0);
+					Messages.AddMessage(_whatToDo,4500,"info1",new Vector2(0, 50),PositionType.Centered,0);
 					this._nextEventTime = 3f;
 					break;
 				case GameState.ShowImg :
@@ -142,8 +142,8 @@ namespace GalveVel.Kids.View
 						Actions.AddAction(new ActionDescriptor()
 						{
 							Widget = item,
-							Criteria = ActionCriteria.Fading,
-							Effect = ActionEffect.ScaleIn,
+							Criteria = ActionCriteria.Duration,
+							Effect = ActionEffect.FadeIn,
 							Duration = 0.3f,
 							Delay = delay,
 							WhenBegin = PopUpItem,
@@ -218,7 +218,7 @@ namespace GalveVel.Kids.View
 			// The drop starts cancelled and is reset only on a match, so a miss sends the item
 			// back and plays the wrong-item sound.
 			e.Cancel = true;
-			e.Action = MouseDropAction.Snap;
+			e.Action = MouseDropAction.PushBack;
 
 			foreach (var item in _ordered) 
 			{

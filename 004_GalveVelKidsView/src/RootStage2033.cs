@@ -120,8 +120,8 @@ namespace GalveVel.Kids.View
                             this.Actions.AddAction(new ActionDescriptor()
                             {
                                 Widget = ele,
-                                Criteria = ActionCriteria.EaseIn,
-                                Effect = ActionEffect.ChangeTrasparency,
+                                Criteria = ActionCriteria.Duration,
+                                Effect = ActionEffect.FadeIn,
                                 Duration = .3f,
                                 Delay = time,
                                 WhenBegin = (me) =>
@@ -157,7 +157,7 @@ namespace GalveVel.Kids.View
         private void PopUpItem(GameControl me)
         {
             Audio.Play("203_popUpOggetti1");
-            Particles.Spawn("PopUp", "Sparks0", GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0f, .1f, ParticlePosition.Center);
+            Particles.Spawn("PopUp", "Sparks0", GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0f, .1f, ParticlePosition.Front);
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace GalveVel.Kids.View
             // The drop is rejected by default and the control stays where it was released, unless
             // it lands on the matching slot.
             e.Cancel = true;
-            e.Action = MouseDropAction.Stay;
+            e.Action = MouseDropAction.PushBack;
 
             foreach (ButtonFrame _ord in _ordered)
             {
@@ -250,7 +250,7 @@ namespace GalveVel.Kids.View
                     ElementMatched((ButtonFrame)e.Control, _ord);
 
                     this.Audio.Play("203_vignettaCorretta");
-                    Particles.Spawn("RightMatch", "Wordsearch", GameUI.ToAbsolute(_ord.Rectangle.Center), Vector2.Zero, 0f, 0.1f, ParticlePosition.Center);
+                    Particles.Spawn("RightMatch", "Wordsearch", GameUI.ToAbsolute(_ord.Rectangle.Center), Vector2.Zero, 0f, 0.1f, ParticlePosition.Front);
 
                     return;
                 }

@@ -121,8 +121,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                         {
                             Widget = control,
-                            Criteria = ActionCriteria.Time,
-                            Effect = ActionEffect.Opacity, Duration = 0.3f, Delay = delay, WhenBegin = PopUpItem,
+                            Criteria = ActionCriteria.Duration,
+                            Effect = ActionEffect.FadeIn, Duration = 0.3f, Delay = delay, WhenBegin = PopUpItem,
                             BringToFront = false
                         });
                         delay += 0.2f;
@@ -147,7 +147,7 @@ namespace GalveVel.Kids.View
         void PopUpItem(GameControl me)
         {
             Audio.Play("203_popUpOggetti1");
-            Particles.Spawn("PopUp", "Sparks0", GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.OutTop);
+            Particles.Spawn("PopUp", "Sparks0", GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Front);
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace GalveVel.Kids.View
             // Each drop starts as cancelled with a Reset action, so the piece springs back unless
             // a matching slot below clears Cancel.
             e.Cancel = true;
-            e.Action = Kids.UI.MouseDropAction.Reset;
+            e.Action = Kids.UI.MouseDropAction.Reposition;
 
             foreach (ButtonFrame b in _ordered)
             {
@@ -246,7 +246,7 @@ namespace GalveVel.Kids.View
 
                         Audio.Play("203_vignettaCorretta");
                         Particles.Spawn("RightMatch", "Wordsearch", GameUI.ToAbsolute(b.Rectangle.Center),
-                            Vector2.Zero, 0.0f, 0.1f, ParticlePosition.OutTop);
+                            Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Front);
                         return;
                     }
                 }

@@ -116,7 +116,7 @@ namespace GalveVel.Kids.View
 		{
 			// In portrait the message sits on the right and is rotated by -π/2 to read along the
 			// long side.
-			_messagePosition = IsLandscape ? PositionType.Top : PositionType.Right;
+			_messagePosition = IsLandscape ? PositionType.CenteredTop : PositionType.CenteredAndVertical;
 			_messageAngle = IsLandscape ? 0.0f : -(float)Math.PI / 2;
 
 			_instructionFrame.Image = _imageNames[0];
@@ -253,8 +253,8 @@ namespace GalveVel.Kids.View
 			// The stage reports Complete only after the ending has counted down into Close.
 			return
 				_gameState == GameState.Close ?
-				GoalStatus.Complete :
-				GoalStatus.InProgress;
+				GoalStatus.YouSucceeded :
+				GoalStatus.ContinuePlaying;
 		}
 
 		protected override void LayoutHUD()
@@ -805,7 +805,7 @@ namespace GalveVel.Kids.View
 					Vector2.Zero,
 					0.0f,
 					0.1f,
-					ParticlePosition.Center
+					ParticlePosition.Front
 				);
 
 			// The key stays tinted in its own colour until the release delegate resets it to
@@ -838,7 +838,7 @@ namespace GalveVel.Kids.View
 					Vector2.Zero,
 					0.0f,
 					0.1f,
-					ParticlePosition.Center
+					ParticlePosition.Front
 				);
 
 			(sender as Button).ImageColor = _buttonColors[idx];

@@ -223,9 +223,9 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
 		   if(_finished)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
             
-            return GoalStatus.Undefined;
+            return GoalStatus.ContinuePlaying;
         }
 
 		protected override void SetState(GameState gameState)
@@ -370,7 +370,7 @@ namespace GalveVel.Kids.View
 			// The drop itself is cancelled; the card snaps back unless a swap below changes the
 			// action to Bounce.
 			e.Cancel = true;
-			e.Action = MouseDropAction.Snap;
+			e.Action = MouseDropAction.PushBack;
 						
 			// If the control is not found, row 0 column 0 is used.
 			int i1 =0 ;
@@ -414,7 +414,7 @@ namespace GalveVel.Kids.View
 						
 							Swap(i1, j1, i, j);
 
-							e.Action = MouseDropAction.Bounce;							
+							e.Action = MouseDropAction.Nothing;							
 							Audio.Play("207_clickPuzzle2");
 						}
 					}
@@ -461,7 +461,7 @@ namespace GalveVel.Kids.View
             }
 
 			// The border is drawn one layer behind the grid lines.
-			renderDepth = GalveVel.Core.Render.LayerDepth.GetAdjacentZ(renderDepth, GalveVel.Core.Render.AdjacentDepth.BehindOf);
+			renderDepth = GalveVel.Core.Render.LayerDepth.GetAdjacentZ(renderDepth, GalveVel.Core.Render.AdjacentDepth.Back);
 						
 			// Bounding box...
 			spriteBatch.DrawLine(GameUI.ToAbsolute(new Vector2(_baseX - _borderT, _baseY - _borderT / 2.0f)), GameUI.ToAbsolute(new Vector2(_baseX + _column * _offX + _borderT, _baseY - _borderT / 2.0f)), _borderColor, GameUI.ToAbsolute(_borderT), renderDepth);

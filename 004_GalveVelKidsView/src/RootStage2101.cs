@@ -64,7 +64,7 @@ namespace GalveVel.Kids.View
         {
             // Releasing the mouse during the preview cuts the remaining show time to 0.1 s. The
             // 0.4 s guard stops the click that opened the stage from skipping the preview at once.
-            if (_gameState == GameState.ShowCards && _stateAge > .4f && input.IsButtonRelease(MouseButton.Left))
+            if (_gameState == GameState.ShowCards && _stateAge > .4f && input.IsButtonRelease(MouseButton.LeftButton))
             {
                 _nextEventTime = .1f;
             }
@@ -200,8 +200,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction(new ActionDescriptor
                                       {
                                           Widget = _cardsPair[0],
-                                          Criteria = ActionCriteria.None,
-                                          Effect = ActionEffect.MoveTo | ActionEffect.Shrink | ActionEffect.RenderFade,
+                                          Criteria = ActionCriteria.Translation,
+                                          Effect = ActionEffect.ExponentialVelocity | ActionEffect.Diminish | ActionEffect.Vanish,
                                           Destination = _dockPosition,
                                           Delay = .3f,
                                           WhenCompleted = CardsDropped
@@ -210,8 +210,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction(new ActionDescriptor
                                       {
                                           Widget = _cardsPair[1],
-                                          Criteria = ActionCriteria.None,
-                                          Effect = ActionEffect.MoveTo | ActionEffect.Shrink | ActionEffect.RenderFade,
+                                          Criteria = ActionCriteria.Translation,
+                                          Effect = ActionEffect.ExponentialVelocity | ActionEffect.Diminish | ActionEffect.Vanish,
                                           Destination = _dockPosition,
                                           Delay = .3f
                                       });
@@ -231,9 +231,9 @@ namespace GalveVel.Kids.View
             // Success is reached only after the last pair's first-card action has finished, not
             // when the match is made.
             if (_currPair == _totalPair)
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
 
-            return GoalStatus.InProgress;
+            return GoalStatus.ContinuePlaying;
 
         }
 
@@ -267,8 +267,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                         {
                                 Widget= button,
-                                Criteria = ActionCriteria.Timed, 
-                                Effect = ActionEffect.RenderFade,
+                                Criteria = ActionCriteria.Duration, 
+                                Effect = ActionEffect.Vanish,
                                 Duration = .25f,
                                 Delay = 0,
                                 BringToFront = false,
@@ -302,8 +302,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction(new ActionDescriptor
                                   {
                                       Widget = me,
-                                      Criteria = ActionCriteria.Timed,
-                                      Effect = ActionEffect.RenderHighlight,
+                                      Criteria = ActionCriteria.Duration,
+                                      Effect = ActionEffect.FadeIn,
                                       Duration = .25f,
                                       Delay = 0,
                                       BringToFront = false,

@@ -65,7 +65,7 @@ namespace GalveVel.Kids.View
 
         public override void HandleInput(InputController input)
         {
-            if (_gameState == GameState.ShowCards && _stateAge > .4f && input.IsButtonRelease(MouseButton.Left))
+            if (_gameState == GameState.ShowCards && _stateAge > .4f && input.IsButtonRelease(MouseButton.LeftButton))
             {
                 _nextEventTime = .1f;
             }
@@ -211,8 +211,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                                           {
                                               Widget = _cardsPair[0],
-                                              Criteria = ActionCriteria.None,
-                                              Effect = ActionEffect.MoveTo | ActionEffect.Rotate,
+                                              Criteria = ActionCriteria.Translation,
+                                              Effect = ActionEffect.ExponentialVelocity | ActionEffect.SpinIn,
                                               Destination = _dockPosition[_currPair],
                                               Delay = .3f,
                                               BringToFront = true,
@@ -225,8 +225,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                                           {
                                               Widget = _cardsPair[0],
-                                              Criteria = ActionCriteria.None,
-                                              Effect = ActionEffect.MoveTo | ActionEffect.Rotate,
+                                              Criteria = ActionCriteria.Translation,
+                                              Effect = ActionEffect.ExponentialVelocity | ActionEffect.SpinIn,
                                               Destination = _dockPosition[_currPair],
                                               Delay = .3f,
                                               BringToFront = true
@@ -236,8 +236,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction(new ActionDescriptor
                                       {
                                           Widget = _cardsPair[1],
-                                          Criteria = ActionCriteria.None,
-                                          Effect = ActionEffect.MoveTo | ActionEffect.Rotate | ActionEffect.RotateAndScale,
+                                          Criteria = ActionCriteria.Translation,
+                                          Effect = ActionEffect.ExponentialVelocity | ActionEffect.SpinIn | ActionEffect.Diminish,
                                           Destination = _dockPosition[_currPair],
                                           Delay = .3f,
                                           BringToFront = true,
@@ -280,9 +280,9 @@ namespace GalveVel.Kids.View
             // _currPair reaches _totalPair when the board is full. Dropping the odd card in the
             // bin adds one more through CardsDropped, which completes the goal.
             if (_totalPair+1 == _currPair)
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
 
-            return GoalStatus.InProgress;
+            return GoalStatus.ContinuePlaying;
             
         }
 
@@ -301,8 +301,8 @@ namespace GalveVel.Kids.View
                 Actions.AddAction(new ActionDescriptor
                                   {
                                       Widget = _recycleBin,
-                                      Criteria = ActionCriteria.Timed,
-                                      Effect = ActionEffect.Wiggle,
+                                      Criteria = ActionCriteria.Duration,
+                                      Effect = ActionEffect.TripleLinearPopping,
                                       Duration = 2.5f
                                   });
                 foreach (Button button in _findTheWrong)
@@ -314,8 +314,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                                           {
                                               Widget = button,
-                                              Criteria = ActionCriteria.Timed,
-                                              Effect = ActionEffect.Wiggle,
+                                              Criteria = ActionCriteria.Duration,
+                                              Effect = ActionEffect.TripleLinearPopping,
                                               Duration = 1.5f,
                                               Delay = 0,
                                               BringToFront = false
@@ -337,8 +337,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor
                         {
                             Widget = bt,
-                            Criteria = ActionCriteria.Timed,
-                            Effect = ActionEffect.RenderFade,
+                            Criteria = ActionCriteria.Duration,
+                            Effect = ActionEffect.Vanish,
                             Duration = .25f,
                             Delay = 0,
                             BringToFront = false,
@@ -365,8 +365,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction(new ActionDescriptor
                                       {
                                           Widget = button,
-                                          Criteria = ActionCriteria.Timed,
-                                          Effect = ActionEffect.RenderHighlight,
+                                          Criteria = ActionCriteria.Duration,
+                                          Effect = ActionEffect.FadeIn,
                                           Duration = .25f,
                                           Delay = 0,
                                           BringToFront = false,
@@ -429,7 +429,7 @@ namespace GalveVel.Kids.View
             // A drop is refused unless the checks below pass, so a released card is treated as not
             // dropped.
             e.Cancel = true;
-            e.Action = MouseDropAction.NotAllowed;
+            e.Action = MouseDropAction.PushBack;
             // The _finished check means only the first correct drop counts. Without it,
             // CardsDropped could push _currPair further.
             if (((Button)e.Control).Overlay == _wrongCard && !_finished)
@@ -439,15 +439,15 @@ namespace GalveVel.Kids.View
                 if (distance < 150.0f)
                 {
                     e.Cancel = false;
-                    e.Action = MouseDropAction.TrashCan;
+                    e.Action = MouseDropAction.Nothing;
                     _finished = true;
                     Audio.Play("210_vittoria2");
                     Actions.AddAction(new ActionDescriptor
                                       {
                                           Widget = e.Control,
                                           BringToFront = true,
-                                          Criteria = ActionCriteria.Timed,
-                                          Effect = ActionEffect.RenderFade|ActionEffect.Shrink,
+                                          Criteria = ActionCriteria.Duration,
+                                          Effect = ActionEffect.Vanish|ActionEffect.Diminish,
                                           Delay = 0,
                                           Duration = 1.0f,
                                           WhenCompleted = CardsDropped,

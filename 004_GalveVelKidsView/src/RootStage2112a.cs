@@ -213,10 +213,10 @@ namespace GalveVel.Kids.View
         {
             if( _finished )
             {
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
             }
 
-            return GoalStatus.Incomplete;
+            return GoalStatus.ContinuePlaying;
         }
 
         /// <summary>
@@ -263,8 +263,8 @@ namespace GalveVel.Kids.View
                     Actions.AddAction( new ActionDescriptor()
                     {
                         Widget = _elements[i],
-                        Criteria = ActionCriteria.Position,
-                        Effect = ActionEffect.Move,
+                        Criteria = ActionCriteria.Translation,
+                        Effect = ActionEffect.ExponentialVelocity,
                         Destination = this.GetRelativeFromAnchor( p.X, p.Y ),
                         Delay = 0.0f,
                         MovementSpeed = 0.12f,
@@ -284,7 +284,7 @@ namespace GalveVel.Kids.View
             e.Cancel = true;
             // A drop is cancelled unless the element is near its own slot and is the number
             // currently expected.
-            e.Action = MouseDropAction.None;
+            e.Action = MouseDropAction.PushBack;
 
             foreach( Button B in _shadows )
             {

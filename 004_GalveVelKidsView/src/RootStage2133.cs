@@ -241,9 +241,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus ()
 		{
 			if (this._finished)
-				return GoalStatus.Failure;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.Success;
+			return GoalStatus.ContinuePlaying;
 		}
 
 
@@ -330,8 +330,8 @@ namespace GalveVel.Kids.View
 				// We add a new action to the view's director
 				ActionDescriptor action = new ActionDescriptor() { 
 					Widget = this._avatar,
-					Criteria = ActionCriteria.MoveTo,
-					Effect = ActionEffect.EaseOut,
+					Criteria = ActionCriteria.Translation,
+					Effect = ActionEffect.ExponentialVelocity,
 					Destination = new Vector2 (this._actionQueue [0].Destination.X, this._actionQueue [0].Destination.Y),
 					Delay = 0f,
 					MovementSpeed = 0.15f,
@@ -416,7 +416,7 @@ namespace GalveVel.Kids.View
 				// itself.
 				if (!this._isRunning)
 				{
-					Particles.Spawn("Avatar", this._movementEffectName, GalveVel.Core.UI.GameUI.ToAbsolute(this._avatar.Rectangle.Center + new Vector2(0,this._avatar.Height/2)), Vector2.Zero, 0, 0.1f, ParticlePosition.Top);
+					Particles.Spawn("Avatar", this._movementEffectName, GalveVel.Core.UI.GameUI.ToAbsolute(this._avatar.Rectangle.Center + new Vector2(0,this._avatar.Height/2)), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 					this._isRunning = true;
 					NextTraslation();
 				}

@@ -164,24 +164,24 @@ namespace GalveVel.Kids.View
                     break;
 
                 case GameState.CorrectMatch:
-                    Particles.Spawn("RightMatch", "Wordsearch", GameUI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.BehindViews);
+                    Particles.Spawn("RightMatch", "Wordsearch", GameUI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Back);
                     ActionDescriptor action1 = new ActionDescriptor()
                     {
                         Widget = _cardsPair[0],
-                        Criteria = ActionCriteria.None,
-                        Effect = ActionEffect.None | ActionEffect.ScaleTo,
+                        Criteria = ActionCriteria.Duration,
+                        Effect = ActionEffect.Custom | ActionEffect.Diminish,
                         Duration = 2,
                         Delay = 0,
                         WhenCompleted = OnCardsDropped,
                     };
                     Actions.AddAction(action1);
 
-                    Particles.Spawn("RightMatch", "BubbleShotSmall", GameUI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.BehindViews);
+                    Particles.Spawn("RightMatch", "BubbleShotSmall", GameUI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Back);
                     ActionDescriptor action2 = new ActionDescriptor()
                     {
                         Widget = _cardsPair[1],
-                        Criteria = ActionCriteria.None,
-                        Effect = ActionEffect.None | ActionEffect.ScaleTo,
+                        Criteria = ActionCriteria.Duration,
+                        Effect = ActionEffect.Custom | ActionEffect.Diminish,
                         Duration = 2,
                         Delay = 0,
                     };
@@ -196,9 +196,9 @@ namespace GalveVel.Kids.View
         {
             if (_totalPair == _currPair)
             {
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
             }
-            return GoalStatus.KeepPlaying;
+            return GoalStatus.ContinuePlaying;
         }
 
         protected void OnCardsDropped(GameControl gameControl = null)

@@ -202,9 +202,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_finished)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.InProgress;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		protected void ElementMatched(Button source, Button dest)
@@ -248,8 +248,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor
 					{
 						Widget = _elements[i],
-						Criteria = ActionCriteria.Fixed,
-						Effect = ActionEffect.MoveTo,
+						Criteria = ActionCriteria.Translation,
+						Effect = ActionEffect.ExponentialVelocity,
 						Destination = GetRelativeFromAnchor(p.X, p.Y),
 						Delay = 0f,
 						MovementSpeed = 0.12f,
@@ -264,7 +264,7 @@ namespace GalveVel.Kids.View
 			// Drops are cancelled by default and only accepted when the matching slot is found, so
 			// a circle returns to where it was when released.
 			e.Cancel = true;
-			e.Action = MouseDropAction.Cancel;
+			e.Action = MouseDropAction.PushBack;
 
 			foreach (var s in _shadows)
 			{
@@ -275,7 +275,7 @@ namespace GalveVel.Kids.View
 						e.Cancel = false;
 						ElementMatched((Button)e.Control, s);
 						base.Audio.Play("21421_casellaGiusta");
-						Particles.Spawn("RightMatch", _placementEffect, GameUI.ToAbsolute(s.Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Center);
+						Particles.Spawn("RightMatch", _placementEffect, GameUI.ToAbsolute(s.Rectangle.Center), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Front);
 						_currNumber += _step;
 						return;
 					}

@@ -314,8 +314,8 @@ namespace GalveVel.Kids.View
                     this.Actions.AddAction(new ActionDescriptor
                     {
                         Widget = _tutorial,
-                        Criteria = ActionCriteria.WaitToComplete,
-                        Effect = ActionEffect.Move,
+                        Criteria = ActionCriteria.Translation,
+                        Effect = ActionEffect.ExponentialVelocity,
                         Destination = this._operationDock[_tutorialI, _tutorialJ].Rectangle.Center,
                         Delay = 0,
                         BringToFront = false,
@@ -384,8 +384,8 @@ namespace GalveVel.Kids.View
                 this.Actions.AddAction(new ActionDescriptor
                 {
                     Widget = _elements[i, j * 2],
-                    Criteria = ActionCriteria.NoWaitToComplete,
-                    Effect = ActionEffect.TrasparencyIn,
+                    Criteria = ActionCriteria.Duration,
+                    Effect = ActionEffect.FadeIn,
                     Duration = 0.5f,
                     Delay = 0,
                     BringToFront = false,
@@ -394,8 +394,8 @@ namespace GalveVel.Kids.View
                 this.Actions.AddAction(new ActionDescriptor
                 {
                     Widget = _elements[i, j * 2 + 1],
-                    Criteria = ActionCriteria.NoWaitToComplete,
-                    Effect = ActionEffect.TrasparencyIn,
+                    Criteria = ActionCriteria.Duration,
+                    Effect = ActionEffect.FadeIn,
                     Duration = 0.5f,
                     Delay = 0,
                     BringToFront = false,
@@ -460,10 +460,10 @@ namespace GalveVel.Kids.View
             // Completion also waits for the last spoken answer to finish.
             if (_currMatches == _totalMatches && _playSoundEnded)
             {
-                return GoalStatus.Completed;
+                return GoalStatus.YouSucceeded;
             }
 
-            return GoalStatus.Running;
+            return GoalStatus.ContinuePlaying;
         }
 
         /// <summary>
@@ -488,7 +488,7 @@ namespace GalveVel.Kids.View
         {
             // The drag is cancelled with a bounce back unless a correct drop switches it to Move.
             e.Cancel = true;
-            e.Action = MouseDropAction.Bounce;
+            e.Action = MouseDropAction.PushBack;
             bool sound = false;
 
             for (int i = 0; i < _row; i++)
@@ -508,7 +508,7 @@ namespace GalveVel.Kids.View
                                 (e.Control.Tag == "1" && Convert.ToInt32(_elements[i, j * 2].Text) == Convert.ToInt32(_elements[i, j * 2 + 1].Text))||
                                 (e.Control.Tag == "2" && Convert.ToInt32(_elements[i, j * 2].Text) > Convert.ToInt32(_elements[i, j * 2 + 1].Text)))
                             {
-                                e.Action = MouseDropAction.Move;
+                                e.Action = MouseDropAction.Reposition;
                                 ElementMatched((ButtonFrame)e.Control, _operationDock[i, j]);
 
                                 // The number texts are used as indexes into LK.Numeri, so values
@@ -554,8 +554,8 @@ namespace GalveVel.Kids.View
                                             this.Actions.AddAction(new ActionDescriptor
                                             {
                                                 Widget = _elements[i, j * 2],
-                                                Criteria = ActionCriteria.NoWaitToComplete,
-                                                Effect = ActionEffect.TrasparencyOut,
+                                                Criteria = ActionCriteria.Duration,
+                                                Effect = ActionEffect.Vanish,
                                                 Duration = 1f,
                                                 Delay = 0,
                                                 BringToFront = false,
@@ -564,8 +564,8 @@ namespace GalveVel.Kids.View
                                             this.Actions.AddAction(new ActionDescriptor
                                             {
                                                 Widget = _elements[i, j * 2 + 1],
-                                                Criteria = ActionCriteria.NoWaitToComplete,
-                                                Effect = ActionEffect.TrasparencyOut,
+                                                Criteria = ActionCriteria.Duration,
+                                                Effect = ActionEffect.Vanish,
                                                 Duration = 1f,
                                                 Delay = 0,
                                                 BringToFront = false,
@@ -574,8 +574,8 @@ namespace GalveVel.Kids.View
                                             this.Actions.AddAction(new ActionDescriptor
                                             {
                                                 Widget = _operationDock[i, j],
-                                                Criteria = ActionCriteria.NoWaitToComplete,
-                                                Effect = ActionEffect.TrasparencyOut,
+                                                Criteria = ActionCriteria.Duration,
+                                                Effect = ActionEffect.Vanish,
                                                 Duration = 1f,
                                                 Delay = 0,
                                                 BringToFront = false,

@@ -252,10 +252,10 @@ namespace GalveVel.Kids.View
 		{
 			if (_missionNumber == _maxMission)
 			{
-				return GoalStatus.Complete;
+				return GoalStatus.YouSucceeded;
 			}
 
-			return GoalStatus.Wait;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		protected void ElementMatched(Button source, Button dest)
@@ -420,7 +420,7 @@ namespace GalveVel.Kids.View
 		private void RootStage2112_MouseDragEnd(object sender, MouseDragEventArgs e)
 		{
 			e.Cancel = true;
-			e.Action = MouseDropAction.Return;
+			e.Action = MouseDropAction.PushBack;
 
 			foreach (var shadow in _shadows)
 			{
@@ -429,7 +429,7 @@ namespace GalveVel.Kids.View
 				if (distance < 70 && e.Control.Tag == shadow.Tag)
 				{
 					e.Cancel = false;
-					e.Action = MouseDropAction.Anchor;
+					e.Action = MouseDropAction.Nothing;
 
 					ElementMatched((Button)e.Control, shadow);
 
@@ -449,7 +449,7 @@ namespace GalveVel.Kids.View
 						Vector2.Zero,
 						0,
 						0.1f,
-						ParticlePosition.Topleft
+						ParticlePosition.Front
 						);
 
 

@@ -171,7 +171,7 @@ namespace GalveVel.Kids.View
             float timeElapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
             // A press only paints when no UI control took it, so tapping a colour button does not
             // also fill the area under it.
-            if (input.IsButtonPress(MouseButton.Left) && this.UI.ActiveControl == null)
+            if (input.IsButtonPress(MouseButton.LeftButton) && this.UI.ActiveControl == null)
             {
                 // Taken before filling so the check below can tell whether this fill raised the
                 // count of correctly coloured sample points.
@@ -235,9 +235,9 @@ namespace GalveVel.Kids.View
         {
             // The goal passes about half a second after the last correct fill.
             if(_completedTime > 0.5f)
-                return Kids.Logic.GoalStatus.Passed;
+                return Kids.Logic.GoalStatus.YouSucceeded;
             
-            return Logic.GoalStatus.NotPassed;
+            return Logic.GoalStatus.ContinuePlaying;
         }
 
         protected override void LayoutControls()

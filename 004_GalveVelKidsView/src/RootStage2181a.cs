@@ -328,10 +328,10 @@ namespace GalveVel.Kids.View
         {
             if (_isFinished)
             {
-                return GoalStatus.Won;
+                return GoalStatus.YouSucceeded;
             }
 
-            return GoalStatus.Undecided;
+            return GoalStatus.ContinuePlaying;
         }  
        
         protected void SetupButton(int buttonIdx, string content, float rescale = 1.0f)
@@ -551,7 +551,7 @@ namespace GalveVel.Kids.View
             // Defaults to sending the word back to its slot; only a correct drop near its own
             // picture overrides this.
             e.Cancel = true;
-            e.Action = MouseDropAction.MoveToOrigin;
+            e.Action = MouseDropAction.PushBack;
 
             foreach (var elem in this._rightElements)
             {
@@ -567,7 +567,7 @@ namespace GalveVel.Kids.View
                     if (d < 140.0f)
                     {
                         e.Cancel = false;
-                        e.Action = MouseDropAction.None;
+                        e.Action = MouseDropAction.Nothing;
                         e.Control.IsEnabled = false;
                         int idx = Convert.ToInt32(e.Control.Tag.Split('_')[0]);
                         
@@ -592,8 +592,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor()
                         {
                             Widget = e.Control,
-                            Criteria = ActionCriteria.Time,
-                            Effect = ActionEffect.GoThereSmoothly,
+                            Criteria = ActionCriteria.Duration,
+                            Effect = ActionEffect.Vanish,
                             Duration = 0.5f
                         });
 

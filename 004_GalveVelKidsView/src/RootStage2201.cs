@@ -89,7 +89,7 @@ namespace GalveVel.Kids.View
 			float fontScale = 0.45f;
 			if (GameContext.Current.Dictionary.IsCulture(GameLanguage.English))
 				fontScale = 1.1f;
-			else if (GameContext.Current.Dictionary.IsCulture(GameLanguage.FrenchCA))
+			else if (GameContext.Current.Dictionary.IsCulture(GameLanguage.French))
 				fontScale = 0.9f;
 
 			int i;
@@ -286,12 +286,12 @@ namespace GalveVel.Kids.View
 			case GameState.CorrectMatch:
 				Particles.Spawn("rightPair", "BigStar1",
 					GameUI.ToAbsolute(_cardsPair[0].Rectangle.Center),
-					Vector2.Zero, 0f, 0.1f, ParticlePosition.AfterWidgets);
+					Vector2.Zero, 0f, 0.1f, ParticlePosition.Front);
 				Actions.AddAction(new ActionDescriptor()
 				{
 					Widget = _cardsPair[0],
-					Criteria = ActionCriteria.Rotation,
-					Effect = ActionEffect.Hide | ActionEffect.Jump,
+					Criteria = ActionCriteria.Duration,
+					Effect = ActionEffect.Vanish | ActionEffect.Popping,
 					Duration = 2f,
 					Delay = 0f,
 					WhenCompleted = new ControlActionCallback(
@@ -299,12 +299,12 @@ namespace GalveVel.Kids.View
 				});
 				Particles.Spawn("rightPair", "BigStar1",
 					GameUI.ToAbsolute(_cardsPair[1].Rectangle.Center),
-					Vector2.Zero, 0f, 0.1f, ParticlePosition.AfterWidgets);
+					Vector2.Zero, 0f, 0.1f, ParticlePosition.Front);
 				Actions.AddAction(new ActionDescriptor()
 				{
 					Widget = _cardsPair[1],
-					Criteria = ActionCriteria.Rotation,
-					Effect = ActionEffect.Hide | ActionEffect.Jump,
+					Criteria = ActionCriteria.Duration,
+					Effect = ActionEffect.Vanish | ActionEffect.Popping,
 					Duration = 2f,
 					Delay = 0f,
 				});
@@ -326,9 +326,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_totalPair == _currPair)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.Unknown;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		protected void OnCardsDropped(GameControl gameControl = null)

@@ -362,7 +362,7 @@ namespace GalveVel.Kids.View
                         Audio.Play("221_jingle");
 
                         foreach (Vector2 pos in _effectPosition)
-                            Particles.Spawn("RightMatch", "FireworkExplosion2", GameUI.ToAbsolute(GetRelativeFromAnchor(pos.X, pos.Y)), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.MiddleCenter);
+                            Particles.Spawn("RightMatch", "FireworkExplosion2", GameUI.ToAbsolute(GetRelativeFromAnchor(pos.X, pos.Y)), Vector2.Zero, 0.0f, 0.1f, ParticlePosition.Front);
                         // This is a nested transition. EndGame runs after the jingle and fireworks
                         // are started and replaces the 2.8-second wait with 3.0 seconds. The
                         // Update check for WordComplete never fires for the last word.
@@ -379,9 +379,9 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (_finished)
-                return GoalStatus.Completed;
+                return GoalStatus.YouSucceeded;
             else
-                return GoalStatus.Active;
+                return GoalStatus.ContinuePlaying;
         }
 
         private void GetNewWord()
@@ -444,7 +444,7 @@ namespace GalveVel.Kids.View
             // A correct drop is shown instead by hiding the source and revealing the slot's own
             // button.
             e.Cancel = true;
-            e.Action = MouseDropAction.Forbbiden;
+            e.Action = MouseDropAction.PushBack;
 
             Button b = (Button)e.Control;
 
@@ -462,7 +462,7 @@ namespace GalveVel.Kids.View
             // fill the slot.
             if (dist < 100 && b.Text == _orderedLetter[_currLetter].Text)
             {
-                e.Action = MouseDropAction.Valid;
+                e.Action = MouseDropAction.Nothing;
 
                 ElementMatched(b, _orderedLetter[_currLetter]);
 

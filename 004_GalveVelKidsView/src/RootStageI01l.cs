@@ -759,7 +759,7 @@ namespace GalveVel.Kids.View
 		public override void HandleInput(InputController input)
 		{
 			// Handle input here
-			if (input.IsButtonPress(MouseButton.Left))
+			if (input.IsButtonPress(MouseButton.LeftButton))
 			{
 				// Taps are accepted during Play, and also while a hint or retry is pending
 				// (_nextState is AnimateDrumKit or End). The inner check still blocks the fade,
@@ -885,8 +885,8 @@ namespace GalveVel.Kids.View
 			// End is reached either after the jingle or after the third wrong tap. Either way it
 			// reports Complete.
 			if (_gameState == GameState.End)
-				return GoalStatus.Complete;
-			return GoalStatus.Incomplete;
+				return GoalStatus.YouSucceeded;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		// Place control on the view's surface according to your prefered logic

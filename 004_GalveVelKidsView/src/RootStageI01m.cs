@@ -370,14 +370,14 @@ namespace GalveVel.Kids.View
 					cursorPosition = GameUI.ToRelative(input.CursorPosition);
 					if(this._isDragging)
 					{
-						if(input.IsButtonUp(MouseButton.Left))
+						if(input.IsButtonUp(MouseButton.LeftButton))
 							this._isDragging = false;
 						else
 							this._catcherBody.Move(cursorPosition - this._touchOffset);
 					}
 					else
 					{
-						if(input.IsButtonPress(MouseButton.Left))
+						if(input.IsButtonPress(MouseButton.LeftButton))
 						{
 							// A press starts a drag only on the body or the catcher frame; the
 							// offset keeps the grab point under the finger instead of snapping the
@@ -480,7 +480,7 @@ namespace GalveVel.Kids.View
 
 				case GameState.ScoreboardParty:
 					float z = LayerDepth.GetAdjacentZ(this._fadeFrame.RenderDepth, AdjacentDepth.Front);
-					ParticlePosition position = ParticlePosition.Relative;
+					ParticlePosition position = ParticlePosition.Aligned;
 					Vector2 randomPoint = Randomizer.PointInGameUI();
 					Vector2 randomSpeed = Vector2.Zero;
 					float randomAngularSpeed = 0.0f;
@@ -577,8 +577,8 @@ namespace GalveVel.Kids.View
 					this.Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = this._catcherBody,
-						Criteria = ActionCriteria.Always,
-						Effect = ActionEffect.Focus,
+						Criteria = ActionCriteria.Translation,
+						Effect = ActionEffect.ExponentialVelocity,
 						Destination = new Vector2(GameUI.ReferenceWidth / 2.0f, GameUI.ReferenceHeight / 2.0f),
 						MovementSpeed = 0.25f,
 						BringToFront = false
@@ -688,7 +688,7 @@ namespace GalveVel.Kids.View
 			Particles.Spawn("Appear" + bonusItem.ImageFrame.ID, this._spawnEffect, 
 				GameUI.ToAbsolute(bonusItem.ImageFrame.Rectangle.Center), Vector2.Zero, 0.0f,
 			    LayerDepth.GetAdjacentZ(bonusItem.ImageFrame.RenderDepth, AdjacentDepth.Back),
-			    ParticlePosition.Random);
+			    ParticlePosition.Aligned);
 
 			// Live items are packed into the first _currentItems slots; the spawned item takes the
 			// first free slot and the count grows only after the struct copy is written back.
@@ -772,7 +772,7 @@ namespace GalveVel.Kids.View
 				Particles.Spawn("Disappear" + item.ImageFrame.ID, this._disappearEffect, 
 					GameUI.ToAbsolute(item.ImageFrame.Rectangle.Center), Vector2.Zero, 0.0f,
 				    LayerDepth.GetAdjacentZ(item.ImageFrame.RenderDepth, AdjacentDepth.Back),
-				    ParticlePosition.Random);
+				    ParticlePosition.Aligned);
 			}
 		}
 		
@@ -785,7 +785,7 @@ namespace GalveVel.Kids.View
 			Particles.Spawn("Disappear" + this._items[i].ImageFrame.ID, this._catchEffect, 
 				GameUI.ToAbsolute(this._items[i].ImageFrame.Rectangle.Center), Vector2.Zero, 0.0f,
 			    LayerDepth.GetAdjacentZ(this._items[i].ImageFrame.RenderDepth, AdjacentDepth.Back),
-			    ParticlePosition.Random);
+			    ParticlePosition.Aligned);
 			
 			// Each catch raises the score by one; the bounce is not restarted while one is
 			// running.
@@ -798,8 +798,8 @@ namespace GalveVel.Kids.View
 				{
 					Widget = this._scoreLabel,
 					Duration = 0.3f,
-					Effect = ActionEffect.Bounce,
-					Criteria = ActionCriteria.Once,
+					Effect = ActionEffect.Popping,
+					Criteria = ActionCriteria.Duration,
 					BringToFront = false,
 					WhenCompleted = x => { this._animatingScore = false; }
 				});
@@ -872,8 +872,8 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if(this._gameState == GameState.End)
-				return GoalStatus.Completed;
-			return GoalStatus.Undefined;
+				return GoalStatus.YouSucceeded;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		/// <summary>
@@ -994,7 +994,7 @@ namespace GalveVel.Kids.View
 			Audio.Play("21131_inserimentoNumero");
 			// None keeps the button where it was dropped; the code falls through to Revert when no
 			// zone holds the point.
-			e.Action = MouseDropAction.None;
+			e.Action = MouseDropAction.Nothing;
 			
 			Vector2 point = GetAnchorFromControl(e.Control);
 			
@@ -1011,7 +1011,7 @@ namespace GalveVel.Kids.View
 					Particles.Spawn("Collected" + e.Control.ID, this._spawnEffect, 
 						GameUI.ToAbsolute(e.Control.Rectangle.Center), Vector2.Zero, 0.0f,
 					    LayerDepth.GetAdjacentZ(e.Control.RenderDepth, AdjacentDepth.Back),
-					    ParticlePosition.Random);					
+					    ParticlePosition.Aligned);					
 					
 					this._scoreLabel0.Text = this._collectedItems.Count.ToString();
 					this._scoreLabel0.AdjustSizeByImage();
@@ -1028,8 +1028,8 @@ namespace GalveVel.Kids.View
 						this.Actions.AddAction(new ActionDescriptor()
 						{
 							Widget = decoration,							
-							Criteria = ActionCriteria.Always,
-							Effect = ActionEffect.Move,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.LinearVelocity,
 							Destination = this._scoreLabel1Decoration.Rectangle.Center,
 							Delay = 0.15f * i,
 							MovementSpeed = 32.0f,
@@ -1048,7 +1048,7 @@ namespace GalveVel.Kids.View
 								Particles.Spawn("", "StarsGoldSmall", 
 							        GameUI.ToAbsolute(this._scoreLabel1Decoration.Rectangle.Center), Vector2.Zero, 0.0f,
 							    	LayerDepth.GetAdjacentZ(this._scoreLabel1Decoration.RenderDepth, AdjacentDepth.Back),
-							    	ParticlePosition.Random);
+							    	ParticlePosition.Aligned);
 							    
 							    Audio.Play("211_completato");
 							}
@@ -1059,7 +1059,7 @@ namespace GalveVel.Kids.View
 				}
 			}
 
-			e.Action = MouseDropAction.Revert;
+			e.Action = MouseDropAction.Reposition;
 		}
 				
 		private void FadeFrame_FadingComplete(object sender, EventArgs e)

@@ -73,7 +73,7 @@ namespace GalveVel.Kids.View
 		{
 			// Tapping after the first 0.4 s of the preview cuts it short: the cards turn face down
 			// about 0.1 s later.
-			if (this._gameState == GameState.ShowCards && this._stateAge > 0.4f && input.IsButtonRelease (MouseButton.Left)) {
+			if (this._gameState == GameState.ShowCards && this._stateAge > 0.4f && input.IsButtonRelease (MouseButton.LeftButton)) {
 				this._nextEventTime = 0.1f;
 			}
             
@@ -245,12 +245,12 @@ namespace GalveVel.Kids.View
 							Particles.Spawn ("rightPair",
                                 this._rightPairEffect,
                                 GameUI.ToAbsolute(this._cardsPair[i].Rectangle.Center), Vector2.Zero, 0, 0.1f,
-								ParticlePosition.CenteredOnParent);
+								ParticlePosition.Front);
 
 							Actions.AddAction (new ActionDescriptor () {
 								Widget = this._cardsPair [i],
-								Criteria = ActionCriteria.Suggest,
-								Effect = ActionEffect.Rasterize,
+								Criteria = ActionCriteria.Duration,
+								Effect = ActionEffect.Popping,
 								Duration = 2,
 								Delay = 0
 							});
@@ -274,26 +274,26 @@ namespace GalveVel.Kids.View
 						this._currPair += 2;
 						Particles.Spawn ("rightPair","BigStar1",
 							GameUI.ToAbsolute (this._cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f,
-							ParticlePosition.CenteredOnParent);
+							ParticlePosition.Front);
 
 						// Both cards travel to the dock after 0.3 s. They stay disabled from the
 						// tap that chose them.
 						Actions.AddAction (new ActionDescriptor () {
 							Widget = this._cardsPair [0],
-							Criteria = ActionCriteria.Default,
-							Effect = ActionEffect.PutOnAnotherPosition,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.ExponentialVelocity,
 							Destination = _dockPosition,
 							Delay = 0.3f,
 						});
 
 						Particles.Spawn ("rightPair","BigStar1",
 							GameUI.ToAbsolute (this._cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f,
-							ParticlePosition.CenteredOnParent);
+							ParticlePosition.Front);
 
 						Actions.AddAction (new ActionDescriptor () {
 							Widget = this._cardsPair [1],
-							Criteria = ActionCriteria.Default,
-							Effect = ActionEffect.ScaleAndPositionToAnotherPosition,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.Diminish,
 							Destination = _dockPosition,
 							Delay = 0.3f,
 						});
@@ -315,9 +315,9 @@ namespace GalveVel.Kids.View
 		{
             if (this._gameState == GameState.End)
             {
-                return GoalStatus.Accomplished;
+                return GoalStatus.YouSucceeded;
             }
-            return GoalStatus.WorkInProgress;
+            return GoalStatus.ContinuePlaying;
         }
 
 
@@ -331,8 +331,8 @@ namespace GalveVel.Kids.View
 					if (me != btn) {//se il bottone non è quello stecco disparre
 						Actions.AddAction (new ActionDescriptor () {
 							Widget = btn,
-							Criteria = ActionCriteria.Suggest,
-							Effect = ActionEffect.Disappear,
+							Criteria = ActionCriteria.Duration,
+							Effect = ActionEffect.Vanish,
 							Duration = 0.25f,
 							Delay = 0,
 							BringToFront = false,
@@ -356,8 +356,8 @@ namespace GalveVel.Kids.View
 				if (me.OverlayColor != Color.White) {
 					Actions.AddAction (new ActionDescriptor () {
 						Widget = me,
-						Criteria = ActionCriteria.Suggest,
-						Effect = ActionEffect.Appear,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.FadeIn,
 						Duration = 0.25f,
 						Delay = 0,
 						BringToFront = false,

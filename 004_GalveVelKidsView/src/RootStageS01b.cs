@@ -452,8 +452,8 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (this._gameState == GameState.End)
-                return GoalStatus.Completed;
-            return GoalStatus.Normal;
+                return GoalStatus.YouSucceeded;
+            return GoalStatus.ContinuePlaying;
         }
 
         #endregion
@@ -540,7 +540,7 @@ namespace GalveVel.Kids.View
             // The drop is always cancelled and the sticker sent back to its anchor, whether it
             // matched or not.
             e.Cancel = true;
-            e.Action = MouseDropAction.Reset;
+            e.Action = MouseDropAction.Reposition;
         }
 
         void RootStageS01b_ControlRestored(object sender, MouseDragEventArgs e)

@@ -67,8 +67,8 @@ namespace GalveVel.Kids.View
             this._paintTools = new PaintTools()
             {
                 ID = "PaintTools"
-                , Layout = ControlLayout.Vertical
-                , AnchorPosition = AnchorPosition.TopLeft
+                , Layout = ControlLayout.Portrait
+                , AnchorPosition = AnchorPosition.Left
             };
             this._paintTools.ItemCommand += ToolBar_ItemCommand;
             this._paintTools.MouseOver += Palette_MouseOver;
@@ -78,8 +78,8 @@ namespace GalveVel.Kids.View
             this._palette = new Palette()
             {
                 ID = "Palette"
-                , Layout = ControlLayout.Vertical
-                , Style = PaletteStyle.SemiCircle
+                , Layout = ControlLayout.Portrait
+                , Style = PaletteStyle.DoubleLine
                 , OuterPan = 100
                 , BorderSpacing = GameUI.ReferenceWidth * BorderPercentage
             };
@@ -171,13 +171,13 @@ namespace GalveVel.Kids.View
             var input = GameContext.Current.Input;
 
             // Input management
-            if (input.IsButtonPress(MouseButton.Left) && this.UI.ActiveControl == null)
+            if (input.IsButtonPress(MouseButton.LeftButton) && this.UI.ActiveControl == null)
             {
                 this._paintTools.IsEnabled = false;
                 this._palette.IsEnabled = false;
             }
             // Input management
-            else if (input.IsButtonRelease(MouseButton.Left) && this.UI.ActiveControl == null)
+            else if (input.IsButtonRelease(MouseButton.LeftButton) && this.UI.ActiveControl == null)
             {
                 this._paintTools.IsEnabled = true;
                 this._palette.IsEnabled = true;
@@ -186,7 +186,7 @@ namespace GalveVel.Kids.View
             // The bucket acts only on the press, so holding and dragging fills once.
             if (this._selectedTool == PaintBrushTool.Bucket)
             {
-                if (input.IsButtonPress(MouseButton.Left) && this.UI.ActiveControl == null)
+                if (input.IsButtonPress(MouseButton.LeftButton) && this.UI.ActiveControl == null)
                 {
                     this._paintBrush.FillCursorArea();
 
@@ -198,11 +198,11 @@ namespace GalveVel.Kids.View
             {
                 // The press stamps the first point; later frames continue the line only while the
                 // cursor moves, so a held still cursor adds nothing.
-                if (input.IsButtonPress(MouseButton.Left) && this.UI.ActiveControl == null)
+                if (input.IsButtonPress(MouseButton.LeftButton) && this.UI.ActiveControl == null)
                 {
                     this._paintBrush.PaintAtCursor();
                 }
-                else if (input.IsCursorMoving && input.IsButtonDown(MouseButton.Left) && this.UI.ActiveControl == null)
+                else if (input.IsCursorMoving && input.IsButtonDown(MouseButton.LeftButton) && this.UI.ActiveControl == null)
                 {
                     this._paintBrush.KeepDrawing();
                 }
@@ -215,7 +215,7 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             // Free drawing has no end condition; the stage never reports completion.
-            return GoalStatus.NotCompleted;
+            return GoalStatus.ContinuePlaying;
         }
 
         #region Sound Effects Handlers

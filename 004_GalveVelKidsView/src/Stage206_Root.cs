@@ -161,7 +161,7 @@ namespace GalveVel.Kids.View
 
                         this._object.Body.ApplyForce(forceForObject * 15);
                     }
-                    else if (GameContext.Current.Input.IsButtonDown(MouseButton.Left))
+                    else if (GameContext.Current.Input.IsButtonDown(MouseButton.LeftButton))
                     {
                         Vector2 goal = this.FromViewportToSim(GameContext.Current.Input.CursorPosition);
 
@@ -454,9 +454,9 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (this._gameState == MazeGameState.Ended)
-                return GoalStatus.Repeated;
+                return GoalStatus.YouSucceeded;
             else
-                return GoalStatus.NotCompleted;
+                return GoalStatus.ContinuePlaying;
         }
 
         /// <summary>
@@ -515,7 +515,7 @@ namespace GalveVel.Kids.View
                     , this._goalTexture.Center
                     , this._displayScaleFactor * this._goalScale * this._effectScale
                     , SpriteEffects.None
-                    , LayerDepth.GetAdjacentZ(ref z, AdjacentDepth.Far)
+                    , LayerDepth.GetAdjacentZ(ref z, AdjacentDepth.Back)
                 );
             }
 
@@ -531,7 +531,7 @@ namespace GalveVel.Kids.View
                 var tempTexture = GameContext.Current.Resources.GetXTexture(this._goalMarkerSprite);
                 // Opacity pulses between 0 and 1 with sin(5t), about 0.8 Hz.
                 var tempOpacity = Color.White * (((float)Math.Sin(GameContext.Current.GameTime.TotalGameTime.TotalSeconds * 5) + 1f) / 2);
-                e.SpriteBatch.Draw(tempTexture.Texture2D, this.FromSimToViewport(this._endPosition.ToSimUnits()), tempTexture.Rectangle, tempOpacity* 0.8f, 0, tempTexture.Center, this._displayScaleFactor * this._object.Scale * this._effectScale * 1.9f, SpriteEffects.None, LayerDepth.GetAdjacentZ(ref z, AdjacentDepth.Close));
+                e.SpriteBatch.Draw(tempTexture.Texture2D, this.FromSimToViewport(this._endPosition.ToSimUnits()), tempTexture.Rectangle, tempOpacity* 0.8f, 0, tempTexture.Center, this._displayScaleFactor * this._object.Scale * this._effectScale * 1.9f, SpriteEffects.None, LayerDepth.GetAdjacentZ(ref z, AdjacentDepth.Front));
             }
 
             if (this._showEdges)

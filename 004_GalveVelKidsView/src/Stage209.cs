@@ -251,13 +251,13 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (_gameState == GameState.End)
-                return GoalStatus.Achieved;
-            return GoalStatus.None;
+                return GoalStatus.YouSucceeded;
+            return GoalStatus.ContinuePlaying;
         }
 
         public override void HandleInput(InputController input)
         {
-            if (input.IsButtonPress(MouseButton.Left))
+            if (input.IsButtonPress(MouseButton.LeftButton))
             {
                 if (this._gameState == GameState.Tutorial)
                     _nextEventTime = 0;
@@ -287,7 +287,7 @@ namespace GalveVel.Kids.View
             // By default a released piece goes back to the palette. Only a correct match changes
             // this to KeepInPlace.
             e.Cancel = true;
-            e.Action = MouseDropAction.Reset;
+            e.Action = MouseDropAction.PushBack;
 
             bool foundOneMotch = false;
 
@@ -321,19 +321,19 @@ namespace GalveVel.Kids.View
                             else
                                 Audio.Play("209_lascioOggettoGiusto");
 
-                            this.Particles.Spawn("RightMatch", _particleEffect, GameUI.ToAbsolute(_sudoku[r, c].Rectangle.Center), Vector2.Zero, 0f, 0.1f, ParticlePosition.Foreground);
+                            this.Particles.Spawn("RightMatch", _particleEffect, GameUI.ToAbsolute(_sudoku[r, c].Rectangle.Center), Vector2.Zero, 0f, 0.1f, ParticlePosition.Front);
 
                             this.Actions.AddAction(new ActionDescriptor()
                             {
                                 Widget = _sudoku[r, c],
-                                Criteria = ActionCriteria.Delayed,
-                                Effect = ActionEffect.Disappearing,
+                                Criteria = ActionCriteria.Duration,
+                                Effect = ActionEffect.FadeIn,
                                 Duration = 1,
                                 Delay = 0.0f,
                                 BringToFront = false
                             });
                             e.Cancel = true;
-                            e.Action = MouseDropAction.KeepInPlace;
+                            e.Action = MouseDropAction.Reposition;
                             return;
                         }
                         else
@@ -890,7 +890,7 @@ namespace GalveVel.Kids.View
 
         protected override GoalStatus CheckGoalStatus()
         {
-            return GoalStatus.None;
+            return GoalStatus.ContinuePlaying;
         }
     }
 

@@ -161,7 +161,7 @@ namespace GalveVel.Kids.View
 		{
 			// A tap during the preview shortens the remaining show time to 0.1 s, and the 0.4 s
 			// age check keeps the tap that opened the stage from skipping the preview.
-			if (_gameState == GameState.ShowCards && _stateAge > 0.4f && input.IsButtonRelease(Core.Input.MouseButton.Left))
+			if (_gameState == GameState.ShowCards && _stateAge > 0.4f && input.IsButtonRelease(Core.Input.MouseButton.LeftButton))
 			{
 				_nextEventTime = 0.1f;
 			}
@@ -331,23 +331,23 @@ namespace GalveVel.Kids.View
 
 					// Only the first card's action has WhenCompleted, so each pair raises
 					// _currPair once.
-					Particles.Spawn("rightPair", "BigStar1", UI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Center);
+					Particles.Spawn("rightPair", "BigStar1", UI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[0],
-						Criteria = ActionCriteria.Tag,
-						Effect = ActionEffect.AccelerationEaseIn | ActionEffect.Fadeout,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 						Duration = 2,
 						Delay = 0,
 						WhenCompleted = OnCardsDropped
 					});
 
-					Particles.Spawn("rightPair", "BigStar1", UI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Center);
+					Particles.Spawn("rightPair", "BigStar1", UI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[1],
-						Criteria = ActionCriteria.Tag,
-						Effect = ActionEffect.AccelerationEaseIn | ActionEffect.Fadeout,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 						Duration = 2,
 						Delay = 0,
 					});
@@ -383,8 +383,8 @@ namespace GalveVel.Kids.View
 						Actions.AddAction(new ActionDescriptor()
 						{
 							Widget = _storyCards[i],
-							Criteria = ActionCriteria.ID,
-							Effect = ActionEffect.Move,
+							Criteria = ActionCriteria.Translation,
+							Effect = ActionEffect.ExponentialVelocity,
 							Destination = destination,
 							Delay = 0
 						});
@@ -403,16 +403,16 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _books[0],
-						Criteria = ActionCriteria.ID,
-						Effect = ActionEffect.Move,
+						Criteria = ActionCriteria.Translation,
+						Effect = ActionEffect.ExponentialVelocity,
 						Destination = GetRelativeFromAnchor(-192f, 160),
 						Delay = 0
 					});
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _books[1],
-						Criteria = ActionCriteria.ID,
-						Effect = ActionEffect.Move,
+						Criteria = ActionCriteria.Translation,
+						Effect = ActionEffect.ExponentialVelocity,
 						Destination = GetRelativeFromAnchor(147, 151),
 						Delay = 0,
 						WhenCompleted = enableDrag
@@ -426,9 +426,9 @@ namespace GalveVel.Kids.View
 		{
 			// Completion needs both rounds: ten pair fades plus ten books drops, 10 * 2 = 20.
 			if (_totalPair * 2 == _currPair)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.Unknown;
+			return GoalStatus.ContinuePlaying;
 		}
 		#endregion
 
@@ -469,8 +469,8 @@ namespace GalveVel.Kids.View
 						Actions.AddAction(new ActionDescriptor()
 						{
 							Widget = item,
-							Criteria = ActionCriteria.Tag,
-							Effect = ActionEffect.Fadeout,
+							Criteria = ActionCriteria.Duration,
+							Effect = ActionEffect.Vanish,
 							Duration = 0.25f,
 							Delay = 0,
 							BringToFront = false,
@@ -496,8 +496,8 @@ namespace GalveVel.Kids.View
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = me,
-						Criteria = ActionCriteria.Tag,
-						Effect = ActionEffect.Flip,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.FadeIn,
 						Duration = 0.25f,
 						Delay = 0,
 						BringToFront = false,
@@ -541,7 +541,7 @@ namespace GalveVel.Kids.View
 		private void RootStage263_MouseDragEnd(object sender, MouseDragEventArgs e)
 		{
 			e.Cancel = true;
-			e.Action = MouseDropAction.NotHandled;
+			e.Action = MouseDropAction.PushBack;
 			int index;
 
 			// The third name part, such as "21031_A_A", gives the target book: A means book 0,
@@ -560,17 +560,17 @@ namespace GalveVel.Kids.View
 			// otherwise the drag is cancelled and the card goes back.
 			if (dist < 150)
 			{
-				Particles.Spawn("rightPair", "BigStar1", UI.ToAbsolute(e.Control.Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Center);
+				Particles.Spawn("rightPair", "BigStar1", UI.ToAbsolute(e.Control.Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 
 				Audio.Play("210_cartaGiusta");
 				e.Cancel = false;
-				e.Action = MouseDropAction.Contained;
+				e.Action = MouseDropAction.Nothing;
 				e.Control.IsEnabled = false;
 				Actions.AddAction(new ActionDescriptor()
 				{
 					Widget = e.Control,
-					Criteria = ActionCriteria.Tag,
-					Effect = ActionEffect.AccelerationEaseIn | ActionEffect.Fadeout,
+					Criteria = ActionCriteria.Duration,
+					Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 					Duration = 2,
 					WhenCompleted = OnCardsDropped
 				});

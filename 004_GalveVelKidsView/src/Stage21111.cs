@@ -148,7 +148,7 @@ namespace GalveVel.Kids.View
                 _aniBoat[i] = new SpringUpFrame();
                 _aniBoat[i].Image = "21111_naveFumo";
                 _aniBoat[i].ID = string.Format("aniBoat{0}", i);
-                _aniBoat[i].Mode = DirectionFlow.OutScaling;
+                _aniBoat[i].Mode = DirectionFlow.DownTop;
                 _aniBoat[i].IsVisible = false;
                 this.UI.Controls.Add(_aniBoat[i]);
             }
@@ -280,8 +280,8 @@ namespace GalveVel.Kids.View
         protected override GoalStatus CheckGoalStatus()
         {
             if (_finished)
-                return GoalStatus.Completed;
-            return GoalStatus.Undecided;
+                return GoalStatus.YouSucceeded;
+            return GoalStatus.ContinuePlaying;
         }
         protected override void LayoutControls()
         {
@@ -372,10 +372,10 @@ namespace GalveVel.Kids.View
                                 _currentChoice[i].IsVisible = false;
                                 _aniBoat[i].IsVisible = true;
                                 AnchorControl(_aniBoat[i], _scale, GetAnchorFromControl(_currentChoice[i]).X, GetAnchorFromControl(_currentChoice[i]).Y);
-                                Particles.Spawn("Water" + i, "MegaBubble", GameUI.ToAbsolute(_aniBoat[i].Rectangle.Center + new Vector2(0, _aniBoat[i].Height / 2)), Vector2.Zero, 0f, 0.1f, ParticlePosition.BehindUI);
+                                Particles.Spawn("Water" + i, "MegaBubble", GameUI.ToAbsolute(_aniBoat[i].Rectangle.Center + new Vector2(0, _aniBoat[i].Height / 2)), Vector2.Zero, 0f, 0.1f, ParticlePosition.Back);
                                 _aniBoat[i].TransitionPosition = 1.0f;
                                 _aniBoat[i].Speed = 0.8f;
-                                _aniBoat[i].State = TransitionState.Dynamic;
+                                _aniBoat[i].State = TransitionState.Opened;
                                 _aniBoat[i].SendOut();                               
                             }
                         }
@@ -386,7 +386,7 @@ namespace GalveVel.Kids.View
                         Audio.Play("211_suonoFornace");
                         for (int i = 0; i < _row; ++i)
                         {
-                            Particles.Spawn("Smoke" + i, "MegaSmoke", GameUI.ToAbsolute(_currentChoice[i].Rectangle.Center - new Vector2(-_aniBoat[i].Width / 4 + 30, _aniBoat[i].Height / 2 - 80)), Vector2.Zero, 0f, 0.1f, ParticlePosition.BehindUI);
+                            Particles.Spawn("Smoke" + i, "MegaSmoke", GameUI.ToAbsolute(_currentChoice[i].Rectangle.Center - new Vector2(-_aniBoat[i].Width / 4 + 30, _aniBoat[i].Height / 2 - 80)), Vector2.Zero, 0f, 0.1f, ParticlePosition.Back);
                             // Cleared so the next RunningSequence rebuilds these rows with a
                             // random center rather than the matched boat.
                             _currentChoice[i] = null;
@@ -444,7 +444,7 @@ namespace GalveVel.Kids.View
             // Animation of first scroll
             for (int i = 1; i < _visibleColumn; i++)
             {
-                Actions.AddAction(new ActionDescriptor() { Widget = _currentShow[row, i], Criteria = ActionCriteria.Time, Effect = ActionEffect.FadeMask | ActionEffect.ScaleMask, Duration = 0.25f, Delay = 0.0f, BringToFront = false });
+                Actions.AddAction(new ActionDescriptor() { Widget = _currentShow[row, i], Criteria = ActionCriteria.Duration, Effect = ActionEffect.FadeIn | ActionEffect.Enlarging, Duration = 0.25f, Delay = 0.0f, BringToFront = false });
             }
             // Put central Control to the center
             _currentShow[row, 0] = _currentShow[row, _visibleColumn / 2 - 1];
@@ -498,8 +498,8 @@ namespace GalveVel.Kids.View
                         Actions.AddAction(new ActionDescriptor()
                         {
                             Widget = _currentShow[row, i],
-                            Criteria = ActionCriteria.Time,
-                            Effect = ActionEffect.FadeOut | ActionEffect.ScaleOut,
+                            Criteria = ActionCriteria.Duration,
+                            Effect = ActionEffect.Vanish | ActionEffect.Diminish,
                             Duration = 0.5f,
                             BringToFront = false,
                             Delay = 0.0f
@@ -516,8 +516,8 @@ namespace GalveVel.Kids.View
                     Destination = new Vector2(destination.X, destination.Y - b.Height / 2),
                     Delay = 0f,
                     BringToFront = false,
-                    Criteria = ActionCriteria.Speed,
-                    Effect = ActionEffect.Move,
+                    Criteria = ActionCriteria.Translation,
+                    Effect = ActionEffect.ExponentialVelocity,
                     WhenCompleted = traslationComplete
                 });
                 _currentChoice[row] = b;

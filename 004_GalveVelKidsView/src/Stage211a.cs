@@ -33,7 +33,7 @@ namespace GalveVel.Kids.View
 
 		protected override GoalStatus CheckGoalStatus()
 		{
-			return GoalStatus.Unknown;
+			return GoalStatus.ContinuePlaying;
 		}
 
 
@@ -172,23 +172,23 @@ namespace GalveVel.Kids.View
 					}
 					break;
 				case GameState.CorrectMatch:
-					Particles.Spawn("RightMatch", "BubbleShotSmall", UI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Center);
+					Particles.Spawn("RightMatch", "BubbleShotSmall", UI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[0],
-						Criteria = ActionCriteria.Tag,
-						Effect = ActionEffect.AccelerationEaseIn | ActionEffect.Fadeout,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 						Duration = 2,
 						Delay = 0,
 						WhenCompleted = OnCardsDropped
 					});
 
-					Particles.Spawn("RightMatch", "BubbleShotSmall", UI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Center);
+					Particles.Spawn("RightMatch", "BubbleShotSmall", UI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[1],
-						Criteria = ActionCriteria.Tag,
-						Effect = ActionEffect.AccelerationEaseIn | ActionEffect.Fadeout,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 						Duration = 2,
 						Delay = 0,
 					});
@@ -202,9 +202,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_totalPair == _currPair)
-				return GoalStatus.Completed;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.Unknown;
+			return GoalStatus.ContinuePlaying;
 		}
 		#endregion
 

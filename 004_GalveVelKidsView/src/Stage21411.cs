@@ -309,10 +309,10 @@ namespace GalveVel.Kids.View
 			if (_finished == true)
 			{
 				
-				return GoalStatus.Won;
+				return GoalStatus.YouSucceeded;
 			}
 			
-			return GoalStatus.Undecided;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		
@@ -397,7 +397,7 @@ namespace GalveVel.Kids.View
 								Vector2.Zero,
 								0.0f,
 								100.0f / 1000.0f,
-								ParticlePosition.BehindForeground
+								ParticlePosition.Back
 							);
 							
 							// Clearing the choice makes the next RunningSequence pick a new random
@@ -421,8 +421,8 @@ namespace GalveVel.Kids.View
 									new ActionDescriptor()
 									{
 										Widget = _currentChoice[i],
-										Criteria = ActionCriteria.None,
-										Effect = ActionEffect.ShakeHorizontal,
+										Criteria = ActionCriteria.Duration,
+										Effect = ActionEffect.TripleLinearPopping,
 										Duration = 1.5f,
 										BringToFront = false,
 										Delay = 0f
@@ -491,8 +491,8 @@ namespace GalveVel.Kids.View
 					new ActionDescriptor()
 					{
 						Widget = _currentShow[row, i],
-						Criteria = ActionCriteria.None,
-						Effect = ActionEffect.Bounce,
+						Criteria = ActionCriteria.Duration,
+						Effect = ActionEffect.Popping,
 						Duration = 0.25f,
 						Delay = 0f,
 						BringToFront = false
@@ -546,8 +546,8 @@ namespace GalveVel.Kids.View
 							new ActionDescriptor()
 							{
 								Widget = _currentShow[row, i],
-								Criteria = ActionCriteria.None,
-								Effect = ActionEffect.ShakeHorizontal,
+								Criteria = ActionCriteria.Duration,
+								Effect = ActionEffect.TripleLinearPopping,
 								Duration = 0.5f,
 								BringToFront = false,
 								Delay = 0f
@@ -582,8 +582,8 @@ namespace GalveVel.Kids.View
 					new ActionDescriptor()
 					{
 						Widget = button,
-						Criteria = ActionCriteria.Default,
-						Effect = ActionEffect.TraslationCenter,
+						Criteria = ActionCriteria.Translation,
+						Effect = ActionEffect.ExponentialVelocity,
 						Destination = new Vector2(
 							pos.X, 
 							pos.Y - button.Height/2

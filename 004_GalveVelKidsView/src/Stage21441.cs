@@ -375,10 +375,10 @@ namespace GalveVel.Kids.View
 			// Stays Active until ShowEnd's timer runs out.
 			if (_finished)
 			{
-				return GoalStatus.Succeeded;
+				return GoalStatus.YouSucceeded;
 			}
 
-			return GoalStatus.Active;
+			return GoalStatus.ContinuePlaying;
 		}
 		
 		#endregion
@@ -438,8 +438,8 @@ namespace GalveVel.Kids.View
 
 			Actions.AddAction(new ActionDescriptor()
 			{
-				Criteria = ActionCriteria.ByTime | ActionCriteria.UntilConditionNotMet,
-				Effect = ActionEffect.Move | ActionEffect.FadeIn,
+				Criteria = ActionCriteria.Duration | ActionCriteria.Translation,
+				Effect = ActionEffect.ExponentialVelocity | ActionEffect.FadeIn,
 				Duration = 0.7f,
 				Widget = _currentShow[row, column],
 				BringToFront = false,
@@ -481,7 +481,7 @@ namespace GalveVel.Kids.View
 						if(_currentShow[row, column].Left>_startXacc && !_isFalling[row, column] && _currentShow[row, column].IsVisible)
 						{
 							_isFalling[row, column] = true;
-							Particles.Spawn("Poping", "Wordsearch", GameUI.ToAbsolute(_currentShow[row,column].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.BeforeUI);
+							Particles.Spawn("Poping", "Wordsearch", GameUI.ToAbsolute(_currentShow[row,column].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 							
 							// Only rows 0 and 1 play the falling sound, so two simultaneous spawns
 							// make one sound, not two.
@@ -575,8 +575,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor()
 								{
 									Widget = _currentShow[row, col],
-									Criteria = ActionCriteria.ByTime | ActionCriteria.UntilConditionNotMet,
-									Effect = ActionEffect.Blinking | ActionEffect.FadeOut,
+									Criteria = ActionCriteria.Duration | ActionCriteria.Translation,
+									Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 									Duration = 0.5f,
 									Delay = 0f,
 									BringToFront = false,
@@ -584,8 +584,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor()
 								{
 									Widget = _currentShow[row, col],
-									Criteria = ActionCriteria.WithSpeed,
-									Effect = ActionEffect.Move,
+									Criteria = ActionCriteria.Translation,
+									Effect = ActionEffect.ExponentialVelocity,
 									Destination = _catcherContainer.Rectangle.Center,
 									Delay = 0f,
 									BringToFront = false
@@ -593,8 +593,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor()
 								{
 									Widget = _foodMission,
-									Criteria = ActionCriteria.ByTime | ActionCriteria.UntilConditionNotMet,
-									Effect = ActionEffect.Bouncing,
+									Criteria = ActionCriteria.Duration | ActionCriteria.Translation,
+									Effect = ActionEffect.Popping,
 									Duration = 1f,
 									Delay = 0f,
 								});
@@ -606,8 +606,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor()
 								{
 									Widget = _currentShow[row, col],
-									Criteria = ActionCriteria.ByTime | ActionCriteria.UntilConditionNotMet,
-									Effect = ActionEffect.Blinking | ActionEffect.FadeOut,
+									Criteria = ActionCriteria.Duration | ActionCriteria.Translation,
+									Effect = ActionEffect.Diminish | ActionEffect.Vanish,
 									Duration = 0.5f,
 									Delay = 0f,
 									BringToFront = false,
@@ -615,8 +615,8 @@ namespace GalveVel.Kids.View
 								Actions.AddAction(new ActionDescriptor()
 								{
 									Widget = _currentShow[row, col],
-									Criteria = ActionCriteria.WithSpeed,
-									Effect = ActionEffect.Move,
+									Criteria = ActionCriteria.Translation,
+									Effect = ActionEffect.ExponentialVelocity,
 									Destination = _catcherContainer.Rectangle.Center,
 									Delay = 0f,
 									BringToFront = false

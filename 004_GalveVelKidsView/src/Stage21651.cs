@@ -331,7 +331,7 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (_finished)
-				return GoalStatus.Succeeded;
+				return GoalStatus.YouSucceeded;
 			else
 				return base.CheckGoalStatus();
 		}
@@ -500,7 +500,7 @@ namespace GalveVel.Kids.View
 
 						if (_totalMatched == _totalToMatch)
 						{
-							Particles.Spawn("Closure1", GameUI.Location(ViewLocation.Center).ToAbsolute(), 0f);
+							Particles.Spawn("Closure1", GameUI.Location(ViewLocation.CenterMiddle).ToAbsolute(), 0f);
 							this.Audio.Play("216_completato");
 						}
 

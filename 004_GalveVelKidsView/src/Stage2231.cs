@@ -406,9 +406,9 @@ namespace GalveVel.Kids.View
 		protected override GoalStatus CheckGoalStatus()
 		{
 			if (this._finished)
-				return GoalStatus.Achieved;
+				return GoalStatus.YouSucceeded;
 
-			return GoalStatus.Playing;
+			return GoalStatus.ContinuePlaying;
 		}
 
 		protected override void LayoutControls()
@@ -713,7 +713,7 @@ namespace GalveVel.Kids.View
 			// By default the drop is cancelled and the word is moved back. Only a correct
 			// placement overrides this below.
 			e.Cancel = true;
-			e.Action = MouseDropAction.MoveControl;
+			e.Action = MouseDropAction.PushBack;
 
 			bool isFound = false;
 

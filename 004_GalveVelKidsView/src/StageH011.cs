@@ -212,7 +212,7 @@ namespace GalveVel.Kids.View
 
         public override void HandleInput(InputController input)
         {
-            if (input.IsButtonDown(MouseButton.Left))
+            if (input.IsButtonDown(MouseButton.LeftButton))
             {
                 // Any press while the tutorial runs cuts it short: 0.05 s later Update removes it.
                 _tutorialCountdown = 0.05f;
@@ -412,7 +412,7 @@ namespace GalveVel.Kids.View
                     _imageX.Center(_selectedElement.Rectangle.Center);
                     _imageX.Left += off.X;
                     _imageX.Top += off.Y;
-                    _imageX.RenderDepth = LayerDepth.GetAdjacentZ(_selectedElement.RenderDepth, AdjacentDepth.Proximal);
+                    _imageX.RenderDepth = LayerDepth.GetAdjacentZ(_selectedElement.RenderDepth, AdjacentDepth.Front);
                     _imageHand.ImageColor = Color.Transparent;
                 }
                 else
@@ -421,7 +421,7 @@ namespace GalveVel.Kids.View
                     _imageHand.Center(_selectedElement.Rectangle.Center);
                     _imageHand.Left += off.X;
                     _imageHand.Top += off.Y;
-                    _imageHand.RenderDepth = LayerDepth.GetAdjacentZ(_selectedElement.RenderDepth, AdjacentDepth.Proximal);
+                    _imageHand.RenderDepth = LayerDepth.GetAdjacentZ(_selectedElement.RenderDepth, AdjacentDepth.Front);
                     _imageX.ImageColor = Color.Transparent;
                 }
             }
@@ -462,8 +462,8 @@ namespace GalveVel.Kids.View
             UI.Controls.Add(_imageHand);
 
             _palette = new Palette(0.7f);
-            _palette.Style = PaletteStyle.Palette;
-            _palette.Layout = ControlLayout.Vertical;
+            _palette.Style = PaletteStyle.DoubleLine;
+            _palette.Layout = ControlLayout.Portrait;
             _palette.BackColor = new Color(235, 235, 210);
             _palette.ID = "Palette";
             _palette.ChangeColor += new EventHandler<EventArgs>(Palette_ChangeColor);
@@ -479,11 +479,11 @@ namespace GalveVel.Kids.View
             _shapesPalette.Image = "dot_1";
             _shapesPalette.ImageColor = Color.Black * 0.75f;
             _shapesPalette.FrameSpacing = 4;
-            _shapesPalette.SwipeMode = SwipeMode.Free;
+            _shapesPalette.SwipeMode = SwipeMode.Flowing;
             _shapesPalette.IsTitleVisible = false;
                   
             // Places the strip along the bottom edge, one strip-height above the bottom.
-            _shapesPalette.Move(GameUI.Location(ViewLocation.Bottom, 0, -_shapesPalette.Height));
+            _shapesPalette.Move(GameUI.Location(ViewLocation.CenterBottom, 0, -_shapesPalette.Height));
             UI.Controls.Add(_shapesPalette);
 
             for (int i = 0; i < 19; ++i)
@@ -573,7 +573,7 @@ namespace GalveVel.Kids.View
             // The drop is always cancelled; the shape stays where the drag left it unless it is
             // discarded.
             e.Cancel = true;
-            e.Action = MouseDropAction.None;
+            e.Action = MouseDropAction.Nothing;
 
             if (HasToDeleted(e.Control))
             {

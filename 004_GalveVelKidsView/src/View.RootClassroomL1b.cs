@@ -624,7 +624,7 @@ namespace GalveVel.Kids.View
 
         public override void HandleInput(InputController input)
 		{
-            if (input.IsButtonPress(MouseButton.Left)) 
+            if (input.IsButtonPress(MouseButton.LeftButton)) 
             {
 				// Taps sound the drums only while playing, or during the Next pause after a
 				// mistake or before the level ends. The inner check then rules out the fade and
@@ -747,10 +747,10 @@ namespace GalveVel.Kids.View
 			// Reaching End, whether by a finished jingle or by the third mistake, reports Success.
 			if(_gameState == GameState.End) 
 			{
-                return GoalStatus.Success;
+                return GoalStatus.YouSucceeded;
 			}
 
-			return GoalStatus.None;
+			return GoalStatus.ContinuePlaying;
 		}
 
 
