@@ -4,6 +4,9 @@ using Microsoft.Xna.Framework;
 
 namespace GalveVel.Core.Render
 {
+	// RenderDepthLevel, RenderDepthRange and AdjacentDepth stand twice: the copies built are
+	// those of RenderTypes.cs (the fuller ones, with NoRange); these second copies stay out.
+#if LAYERDEPTH_OWN_ENUMS
 	public enum RenderDepthLevel
 	{
 		Farthest,
@@ -29,6 +32,7 @@ namespace GalveVel.Core.Render
         Front,
         Back
     };
+#endif
 
 	public static class LayerDepth
 	{
@@ -81,7 +85,7 @@ namespace GalveVel.Core.Render
 			return z;
 		}
 
-		public static float GetAdjacentZ(float z, AdjacentDepth adjacentDepth)
+		public static float GetAdjacentZ(this float z, AdjacentDepth adjacentDepth)
 		{
 			z += EPSILON * (adjacentDepth == AdjacentDepth.Back ? 1 : -1);
 			return z;

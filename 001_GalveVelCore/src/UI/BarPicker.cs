@@ -430,7 +430,7 @@ namespace GalveVel.Core.UI
 
         void HandledButtons_CollectionChanged(object sender, CollectionChangeEventArgs e)
         {
-            if (e.Change == CollectionChangeAction.Add)
+            if (e.Change == CollectionChange.Added)
             {
                 var button = (Button)e.Item;
                 button.IsVisible = _currentState != BarPicker.STATE_HIDDEN;

@@ -144,7 +144,7 @@ namespace GalveVel.Core.UI
 			return center + anchorPoint.Location * BackgroundScaleFactor;
 		}
 
-		public static Vector2 ToRelative(AnchorPoint anchorPoint)
+		public static Vector2 ToRelative(this AnchorPoint anchorPoint)
 		{
 			var center = GameContext.Current.Viewport.Bounds.Center.ToVector2();
 
@@ -189,7 +189,7 @@ namespace GalveVel.Core.UI
 		/// A single scalar uses the averaged unit, so this is correct only when X and Y scale about
 		/// the same.
 		/// </summary>
-		public static Single ToAbsolute(Single value)
+		public static Single ToAbsolute(this Single value)
 		{
 			if (_referenceXY == 0)
 			{
@@ -209,7 +209,7 @@ namespace GalveVel.Core.UI
 				);
 		}
 
-		public static Vector2 ToAbsolute(Vector2 position)
+		public static Vector2 ToAbsolute(this Vector2 position)
 		{
 			return ToAbsolute(position.X, position.Y);
 		}
@@ -245,7 +245,7 @@ namespace GalveVel.Core.UI
 			return ToAbsolute(control.Left, control.Top);
 		}
 
-		public static Single ToRelative(Single value)
+		public static Single ToRelative(this Single value)
 		{
 			if (_referenceXY == 0)
 			{
@@ -265,7 +265,7 @@ namespace GalveVel.Core.UI
 				);
 		}
 
-		public static Vector2 ToRelative(Vector2 position)
+		public static Vector2 ToRelative(this Vector2 position)
 		{
 			return ToRelative(position.X, position.Y);
 		}

@@ -4,6 +4,7 @@ namespace GalveVel.Core.UI
     using Microsoft.Xna.Framework.Graphics;
     using System;
     using System.Linq;
+    using GalveVel.Core.Render;
 
     public class Label :
         GameControl

@@ -287,7 +287,7 @@ namespace GalveVel.Core.UI
 
 		void HandledButtons_CollectionChanged (object sender, CollectionChangeEventArgs e)
 		{
-			if (e.Change == CollectionChangeKind.Add)
+			if (e.Change == CollectionChange.Added)
 			{
 				Button b = (Button)e.Item;
 				b.IsVisible = _currentState == STATE_HIDDEN ? false : true;

@@ -661,7 +661,7 @@ namespace GalveVel.Core.UI
 		{
 			// Any child added without a matching entry gets a blank one, so entry and child
 			// indexes stay aligned.
-			if(e.Change == CollectionChangeAction.Add)
+			if(e.Change == CollectionChange.Added)
 				if(_childControls.Count != _entries.Count)
 					AddItem(null, new Vector2(1), string.Empty);
 		}
@@ -682,8 +682,9 @@ namespace GalveVel.Core.UI
 			if(!string.IsNullOrWhiteSpace(image))
 			{
 				this.Image = GameContext.Current.Resources.GetXTexture(image);
-				this.Image.Scale = scale;
 			}
+			this.ImageScale = scale;
+			this.ImageColor = Color.White;
 			this.Text = text;
 			this.Font = font;
 			this.FontScale = fontScale;
@@ -696,6 +697,8 @@ namespace GalveVel.Core.UI
 		}
 
 		public XTexture2D Image { get; private set; }
+		public Vector2 ImageScale { get; set; }
+		public Color ImageColor { get; set; }
 		public string Text { get; private set; }
 		public string Font { get; private set; }
 		public float FontScale { get; private set; }

@@ -16,7 +16,8 @@ namespace GalveVel.Core.UI
     {
         Left = 0,
         Centered,
-		Right
+		Right,
+		Center = Centered
     }
 
 	/// <summary>

@@ -52,7 +52,9 @@ namespace GalveVel.Core.UI
 	public enum FadeFrameState
 	{
 		In = 0,
-		Out = 1
+		Out = 1,
+		SendedIn = In,
+		SendedOut = Out
 	}
 
 	public enum FadeState

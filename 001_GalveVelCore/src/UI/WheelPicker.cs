@@ -644,7 +644,7 @@ namespace GalveVel.Core.UI
 		/// </summary>
 		private void HandledButtons_CollectionChanged(object sender, CollectionChangeEventArgs e)
 		{
-			if(e.Change == CollectionChange.Add)
+			if(e.Change == CollectionChange.Added)
 			{
 				Button item = (Button)e.Item;
 				item.IsVisible = (this._currentState != STATE_HIDDEN);
