@@ -1,6 +1,5 @@
 #region Using Directives
 
-using GalveVel.Core.Game;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Render;
 

@@ -1,4 +1,5 @@
 using System;
+using GalveVel.Core.Helpers;
 using GalveVel.Core.Logic;
 using GalveVel.Core.UI;
 using Microsoft.Xna.Framework;
@@ -190,6 +191,84 @@ namespace GalveVel.Tests
             // the right is not.
             Assert.False(rectangle.Contains(MathHelper.PiOver2, farRight));
             Assert.True(rectangle.Contains(MathHelper.PiOver2, farBelow));
+        }
+
+        [Fact]
+        public void WheelItemHitBoxTurnsWithTheItem()
+        {
+            // WheelPicker tests a touch against an item box turned by the item angle.
+            var center = new Vector2(400, 300);
+            var size = new Vector2(100, 20);
+
+            Assert.True(MathCommon.IsPointInRectangle(new Vector2(445, 300), center, size, 0));
+            Assert.False(MathCommon.IsPointInRectangle(new Vector2(400, 345), center, size, 0));
+            Assert.False(MathCommon.IsPointInRectangle(new Vector2(445, 300), center, size, MathHelper.PiOver2));
+            Assert.True(MathCommon.IsPointInRectangle(new Vector2(400, 345), center, size, MathHelper.PiOver2));
+        }
+
+        [Fact]
+        public void ConvexOutlineHitTestHonoursTheOffsetAndEitherWinding()
+        {
+            // TangramFrame tests the cursor against the outline of the piece.
+            var square = new System.Collections.Generic.List<Vector2>
+            {
+                new Vector2(0, 0), new Vector2(100, 0), new Vector2(100, 100), new Vector2(0, 100)
+            };
+            var reversed = new System.Collections.Generic.List<Vector2>(square);
+            reversed.Reverse();
+
+            Assert.True(MathCommon.IsPointInsideConvex(square, new Vector2(50, 50)));
+            Assert.True(MathCommon.IsPointInsideConvex(reversed, new Vector2(50, 50)));
+            Assert.False(MathCommon.IsPointInsideConvex(square, new Vector2(105, 50)));
+            Assert.True(MathCommon.IsPointInsideConvex(square, new Vector2(105, 50), 10));
+        }
+
+        [Fact]
+        public void AnglesAndDirectionsRoundTripAndTurnAboutACentre()
+        {
+            float angle = MathCommon.GetAngleFromDirection(new Vector2(0, -1));
+            Assert.Equal(3 * MathHelper.PiOver2, angle, 4);
+
+            Vector2 direction = MathCommon.GetDirectionFromAngle(angle);
+            Assert.Equal(0f, direction.X, 4);
+            Assert.Equal(-1f, direction.Y, 4);
+
+            Vector2 turned = MathCommon.Rotate2DVector(new Vector2(20, 10), MathHelper.PiOver2, new Vector2(10, 10));
+            Assert.Equal(10f, turned.X, 4);
+            Assert.Equal(20f, turned.Y, 4);
+
+            Assert.Equal(MathHelper.PiOver4, MathCommon.AngleDelta(0.1f, MathHelper.TwoPi - MathHelper.PiOver4 + 0.1f), 4);
+        }
+
+        [Fact]
+        public void TracePointsAreEvenlySpacedAndEndOnTheTarget()
+        {
+            Vector2[] points = MathCommon.DiscretePointInterpolation(Vector2.Zero, new Vector2(25, 0), 10);
+
+            Assert.Equal(new[] { new Vector2(10, 0), new Vector2(20, 0), new Vector2(25, 0) }, points);
+            Assert.Equal(new[] { new Vector2(3, 4) }, MathCommon.DiscretePointInterpolation(Vector2.Zero, new Vector2(3, 4), 10));
+        }
+
+        [Fact]
+        public void BezierCurveStartsAndEndsOnItsEndPoints()
+        {
+            var control = new[] { new Vector2(0, 0), new Vector2(0, 100), new Vector2(100, 100), new Vector2(100, 0) };
+            Vector2[] curve = MathCommon.GetBezier2D(control, 11);
+
+            Assert.Equal(11, curve.Length);
+            Assert.Equal(control[0], curve[0]);
+            Assert.Equal(control[3], curve[10]);
+            Assert.Equal(50f, curve[5].X, 3);
+            Assert.Equal(75f, curve[5].Y, 3);
+        }
+
+        [Fact]
+        public void ClampVectorKeepsTheDirection()
+        {
+            Vector2 v = MathCommon.ClampVector(new Vector2(30, 40), 0, 10);
+            Assert.Equal(6f, v.X, 4);
+            Assert.Equal(8f, v.Y, 4);
+            Assert.Equal(Vector2.Zero, MathCommon.ClampVector(Vector2.Zero, 1, 10));
         }
     }
 }

@@ -26,7 +26,7 @@ namespace GalveVel.Core.Helpers
 		/// <summary>
 		/// The unit vector at angle, e.g. Pi/2 gives (0, 1).
 		/// </summary>
-		public static Vector2 GetDirectionFromAngle(float angle)
+		public static Vector2 GetDirectionFromAngle(this float angle)
 		{
 			return new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle));
 		}
@@ -34,7 +34,7 @@ namespace GalveVel.Core.Helpers
 		/// <summary>
 		/// The angle of direction, from 0 up to (not including) 2 Pi.
 		/// </summary>
-		public static float GetAngleFromDirection(Vector2 direction)
+		public static float GetAngleFromDirection(this Vector2 direction)
 		{
 			float angle = (float)Math.Atan2(direction.Y, direction.X);
 			if (angle < 0)

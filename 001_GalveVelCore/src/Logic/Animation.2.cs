@@ -457,6 +457,14 @@ namespace GalveVel.Core.Logic
             this.FastTransition = false;
         }
 
+        /// <summary>
+        /// A one-shot animation with a linear transition.
+        /// </summary>
+        public SingleAnimation(string name, int startFrame, int endFrame, float duration)
+            : this(name, startFrame, endFrame, duration, false, AnimationTransition.Linear, false)
+        {
+        }
+
         public SingleAnimation(string name, int startFrame, int endFrame, float duration, bool loop, AnimationTransition animationTransition, bool fastTransition)
         {
             this.Name = name; 

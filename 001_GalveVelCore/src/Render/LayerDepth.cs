@@ -97,6 +97,14 @@ namespace GalveVel.Core.Render
 		}
 
 		/// <summary>
+		/// Like GetAdjacentZ(z), one step back, and z keeps the new value.
+		/// </summary>
+		public static float GetAdjacentZ(ref float z)
+		{
+			return GetAdjacentZ(ref z, AdjacentDepth.Back);
+		}
+
+		/// <summary>
 		/// Children of a container are drawn just in front of it. Example: container at 0.5, level
 		/// 0, index 0 gives step (0.2-0.000001)/170 ≈ 0.00118, so the child sits near 0.49882, then
 		/// one EPSILON nearer. With no container the base is 0.2.

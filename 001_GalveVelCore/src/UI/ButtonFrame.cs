@@ -15,6 +15,8 @@ namespace GalveVel.Core.UI
 		#region Fields
 
 		protected bool _isPressed;
+		protected bool _isAnimated;
+		protected bool _isPushAnimating;
 
 		protected string _overlay;
 		protected XTexture2D _xoverlay;
@@ -34,6 +36,7 @@ namespace GalveVel.Core.UI
 		public ButtonFrame()
 		{
 			_canBecomeActive = true;
+			_isAnimated = true;
 			_overlayColor = Color.White;
 			_overlayScale = 1;
 		}
@@ -66,6 +69,16 @@ namespace GalveVel.Core.UI
 
 		public object UserData { get; set; }
 
+		/// <summary>
+		/// Whether the frame gives way while pressed: it shrinks to 95% in 90 ms and grows back
+		/// when released.
+		/// </summary>
+		public bool IsAnimated
+		{
+			get { return _isAnimated; }
+			set { _isAnimated = value; }
+		}
+
 		#endregion
 
 		#region Methods
@@ -77,23 +90,41 @@ namespace GalveVel.Core.UI
 			if (!IsEnabled || !IsVisible || _userInterface == null)
 			{
 				_isPressed = false;
-				return;
+			}
+			else
+			{
+				InputController input = Input;
+				bool isActive = GetIsActiveControl();
+
+				if (!_isPressed)
+				{
+					if (isActive && input.IsButtonPress(MouseButton.LeftButton))
+						_isPressed = true;
+				}
+				else if (!input.IsButtonDown(MouseButton.LeftButton))
+				{
+					_isPressed = false;
+
+					if (isActive)
+						OnClick();
+				}
 			}
 
-			InputController input = Input;
-			bool isActive = GetIsActiveControl();
-
-			if (!_isPressed)
+			// The push animation runs only from a press until the frame is back to full size, so
+			// animations started by a view at other times are left alone.
+			if (_isAnimated && _isPressed)
 			{
-				if (isActive && input.IsButtonPress(MouseButton.LeftButton))
-					_isPressed = true;
+				_isPushAnimating = true;
+				AnimateShrink(1.0f, 0.95f, 90);
 			}
-			else if (!input.IsButtonDown(MouseButton.LeftButton))
+			else if (_isPushAnimating)
 			{
-				_isPressed = false;
-
-				if (isActive)
-					OnClick();
+				AnimateGrow(0.95f, 1.0f, 90);
+				if (_grow == 1.0f)
+				{
+					_isPushAnimating = false;
+					ResetAnimation();
+				}
 			}
 		}
 
