@@ -229,7 +229,7 @@ namespace GalveVel.Kids.View
 			this._gameDescription.MaxWidth = GameUI.ReferenceWidth * 0.9f;
 			this._gameDescription.MaxHeight = 200f;
 			this._gameDescription.Text = "";
-			this._gameDescription.TextAlignment = TextAlign.Center;
+			this._gameDescription.TextAlignment = TextAlign.Centered;
 			this._gameDescription.IsMultiline = true;
 			this.UI.Controls.Add(this._gameDescription);
 

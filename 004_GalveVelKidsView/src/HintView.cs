@@ -121,7 +121,7 @@ namespace GalveVel.Kids.View
             e.SpriteBatch.DrawRectangle(
                 GameContext.Current.Viewport.Bounds,
                 Color.Black * 0.7f,
-                LayerDepth.GetAdjacentZ(e.RenderDepth, AdjacentDepth.Background)
+                LayerDepth.GetAdjacentZ(e.RenderDepth, AdjacentDepth.Back)
             );
             e.SpriteBatch.Draw(
                 _hintImage,

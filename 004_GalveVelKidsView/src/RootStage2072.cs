@@ -462,7 +462,7 @@ namespace GalveVel.Kids.View
             }
 
 			// The border is drawn one layer behind the grid lines.
-			renderDepth = GalveVel.Core.Render.LayerDepth.GetAdjacentZ(renderDepth, GalveVel.Core.Render.AdjacentDepth.BehindOf);
+			renderDepth = GalveVel.Core.Render.LayerDepth.GetAdjacentZ(renderDepth, GalveVel.Core.Render.AdjacentDepth.Back);
 						
 			// Bounding box...
 			spriteBatch.DrawLine(GameUI.ToAbsolute(new Vector2(_baseX - _borderT, _baseY - _borderT / 2.0f)), GameUI.ToAbsolute(new Vector2(_baseX + _column * _offX + _borderT, _baseY - _borderT / 2.0f)), _borderColor, GameUI.ToAbsolute(_borderT), renderDepth);

@@ -517,7 +517,7 @@ namespace GalveVel.Kids.View
                     , this._goalTexture.Center
                     , this._displayScaleFactor * this._goalScale * this._effectScale
                     , SpriteEffects.None
-                    , LayerDepth.GetAdjacentZ(ref z, AdjacentDepth.Far)
+                    , LayerDepth.GetAdjacentZ(ref z, AdjacentDepth.Back)
                 );
             }
 
@@ -533,7 +533,7 @@ namespace GalveVel.Kids.View
                 var tempTexture = GameContext.Current.Resources.GetXTexture(this._goalMarkerSprite);
                 // Opacity pulses between 0 and 1 with sin(5t), about 0.8 Hz.
                 var tempOpacity = Color.White * (((float)Math.Sin(GameContext.Current.GameTime.TotalGameTime.TotalSeconds * 5) + 1f) / 2);
-                e.SpriteBatch.Draw(tempTexture.Texture2D, this.FromSimToViewport(this._endPosition.ToSimUnits()), tempTexture.Rectangle, tempOpacity* 0.8f, 0, tempTexture.Center, this._displayScaleFactor * this._object.Scale * this._effectScale * 1.9f, SpriteEffects.None, LayerDepth.GetAdjacentZ(ref z, AdjacentDepth.Close));
+                e.SpriteBatch.Draw(tempTexture.Texture2D, this.FromSimToViewport(this._endPosition.ToSimUnits()), tempTexture.Rectangle, tempOpacity* 0.8f, 0, tempTexture.Center, this._displayScaleFactor * this._object.Scale * this._effectScale * 1.9f, SpriteEffects.None, LayerDepth.GetAdjacentZ(ref z, AdjacentDepth.Front));
             }
 
             if (this._showEdges)

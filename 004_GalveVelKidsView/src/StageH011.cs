@@ -412,7 +412,7 @@ namespace GalveVel.Kids.View
                     _imageX.Center(_selectedElement.Rectangle.Center);
                     _imageX.Left += off.X;
                     _imageX.Top += off.Y;
-                    _imageX.RenderDepth = LayerDepth.GetAdjacentZ(_selectedElement.RenderDepth, AdjacentDepth.Proximal);
+                    _imageX.RenderDepth = LayerDepth.GetAdjacentZ(_selectedElement.RenderDepth, AdjacentDepth.Front);
                     _imageHand.ImageColor = Color.Transparent;
                 }
                 else
@@ -421,7 +421,7 @@ namespace GalveVel.Kids.View
                     _imageHand.Center(_selectedElement.Rectangle.Center);
                     _imageHand.Left += off.X;
                     _imageHand.Top += off.Y;
-                    _imageHand.RenderDepth = LayerDepth.GetAdjacentZ(_selectedElement.RenderDepth, AdjacentDepth.Proximal);
+                    _imageHand.RenderDepth = LayerDepth.GetAdjacentZ(_selectedElement.RenderDepth, AdjacentDepth.Front);
                     _imageX.ImageColor = Color.Transparent;
                 }
             }

@@ -165,7 +165,7 @@ namespace GalveVel.Kids.View
 
 			// The bar is drawn one depth step farther than the ropes, so the ropes appear on top
 			// of it.
-			e.SpriteBatch.DrawLine(p0, p1, Color.Yellow, 4, e.RenderDepth.GetAdjacentZ(AdjacentDepth.Far));
+			e.SpriteBatch.DrawLine(p0, p1, Color.Yellow, 4, e.RenderDepth.GetAdjacentZ(AdjacentDepth.Back));
 			e.SpriteBatch.DrawLine(A, p0, Color.Black, 2, e.RenderDepth);
 			e.SpriteBatch.DrawLine(B, p1, Color.Black, 2, e.RenderDepth);
 		}

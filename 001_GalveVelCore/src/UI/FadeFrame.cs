@@ -272,8 +272,8 @@ namespace GalveVel.Core.UI
                 this.FadingComplete(this, new FadeFrameEventArgs()
                 {
                     State = (_time - 0.0000001f <= this._lowerThreshold) ?
-                        FadeFrameState.SendedIn :
-                        FadeFrameState.SendedOut
+                        FadeFrameState.In :
+                        FadeFrameState.Out
                 });
         }
 

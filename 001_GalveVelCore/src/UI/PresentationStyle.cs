@@ -8,6 +8,8 @@ namespace GalveVel.Core.UI
         Still,
         FadingOut,
         FadingInOut,
-        ZoomInOut
+        ZoomInOut,
+        Gliding,
+        Typewrite
     }
 }

@@ -16,8 +16,7 @@ namespace GalveVel.Core.UI
     {
         Left = 0,
         Centered,
-		Right,
-		Center = Centered
+		Right
     }
 
 	/// <summary>

@@ -52,9 +52,7 @@ namespace GalveVel.Core.UI
 	public enum FadeFrameState
 	{
 		In = 0,
-		Out = 1,
-		SendedIn = In,
-		SendedOut = Out
+		Out = 1
 	}
 
 	public enum FadeState

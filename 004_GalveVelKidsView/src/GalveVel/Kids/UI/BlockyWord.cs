@@ -237,7 +237,7 @@ namespace GalveVel.Kids.UI
                     font.MeasureString(c.ToString()) * 0.5f,
                     GameUI.ToAbsolute(_fontScale * _grow),
                     SpriteEffects.None,
-                    LayerDepth.GetAdjacentZ(ref depth, AdjacentDepth.Behind, 2));
+                    LayerDepth.GetAdjacentZ(ref depth, AdjacentDepth.Back, 2));
             }
             
             DrawChildControls(gameTime);

@@ -277,7 +277,7 @@ namespace GalveVel.Kids.UI
             _descriptionLabel.FontScale = 0.75f;
             _descriptionLabel.FontColor = Color.White;
             _descriptionLabel.IsMultiline = true;
-            _descriptionLabel.TextAlignment = TextAlign.Center;
+            _descriptionLabel.TextAlignment = TextAlign.Centered;
             _descriptionLabel.IsVisible = false;
             Controls.Add(_descriptionLabel);
 

@@ -203,7 +203,7 @@ namespace GalveVel.Kids.UI
 
 			var spriteBatch = GameContext.Current.SpriteBatch;
 
-			var junctionDepth = LayerDepth.GetAdjacentZ(_renderDepth, AdjacentDepth.Closer);
+			var junctionDepth = LayerDepth.GetAdjacentZ(_renderDepth, AdjacentDepth.Front);
 
 			if (_currentPoint.X != -1)
 			{
@@ -218,8 +218,8 @@ namespace GalveVel.Kids.UI
 			if (_drawNumbers)
 			{
 				// Draw the dots and numbers of the dotted image
-				var numberDepth = LayerDepth.GetAdjacentZ(_renderDepth, AdjacentDepth.Closer);
-				var textDepth = LayerDepth.GetAdjacentZ(numberDepth, AdjacentDepth.Closer);
+				var numberDepth = LayerDepth.GetAdjacentZ(_renderDepth, AdjacentDepth.Front);
+				var textDepth = LayerDepth.GetAdjacentZ(numberDepth, AdjacentDepth.Front);
 
 				// Scales relative to a viewport whose half-diagonal is 640. For example, a
 				// 1280x720 view gives a half-diagonal of about 734, so the scale is about 1.15 and
