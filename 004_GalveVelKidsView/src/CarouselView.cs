@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Graphics;
 using GalveVel.Core;
 using GalveVel.Core.Input;
-using GalveVel.Core.Output;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Core.Social;
@@ -51,12 +50,12 @@ namespace GalveVel.Kids.View
 			Components
 				.Register<UserInterface>()
 				.Register<AudioSystem>()
-				.InPipeline(ViewPipelineType.UPDATE)
+				.InPipeline(ViewPipelineType.HandleInput)
 					.Call<UserInterface>()
-				.InPipeline(ViewPipelineType.DRAW)
+				.InPipeline(ViewPipelineType.Update)
 					.Call<UserInterface>()
 					.Call<AudioSystem>()
-				.InPipeline(ViewPipelineType.DRAW2)
+				.InPipeline(ViewPipelineType.Draw)
 					.Call<UserInterface>()
 					.Call<AudioSystem>();
 

@@ -8,13 +8,13 @@ using Microsoft.Xna.Framework;
 using GalveVel.Core.UI;
 using GalveVel.Core.UI.Platform;
 using GalveVel.Core.Render;
-using GalveVel.Core.UI.Controls;
-using GalveVel.Core.UI.Effects;
 using GalveVel.Core.Helpers;
 using System.Drawing;
 
 namespace GalveVel.Core.UI
 {
+    using View = Android.Views.View;
+
     /// <summary>
     /// Game control backed by an Android view supplied by GetContentView, which throws unless a
     /// derived class overrides it. The view's parent, position, size and enabled state follow this
