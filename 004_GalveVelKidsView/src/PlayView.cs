@@ -492,13 +492,13 @@ namespace GalveVel.Kids.View
 
 			// Setup the message viewer
 			_messageViewer.AddStyle("default", new
-				MessageStyle("floraless0", 1.4f, FontStyle.Default, Color.White, PresentationStyle.Gliding, 0.2f, 0.3f));
+				MessageStyle("floraless0", 1.4f, FontStyle.Regular, Color.White, PresentationStyle.Gliding, 0.2f, 0.3f));
 
 			_messageViewer.AddStyle("info1", new
-				MessageStyle("floraless0", 1.4f, FontStyle.Default, Color.Black, PresentationStyle.Gliding, 0.2f, 0.4f));
+				MessageStyle("floraless0", 1.4f, FontStyle.Regular, Color.Black, PresentationStyle.Gliding, 0.2f, 0.4f));
 
 			_messageViewer.AddStyle("Title1", new
-				MessageStyle("floraless0", 1.4f, FontStyle.Default, Color.White, PresentationStyle.Typewrite, 0.2f, 0.2f));
+				MessageStyle("floraless0", 1.4f, FontStyle.Regular, Color.White, PresentationStyle.Typewrite, 0.2f, 0.2f));
 			base.LoadControls();
 		}
 

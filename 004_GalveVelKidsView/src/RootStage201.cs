@@ -303,7 +303,7 @@ namespace GalveVel.Kids.View
 		{
 
 			Audio.Play("201_popup");
-			Particles.Spawn("PopUp", _spawnParticle, GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0, LayerDepth.GetAdjacentZ(me.RenderDepth, AdjacentDepth.Back), ParticlePosition.Relative);
+			Particles.Spawn("PopUp", _spawnParticle, GameUI.ToAbsolute(me.Rectangle.Center), Vector2.Zero, 0, LayerDepth.GetAdjacentZ(me.RenderDepth, AdjacentDepth.Behind), ParticlePosition.Relative);
 		}
 
 		protected override GoalStatus CheckGoalStatus()

@@ -550,7 +550,7 @@ namespace GalveVel.Kids.View
 			_currentShow[1, i].Move(-500, -500);
 
 			Particles.Remove("jet" + i);
-			Particles.Spawn("jet" + i, _starshipTraceEffect, GameUI.ToAbsolute(_currentShow[1, i].Rectangle.Center), Vector2.Zero, MathHelper.Pi * 1.5f, LayerDepth.GetAdjacentZ(_catcherContainer.RenderDepth, AdjacentDepth.Back), ParticlePosition.Absolute);
+			Particles.Spawn("jet" + i, _starshipTraceEffect, GameUI.ToAbsolute(_currentShow[1, i].Rectangle.Center), Vector2.Zero, MathHelper.Pi * 1.5f, LayerDepth.GetAdjacentZ(_catcherContainer.RenderDepth, AdjacentDepth.Behind), ParticlePosition.Absolute);
 			
 			// A tapped sphere was brought to front, so its depth is restored when it is reused.
 			_currentShow[0, i].RenderDepth = _balloonDepth;

@@ -513,7 +513,7 @@ namespace GalveVel.Kids.View
                         _letters[i].IsVisible = flags[i];
                         if (flags[i])
                         {
-                            Particles.Spawn("Stars2", GameUI.ToAbsolute(_letters[i].Rectangle.Center + new Vector2(0, -90)), 0);
+                            Particles.Spawn("Stars2", UI.GameUI.ToAbsolute(_letters[i].Rectangle.Center + new Vector2(0, -90)), 0);
                             choices.Add(i);
                             _rabbits[i].SendIn();
                         }
@@ -548,7 +548,7 @@ namespace GalveVel.Kids.View
                         letter.IsVisible = false;
                     if (_totalMatched == _totalToMatch)
                     {
-                        Particles.Spawn("Closure1", GameUI.ToAbsolute(GameUI.Location(ViewLocation.BottomCenter, 0, 0)), 0);
+                        Particles.Spawn("Closure1", UI.GameUI.ToAbsolute(UI.GameUI.Location(ViewLocation.BottomCenter, 0, 0)), 0);
                         Audio.Play("219_completato");
                     }
                     _nextEventTime = 2;
@@ -578,7 +578,7 @@ namespace GalveVel.Kids.View
                     Audio.Play("219_giusto");
                     _totalMatched++;
                     _stageMatched++;
-                    Particles.Spawn("CircleStars1", GameUI.ToAbsolute(letter.Rectangle.Center), 0);
+                    Particles.Spawn("CircleStars1", UI.GameUI.ToAbsolute(letter.Rectangle.Center), 0);
                     // Hiding the button stops the same rabbit from being counted twice.
                     letter.IsVisible = false;
                 }

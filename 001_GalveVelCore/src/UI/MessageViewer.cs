@@ -19,10 +19,6 @@ namespace GalveVel.Core.UI
 		private readonly Dictionary<string, MessageStyle> _styles;
 		private readonly List<MessageItem> _messages;
 
-		// How far, in reference units, a gliding message travels while it opens and while it
-		// closes.
-		private const float GlideDistance = 40;
-
 		#endregion
 
 		#region Constructors
@@ -112,8 +108,6 @@ namespace GalveVel.Core.UI
 
 				float alpha = 1;
 				float zoom = 1;
-				float glide = 0;
-				string text = item.Text;
 				switch (item.PresentationStyle)
 				{
 					case PresentationStyle.FadingOut:
@@ -125,31 +119,16 @@ namespace GalveVel.Core.UI
 					case PresentationStyle.ZoomInOut:
 						zoom = Math.Min(opening, closing);
 						break;
-					case PresentationStyle.Gliding:
-						// Rises into place while fading in and goes on rising while fading out.
-						alpha = Math.Min(opening, closing);
-						glide = (1 - opening) * GlideDistance - (1 - closing) * GlideDistance;
-						break;
-					case PresentationStyle.Typewrite:
-						// Typed letter by letter over the opening time, then fades out.
-						int letters = (int)Math.Ceiling(text.Length * opening);
-						text = text.Substring(0, Math.Min(text.Length, letters));
-						alpha = closing;
-						break;
 				}
 
-				if (text.Length == 0)
-					continue;
-
 				Vector2 size = font.MeasureString(item.Text) * item.FontScale;
-				Vector2 center = GetCenter(item, size) + new Vector2(0, glide);
+				Vector2 center = GetCenter(item, size);
 				float angle = item.Angle + (item.PositionType == PositionType.CenteredAndVertical ? -MathHelper.PiOver2 : 0);
 
 				// While closing, a message with a vanish position moves there.
 				if (item.VanishPosition.HasValue)
 					center = Vector2.Lerp(item.VanishPosition.Value, center, closing);
 
-				// The origin comes from the whole text, so a partly typed text keeps its place.
 				Vector2 origin = font.MeasureString(item.Text) * 0.5f;
 				Vector2 position = GameUI.ToAbsolute(center);
 				float scale = GameUI.ToAbsolute(item.FontScale * zoom);
@@ -160,16 +139,16 @@ namespace GalveVel.Core.UI
 
 				if (item.FontStyle == FontStyle.Shadow)
 				{
-					spriteBatch.DrawString(font, text, position + GameUI.ToAbsolute(new Vector2(2, 2)), outline, angle, origin, scale, SpriteEffects.None, LayerDepth.GetAdjacentZ(textDepth, AdjacentDepth.Back));
+					spriteBatch.DrawString(font, item.Text, position + GameUI.ToAbsolute(new Vector2(2, 2)), outline, angle, origin, scale, SpriteEffects.None, LayerDepth.GetAdjacentZ(textDepth, AdjacentDepth.Back));
 				}
 				else if (item.FontStyle == FontStyle.Stroke)
 				{
 					float d = GameUI.ToAbsolute(1.5f);
 					foreach (Vector2 offset in new[] { new Vector2(-d, 0), new Vector2(d, 0), new Vector2(0, -d), new Vector2(0, d) })
-						spriteBatch.DrawString(font, text, position + offset, outline, angle, origin, scale, SpriteEffects.None, LayerDepth.GetAdjacentZ(textDepth, AdjacentDepth.Back));
+						spriteBatch.DrawString(font, item.Text, position + offset, outline, angle, origin, scale, SpriteEffects.None, LayerDepth.GetAdjacentZ(textDepth, AdjacentDepth.Back));
 				}
 
-				spriteBatch.DrawString(font, text, position, color, angle, origin, scale, SpriteEffects.None, textDepth);
+				spriteBatch.DrawString(font, item.Text, position, color, angle, origin, scale, SpriteEffects.None, textDepth);
 			}
 		}
 

@@ -8,8 +8,6 @@ namespace GalveVel.Core.UI
         Still,
         FadingOut,
         FadingInOut,
-        ZoomInOut,
-        Gliding,
-        Typewrite
+        ZoomInOut
     }
 }
