@@ -8,8 +8,6 @@ using Microsoft.Xna.Framework;
 using GalveVel.Core.UI;
 using GalveVel.Core.UI.Platform;
 using GalveVel.Core.Render;
-using GalveVel.Core.UI.Controls;
-using GalveVel.Core.UI.Effects;
 using GalveVel.Core.Helpers;
 using System.Drawing;
 
