@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Android.Content;
+using Game = Microsoft.Xna.Framework.Game;
 using Android.Play.InAppBilling;
 
 using GalveVel.Core.Store;

@@ -74,17 +74,21 @@ namespace Microsoft.Xna.Framework
         }
     }
 
-    /// <summary>Game.Activity: the activity that runs the game (MonoGame for Android has it on Game).</summary>
-    public static class GameActivityExtensions
-    {
-        internal static AndroidGameActivity CurrentActivity { get; set; }
+}
 
-        extension(Game)
+/// <summary>
+/// Game.Activity: the activity that runs the game (MonoGame for Android has it on Game). In the
+/// global namespace, so that it is seen wherever Game is, as a member of Game would be.
+/// </summary>
+public static class GameActivityExtensions
+{
+    internal static Microsoft.Xna.Framework.AndroidGameActivity CurrentActivity { get; set; }
+
+    extension(Microsoft.Xna.Framework.Game)
+    {
+        public static Microsoft.Xna.Framework.AndroidGameActivity Activity
         {
-            public static AndroidGameActivity Activity
-            {
-                get { return CurrentActivity; }
-            }
+            get { return CurrentActivity; }
         }
     }
 }
