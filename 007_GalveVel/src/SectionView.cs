@@ -48,7 +48,7 @@ namespace GalveVel
 					Components
 						.Register<ParticleSystem>()
 						.Configure<ParticleSystem>()
-						.Set(x => { x.Mode = Core.Logic.ParticleSystemMode.Linear; })
+						.Set(x => { x.Mode = Core.Logic.ParticleSystemMode.ScreenCoordinates; })
 						.Set(x => { x.Speed = 1f; })
 					.Register<UserInterface>()
 					.Register<AudioSystem>()
@@ -142,7 +142,7 @@ namespace GalveVel
 					carousel.Height = 400;
 					// The negative half-size offsets centre the carousel on the bottom anchor: 800
 					// by 400 gives -400, -200.
-					carousel.Move(GameUI.Location(ViewLocation.Bottom, -carousel.Width / 2, -carousel.Height / 2));
+					carousel.Move(GameUI.Location(ViewLocation.CenterBottom, -carousel.Width / 2, -carousel.Height / 2));
 					carousel.ItemClicked += this.Carousel_ItemClicked;
 					carousel.Scale = 1.3f;
 
@@ -203,7 +203,7 @@ namespace GalveVel
 					carousel.ID = "Carousel1";
 					carousel.Width = 800;
 					carousel.Height = 400;
-					carousel.Move(GameUI.Location(ViewLocation.Bottom, -carousel.Width / 2, -carousel.Height / 2));
+					carousel.Move(GameUI.Location(ViewLocation.CenterBottom, -carousel.Width / 2, -carousel.Height / 2));
 					carousel.ItemClicked += this.Carousel_ItemClicked;
 					carousel.Scale = 1.3f;
 
@@ -249,7 +249,7 @@ namespace GalveVel
 					{
 						// Every left press spawns a particle at the cursor, even when it also hits
 						// a control.
-						this.Particles.SpawnParticle("ColorShot1", input.CursorPosition);
+						this.Particles.SpawnParticle("ColorShot1", input.CursorPosition, 0f, 0f);
 					}
 
 					base.HandleInput(input);

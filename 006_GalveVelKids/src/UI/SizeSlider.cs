@@ -19,6 +19,7 @@ using GalveVel.Core.Render;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Core.UI.Platform;
+using GalveVel.Core.UI.Platform;
 
 namespace GalveVel.Kids.UI
 {

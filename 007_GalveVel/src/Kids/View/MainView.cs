@@ -43,7 +43,7 @@ namespace GalveVel.Kids.View
 					.Configure<ParticleSystem>()
 						.Set(x =>
 						{
-							x.Mode = ParticleSystemMode.World;
+							x.Mode = ParticleSystemMode.ScreenCoordinates;
 						})
 						.Set(x =>
 						{
@@ -102,14 +102,14 @@ namespace GalveVel.Kids.View
 			_puzzleImage.ID = "PuzzleImage";
 			_puzzleImage.Image = "image_background";
 			_puzzleImage.AdjustSizeByImage(1.12f);
-			_puzzleImage.Move(GameUI.Location(ViewLocation.TopCenter, -(_puzzleImage.Width  / 2), 50f));
+			_puzzleImage.Move(GameUI.Location(ViewLocation.CenterTop, -(_puzzleImage.Width  / 2), 50f));
 			this.UI.Controls.Add(_puzzleImage);
 
 			_titleImage = new ImageFrame();
 			_titleImage.ID = "TitleImage";
 			_titleImage.Image = "image_appTitle";
 			_titleImage.AdjustSizeByImage(1f);
-			_titleImage.Move(GameUI.Location(ViewLocation.TopCenter, -(_titleImage.Width / 2), 130));			
+			_titleImage.Move(GameUI.Location(ViewLocation.CenterTop, -(_titleImage.Width / 2), 130));			
 			this.UI.Controls.Add(_titleImage);
 							
 			_playButton = new PushingButton();
@@ -117,7 +117,7 @@ namespace GalveVel.Kids.View
 			_playButton.Image = "image_puzzle";
 			_playButton.ClickSound = "click2";
 			_playButton.AdjustSizeByImage(1.10f);			
-			_playButton.Move(GameUI.Location(ViewLocation.MiddleCenter, -(_playButton.Width / 2), 10));
+			_playButton.Move(GameUI.Location(ViewLocation.CenterMiddle, -(_playButton.Width / 2), 10));
 			_playButton.Click += PlayButton_Click;
 			this.UI.Controls.Add(_playButton);
 			
@@ -154,7 +154,7 @@ namespace GalveVel.Kids.View
 			noAdsButton.Image = "menuIAP_noAdsBlue";
 			noAdsButton.AdjustSizeByImage(0.8f);
 			noAdsButton.ClickSound = "click1";
-			noAdsButton.Move(GameUI.Location(ViewLocation.BottomRight, -(noAdsButton.Width+8), -(noAdsButton.Height+8)));
+			noAdsButton.Move(GameUI.Location(ViewLocation.RightBottom, -(noAdsButton.Width+8), -(noAdsButton.Height+8)));
 			noAdsButton.Trembling += NoAdsButton_Trembling;
 			noAdsButton.Click += NoAdsButton_Click;
 			noAdsButton.IsVisible = this.Ruler.Check("RemoveAds");
@@ -165,7 +165,7 @@ namespace GalveVel.Kids.View
 
 		public override void HandleInput(InputController input)
 		{
-			if(input.IsExitGame())
+			if(input.IsExitGame(_controllingPlayer))
 				GameContext.Current.Game.Exit();
 
 			base.HandleInput(input);
@@ -199,7 +199,7 @@ namespace GalveVel.Kids.View
 			_titleImage.AdjustSizeByImage(0.95f + (float)Math.Sin(totalTime) * 0.06f);
 			// Because the width changes each frame, Left is recomputed from the new width to keep
 			// the pulsing title centred, shifted 5 units left.
-			_titleImage.Left = GameUI.Location(ViewLocation.TopCenter, -(_titleImage.Width/2), 0).X - 5f;
+			_titleImage.Left = GameUI.Location(ViewLocation.CenterTop, -(_titleImage.Width/2), 0).X - 5f;
 
 			_starAge += elapsedTime;
 			_starPopupCountdown -= elapsedTime;
@@ -255,8 +255,8 @@ namespace GalveVel.Kids.View
 			var control = sender as Button;
 			// The two bursts are spawned behind the button at its centre converted to absolute
 			// coordinates.
-			this.Particles.SpawnParticle("ColorShot0", GameUI.ToAbsolute(control.Rectangle.Center), 0f, 0f, ParticlePosition.Behind);
-			this.Particles.SpawnParticle("ColorShot1", GameUI.ToAbsolute(control.Rectangle.Center), 0f, 0f, ParticlePosition.Behind);
+			this.Particles.SpawnParticle("ColorShot0", GameUI.ToAbsolute(control.Rectangle.Center), 0f, 0f, ParticlePosition.Back);
+			this.Particles.SpawnParticle("ColorShot1", GameUI.ToAbsolute(control.Rectangle.Center), 0f, 0f, ParticlePosition.Back);
 			this.Audio.PlaySound("bonusSound");
 		}
 		
@@ -291,8 +291,8 @@ namespace GalveVel.Kids.View
 		private void StoreButton_Trembling(object sender, EventArgs e)
 		{
 			var control = sender as Button;
-			this.Particles.SpawnParticle("ColorShot0", GameUI.ToAbsolute(control.Rectangle.Center), 0f, 0f, ParticlePosition.Behind);
-			this.Particles.SpawnParticle("ColorShot1", GameUI.ToAbsolute(control.Rectangle.Center), 0f, 0f, ParticlePosition.Behind);
+			this.Particles.SpawnParticle("ColorShot0", GameUI.ToAbsolute(control.Rectangle.Center), 0f, 0f, ParticlePosition.Back);
+			this.Particles.SpawnParticle("ColorShot1", GameUI.ToAbsolute(control.Rectangle.Center), 0f, 0f, ParticlePosition.Back);
 			this.Audio.PlaySound("bonusSound");
 		}
 	}
