@@ -6,12 +6,6 @@ using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
 
 using GalveVel.Core.Localization;
-using Strings = Resources.Localization.AppStrings;
-using StringsEn = Resources.Localization.AppStrings_en;
-using StringsEs = Resources.Localization.AppStrings_es;
-using StringsFr = Resources.Localization.AppStrings_fr;
-using StringsDe = Resources.Localization.AppStrings_de;
-using StringsIt = Resources.Localization.AppStrings_it;
 
 namespace GalveVel.Kids.View
 {

@@ -7,7 +7,7 @@ using Microsoft.Xna.Framework.Graphics;
 
 namespace GalveVel.Kids.View
 {
-	public class RootStageL051 : RootStageL01e
+	public class RootStageL051 : RootStageI01k
 	{
 		public RootStageL051(GameDirector director) : base(director)
 		{

@@ -13,7 +13,7 @@ namespace GalveVel.Kids.View
 	/// Colouring board with four areas; each area pairs a brush colour with the touch points that
 	/// belong to it.
 	/// </summary>
-	public class StageF0115 : RootStageF011
+	public class StageF0115 : RootStage2162
 	{		
 		public StageF0115(GameDirector director)
 			: base(director)

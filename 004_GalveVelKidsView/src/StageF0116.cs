@@ -13,7 +13,7 @@ namespace GalveVel.Kids.View
 	/// Colouring board with four areas, laid out like the previous board but with its own image and
 	/// colours.
 	/// </summary>
-	public class StageF0116 : RootStageF011
+	public class StageF0116 : RootStage2162
 	{		
 		public StageF0116(GameDirector director)
 			: base(director)

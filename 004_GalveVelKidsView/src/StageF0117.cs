@@ -13,7 +13,7 @@ namespace GalveVel.Kids.View
 	/// Colouring board with five areas, so it raises the shape count above the default used by the
 	/// four-area boards.
 	/// </summary>
-	public class StageF0117 : RootStageF011
+	public class StageF0117 : RootStage2162
 	{		
 		public StageF0117(GameDirector director)
 			: base(director)

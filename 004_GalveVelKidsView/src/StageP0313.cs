@@ -1,4 +1,5 @@
 using GalveVel.Core.View;
+using Microsoft.Xna.Framework;
 
 namespace GalveVel.Kids.View
 {
