@@ -100,7 +100,7 @@ namespace GalveVel.Kids.View
 			// The level comes from the flow. Levels 0 to 5 pick one of two fixed rhythms at
 			// random, level 6 has one, and any other value gives ten random drums 0.4 seconds
 			// apart.
-			this.SetLevel(this.Flow.Current.GetNextLevel(this));
+			this.SetLevel(Flow.Current.GetNextLevel(this));
 		}
 		#endregion
 
