@@ -265,7 +265,7 @@ namespace GalveVel.Core.Localization
             return this;
         }
 
-        public GameDictionary AddResource(string key, string[] resource)
+        public GameDictionary AddResource(string key, params string[] resource)
         { 
             key = string.Format("{0}.{1}.{2}", _inCulture, _inContext, key);
 

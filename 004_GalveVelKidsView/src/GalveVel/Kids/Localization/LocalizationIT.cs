@@ -650,7 +650,7 @@ namespace GalveVel.Kids.Localization
 				             "zanzara, @(221_zanzara), ITA_314", 
 				             "zebra, @(221_zebra), ITA_315", 
 				             "zucchine, @(221_zucchine), ITA_317", 
-				             "zuppa, @(221_zuppa), ITA_318");
+				             "zuppa, @(221_zuppa), ITA_318").
 
 				InContext ("WRDSRCH.11").
 				AddResource ("222_Words", "APE,DUE,FIORE,GIOCO,MAMMA,MATITA,NASO,PALLA,PIGIAMA,PORTA,VENTO,ZIA").
