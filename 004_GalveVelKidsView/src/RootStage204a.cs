@@ -1,3 +1,4 @@
+using GalveVel.Core;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Logic;
 using GalveVel.Core.Render;

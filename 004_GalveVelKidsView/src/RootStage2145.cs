@@ -1,3 +1,4 @@
+using GalveVel.Core;
 using GalveVel.Core.UI;
 using Microsoft.Xna.Framework.Input.Touch;
 using GalveVel.Core.Logic;

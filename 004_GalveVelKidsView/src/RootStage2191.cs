@@ -1,3 +1,4 @@
+using GalveVel.Core;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
