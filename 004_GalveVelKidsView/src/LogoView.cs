@@ -152,7 +152,7 @@ namespace GalveVel.Kids.View
             // A left click or menu cancel skips the intro, even if the logo animation is still
             // running.
             if (input.IsButtonPress(MouseButton.Left) ||
-                input.IsMenuCancel(null, ref playerIndex))
+                input.IsMenuCancel(null, out playerIndex))
             {
                 _mustChangeLevel = true;
 

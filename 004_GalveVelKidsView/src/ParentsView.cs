@@ -165,7 +165,7 @@ namespace GalveVel.Kids.View
             PlayerIndex playerIndex = default(PlayerIndex);
 
             // Menu cancel leaves the parents' area, like the back button.
-            if(input.IsMenuCancel(null, ref playerIndex))
+            if(input.IsMenuCancel(null, out playerIndex))
             {
                 this.Exit();
             }

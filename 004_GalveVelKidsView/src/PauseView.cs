@@ -73,7 +73,7 @@ namespace GalveVel.Kids.View
             PlayerIndex playerIndex = default(PlayerIndex);
 
             // Menu cancel resumes play, the same as the "Play" command.
-            if(input.IsMenuCancel(null, ref playerIndex))
+            if(input.IsMenuCancel(null, out playerIndex))
             {
                 base.Exit();
             }
