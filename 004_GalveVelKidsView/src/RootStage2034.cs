@@ -205,7 +205,7 @@ namespace GalveVel.Kids.View
 
         #region Events
 
-        private void RootStage234_MouseDragBegin(object sender, Kids.UI.MouseDragEventArgs e)
+        private void RootStage234_MouseDragBegin(object sender, MouseDragEventArgs e)
         {
             if (!(e.Control is ButtonFrame))
                 return;
@@ -220,7 +220,7 @@ namespace GalveVel.Kids.View
             }
         }
 
-        private void RootStage234_MouseDragEnd(object sender, Kids.UI.MouseDragEventArgs e)
+        private void RootStage234_MouseDragEnd(object sender, MouseDragEventArgs e)
         {
             // Each drop starts as cancelled with a Reset action, so the piece springs back unless
             // a matching slot below clears Cancel.

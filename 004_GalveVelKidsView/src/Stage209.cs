@@ -266,7 +266,7 @@ namespace GalveVel.Kids.View
             base.HandleInput(input);
         }
 
-        void RootStage209_MouseDragBegin(object sender, GalveVel.Kids.UI.MouseDragEventArgs e)
+        void RootStage209_MouseDragBegin(object sender, MouseDragEventArgs e)
         {
             if (!(e.Control is ButtonFrame))
                 return;
@@ -282,7 +282,7 @@ namespace GalveVel.Kids.View
                 Audio.Play("209_prendoOggetto");
         }
 
-        void RootStage209_MouseDragEnd(object sender, GalveVel.Kids.UI.MouseDragEventArgs e)
+        void RootStage209_MouseDragEnd(object sender, MouseDragEventArgs e)
         {
             // By default a released piece goes back to the palette. Only a correct match changes
             // this to KeepInPlace.
