@@ -713,8 +713,8 @@ namespace GalveVel.Kids.View
 
 			// The minuend bounds are 2 and 9. The subtrahend's upper bound of _minuend - 1 keeps
 			// the result at least 1, so layout[_result] is never empty.
-			_minuend = Helpers.Randomizer.RandomInt(2, 9);
-			_subtrahend = Helpers.Randomizer.RandomInt(1, _minuend - 1);
+			_minuend = Core.Helpers.Randomizer.RandomInt(2, 9);
+			_subtrahend = Core.Helpers.Randomizer.RandomInt(1, _minuend - 1);
 			// The answers are the correct value plus one below and one above. For example, 7 - 3
 			// gives {4, 3, 5} before shuffling.
 			LoadSettings(_minuend, _subtrahend, new int[] { 
@@ -987,7 +987,7 @@ namespace GalveVel.Kids.View
 					rotation,
 					_containerPos[0].X + _layout[_minuend][i].X * space,
 					_containerPos[0].Y + _layout[_minuend][i].Y * space,
-					_imageName[Helpers.Randomizer.RandomInt(0, _imageName.Length - 1)]
+					_imageName[Core.Helpers.Randomizer.RandomInt(0, _imageName.Length - 1)]
 				);
 			}
 
@@ -1001,7 +1001,7 @@ namespace GalveVel.Kids.View
 					rotation,
 					_containerPos[1].X + _layout[_subtrahend][i].X * space,
 					_containerPos[1].Y + _layout[_subtrahend][i].Y * space,
-					_imageName[Helpers.Randomizer.RandomInt(0, _imageName.Length - 1)]
+					_imageName[Core.Helpers.Randomizer.RandomInt(0, _imageName.Length - 1)]
 				);
 			}
 
@@ -1015,7 +1015,7 @@ namespace GalveVel.Kids.View
 					rotation,
 					_containerPos[2].X + _layout[_minuend][i].X * space,
 					_containerPos[2].Y + _layout[_minuend][i].Y * space,
-					_imageName[Helpers.Randomizer.RandomInt(0, _imageName.Length - 1)]
+					_imageName[Core.Helpers.Randomizer.RandomInt(0, _imageName.Length - 1)]
 				);
 			}
 
@@ -1048,7 +1048,7 @@ namespace GalveVel.Kids.View
 				for (int j = 1; j < 3; j++)
 				{
 					float x = 50 + (i * center.X / 6);
-					Particles.Spawn(Helpers.Randomizer.TrueOrFalse() == true ? "BubbleShot0" : "BubbleShotSmall",
+					Particles.Spawn(Core.Helpers.Randomizer.TrueOrFalse() == true ? "BubbleShot0" : "BubbleShotSmall",
 						new Vector2(x, center.Y * 0.6f / j), 0f);
 				}
 			}

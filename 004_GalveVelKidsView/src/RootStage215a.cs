@@ -11,6 +11,7 @@ using GalveVel.Core.Helpers;
 using GalveVel.Core.Localization;
 
 using GalveVel.Kids.Localization;
+using LK = GalveVel.Kids.Localization.LK;
 using GalveVel.Kids.Logic;
 
 namespace GalveVel.Kids.View

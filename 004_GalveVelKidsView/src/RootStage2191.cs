@@ -514,7 +514,7 @@ namespace GalveVel.Kids.View
                         _letters[i].IsVisible = flags[i];
                         if (flags[i])
                         {
-                            Particles.Spawn("Stars2", UI.GameUI.ToAbsolute(_letters[i].Rectangle.Center + new Vector2(0, -90)), 0);
+                            Particles.Spawn("Stars2", GameUI.ToAbsolute(_letters[i].Rectangle.Center + new Vector2(0, -90)), 0);
                             choices.Add(i);
                             _rabbits[i].SendIn();
                         }
@@ -579,7 +579,7 @@ namespace GalveVel.Kids.View
                     Audio.Play("219_giusto");
                     _totalMatched++;
                     _stageMatched++;
-                    Particles.Spawn("CircleStars1", UI.GameUI.ToAbsolute(letter.Rectangle.Center), 0);
+                    Particles.Spawn("CircleStars1", GameUI.ToAbsolute(letter.Rectangle.Center), 0);
                     // Hiding the button stops the same rabbit from being counted twice.
                     letter.IsVisible = false;
                 }

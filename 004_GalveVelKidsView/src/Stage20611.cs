@@ -70,11 +70,11 @@ namespace GalveVel.Kids.View
 		public override void Prepare()
 		{
 			// All three emitters use the same effect and differ only by id and anchor offset.
-			Particles.Spawn("2", "Flowers0", GetAbsoluteFromAnchor(290, -280), 0);
+			Particles.Spawn("2", "Flowers0", GetAbsoluteFromAnchor(290, -280), 0f);
 
-			Particles.Spawn("0", "Flowers0", GetAbsoluteFromAnchor(110, -230), 0);
+			Particles.Spawn("0", "Flowers0", GetAbsoluteFromAnchor(110, -230), 0f);
 
-			Particles.Spawn("1", "Flowers0", GetAbsoluteFromAnchor(320, 270), 0);
+			Particles.Spawn("1", "Flowers0", GetAbsoluteFromAnchor(320, 270), 0f);
 
 			base.Prepare();
 		}

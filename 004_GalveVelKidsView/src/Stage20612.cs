@@ -55,9 +55,9 @@ namespace GalveVel.Kids.View
 
 		public override void Prepare()
 		{
-			Particles.Spawn("0", "Flowers1", GetAbsoluteFromAnchor(-170, 120), 0);
+			Particles.Spawn("0", "Flowers1", GetAbsoluteFromAnchor(-170, 120), 0f);
 
-			Particles.Spawn("1", "Flowers1", GetAbsoluteFromAnchor(-200, 180), 0);
+			Particles.Spawn("1", "Flowers1", GetAbsoluteFromAnchor(-200, 180), 0f);
 
 			base.Prepare();
 		}

@@ -74,9 +74,9 @@ namespace GalveVel.Kids.View
 		{
 			// Both smoke emitters use the same effect. Their ids only have to differ within this
 			// stage.
-			Particles.Spawn("volcano0", "Smoke0", GetAbsoluteFromAnchor(-130, -280), 0);
+			Particles.Spawn("volcano0", "Smoke0", GetAbsoluteFromAnchor(-130, -280), 0f);
 
-			Particles.Spawn("volcano1", "Smoke0", GetAbsoluteFromAnchor(-270, -205), 0);
+			Particles.Spawn("volcano1", "Smoke0", GetAbsoluteFromAnchor(-270, -205), 0f);
 			
 			base.Prepare();
 		}

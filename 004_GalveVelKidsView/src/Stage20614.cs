@@ -66,9 +66,9 @@ namespace GalveVel.Kids.View
 			// These emitters are placed with GameUI.ToAbsolute on fixed coordinates, not with
 			// GetAbsoluteFromAnchor offsets. Their placement follows that conversion rather than
 			// the anchor used by sibling stages.
-			Particles.Spawn("0", "Bubble0", Core.UI.GameUI.ToAbsolute(new Vector2(100, 800)), 0);
-			Particles.Spawn("1", "Bubble0", Core.UI.GameUI.ToAbsolute(new Vector2(660, 800)), 0);
-			Particles.Spawn("2", "Bubble0", Core.UI.GameUI.ToAbsolute(new Vector2(950, 670)), 0);
+			Particles.Spawn("0", "Bubble0", Core.UI.GameUI.ToAbsolute(new Vector2(100, 800)), 0f);
+			Particles.Spawn("1", "Bubble0", Core.UI.GameUI.ToAbsolute(new Vector2(660, 800)), 0f);
+			Particles.Spawn("2", "Bubble0", Core.UI.GameUI.ToAbsolute(new Vector2(950, 670)), 0f);
 
 			base.Prepare();
 		}

@@ -72,13 +72,13 @@ namespace GalveVel.Kids.View
 		{
 			// The four star emitters sit near the four corners, mirrored across the centre by
 			// their anchor offsets.
-			Particles.Spawn("0", "StarHighlight", GetAbsoluteFromAnchor(400, -250), 0);
+			Particles.Spawn("0", "StarHighlight", GetAbsoluteFromAnchor(400, -250), 0f);
 
-			Particles.Spawn("1", "StarHighlight", GetAbsoluteFromAnchor(-450, -200), 0);
+			Particles.Spawn("1", "StarHighlight", GetAbsoluteFromAnchor(-450, -200), 0f);
 
-			Particles.Spawn("2", "StarHighlight", GetAbsoluteFromAnchor(300, 270), 0);
+			Particles.Spawn("2", "StarHighlight", GetAbsoluteFromAnchor(300, 270), 0f);
 
-			Particles.Spawn("3", "StarHighlight", GetAbsoluteFromAnchor(-350, 200), 0);
+			Particles.Spawn("3", "StarHighlight", GetAbsoluteFromAnchor(-350, 200), 0f);
 
 			base.Prepare();
 		}

@@ -245,7 +245,7 @@ namespace GalveVel.Kids.View
 						foreach (Button item in _cards)
 						{
 							item.OverlayColor = Color.Transparent;
-							Particles.Spawn("Doubt1", UI.ToAbsolute(item.Rectangle.Center), 0);
+							Particles.Spawn("Doubt1", GameUI.ToAbsolute(item.Rectangle.Center), 0);
 							Audio.Play("210_esconoCarte");
 						}
 						SetState(GameState.TurnCards);

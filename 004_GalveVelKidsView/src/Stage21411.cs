@@ -224,7 +224,7 @@ namespace GalveVel.Kids.View
 			{
 				case GameState.begin:
 
-					GalveVel.Core.View.Audio.Play(GalveVel.Core.GameContext.Current.Dictionary.GetResource<string>("TrovaIlNumero"));
+					Audio.Play(GalveVel.Core.GameContext.Current.Dictionary.GetResource<string>("TrovaIlNumero"));
 					SetState(GameState.RunningSequence);
 					break;
 
@@ -386,7 +386,7 @@ namespace GalveVel.Kids.View
 					
 					if (_rightMatch)
 					{						
-						GalveVel.Core.View.Audio.Play("21441_pasticciniCadenti");
+						Audio.Play("21441_pasticciniCadenti");
 						
 						for (int i = 0; i < _row; i++)
 						{
@@ -409,7 +409,7 @@ namespace GalveVel.Kids.View
 					}
 					else
 					{
-						GalveVel.Core.View.Audio.Play("21422_gridoPinguino");
+						Audio.Play("21422_gridoPinguino");
 						
 						for (int i = 0; i < _row; i++)
 						{
@@ -561,13 +561,13 @@ namespace GalveVel.Kids.View
 				if ((_isMoving[0] && _isMoving[1] && _isMoving[2]) ||
 				    button.Tag.Split('_')[0] == "2")
 				{
-					GalveVel.Core.View.Audio.Play(GalveVel.Core.GameContext.Current.Dictionary.GetResource<string>(
+					Audio.Play(GalveVel.Core.GameContext.Current.Dictionary.GetResource<string>(
 						GalveVel.Kids.Localization.LK.Numeri[11 + Convert.ToInt32(button.Tag.Split('_')[1])])
 					);
 				}
 				else
 				{
-					GalveVel.Core.View.Audio.Play("214_toccoOggetto");	
+					Audio.Play("214_toccoOggetto");	
 				}
 
 

@@ -146,9 +146,9 @@ namespace GalveVel.Kids.View
             // Three bubble emitters with the distinct keys "0", "1" and "2". All sit at y = 800
             // before GameUI.ToAbsolute and are spread across x = 100, 660 and 950. They are
             // spawned ahead of base.Prepare.
-            Particles.Spawn("0", "Bubble0", GameUI.ToAbsolute(new Vector2(100, 800)), 0);
-            Particles.Spawn("1", "Bubble0", GameUI.ToAbsolute(new Vector2(660, 800)), 0);
-            Particles.Spawn("2", "Bubble0", GameUI.ToAbsolute(new Vector2(950, 800)), 0);
+            Particles.Spawn("0", "Bubble0", GameUI.ToAbsolute(new Vector2(100, 800)), 0f);
+            Particles.Spawn("1", "Bubble0", GameUI.ToAbsolute(new Vector2(660, 800)), 0f);
+            Particles.Spawn("2", "Bubble0", GameUI.ToAbsolute(new Vector2(950, 800)), 0f);
 
             base.Prepare();
         }
