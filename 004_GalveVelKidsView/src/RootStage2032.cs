@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GalveVel.Core.Helpers;
+using GalveVel.Core.Render;
 using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Core.Logic;
