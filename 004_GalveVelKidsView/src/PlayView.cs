@@ -25,7 +25,7 @@ namespace GalveVel.Kids.View
     // - BackgroundMusic
     // - HintImage
     // - PauseControls
-    public abstract class PlayView : GameView
+    public abstract partial class PlayView : GameView
 	{
 		#region Constants
 
