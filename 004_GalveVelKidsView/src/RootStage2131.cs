@@ -4,7 +4,6 @@ using System.Linq;
 using Android.Content.Res;
 using GalveVel.Core;
 using GalveVel.Core.UI;
-using GalveVel.Core.Graphics;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.View;
 using GalveVel.Kids.Localization;

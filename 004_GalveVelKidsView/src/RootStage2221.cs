@@ -8,12 +8,10 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using GalveVel.Core.Controls;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Logic;
 using GalveVel.Core.View;
 using GalveVel.Kids.Logic;
-using GalveVel.Core.Graphics;
 
 using GalveVel.Core.UI;
 

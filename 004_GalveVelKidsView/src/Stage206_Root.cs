@@ -22,7 +22,6 @@ using GalveVel.Core.Input;
 using GalveVel.Core.Render;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
-using GalveVel.Core.Graphics;
 
 using GalveVel.Kids.UI;
 using GalveVel.Kids.Logic;

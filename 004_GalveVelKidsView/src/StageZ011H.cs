@@ -11,10 +11,7 @@ using GalveVel.Core.Helpers;
 using GalveVel.Core.Physics;
 using GalveVel.Kids;
 using GalveVel.Kids.UI;
-using GalveVel.Kids.Helpers;
 using GalveVel.Kids.View;
-using GalveVel.Kids.Audio;
-using GalveVel.Kids.Resources;
 using FarseerPhysics;
 
 namespace GalveVel.Kids.View

@@ -5,13 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GalveVel.Core;
-using GalveVel.Core.Extensions;
-using GalveVel.Core.Ads;
-using GalveVel.Core.IAP;
 using GalveVel.Core.Render;
 using GalveVel.Core.UI;
-using GalveVel.Core.UI.Effects;
-using GalveVel.Core.Storage;
 using GalveVel.Core.Logic;
 using GalveVel.Kids.Logic;
 

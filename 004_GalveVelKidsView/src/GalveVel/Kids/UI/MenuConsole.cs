@@ -8,7 +8,6 @@ using GalveVel.Core;
 using GalveVel.Core.Logic;
 using GalveVel.Core.Render;
 using GalveVel.Core.UI;
-using GalveVel.Core.UI.Effects;
 using GalveVel.Kids.Logic;
 
 namespace GalveVel.Kids.UI
