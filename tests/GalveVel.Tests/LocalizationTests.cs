@@ -20,5 +20,21 @@ namespace GalveVel.Tests
             Assert.Equal(dictionary.GetResource<string>(GameDictionary.DefaultContext, "HelloMessage"), dictionary["HelloMessage"]);
             Assert.NotNull(dictionary["HelloMessage"]);
         }
+
+        [Fact]
+        public void ListedStringsAreKeptAsOneListUnderTheirContext()
+        {
+            // LocalizationFR and LocalizationIT list a resource's strings one by one; a single
+            // string stays a plain string.
+            var dictionary = new GameDictionary();
+            dictionary.InCulture(GameLanguage.French)
+                .InContext("APE.11.1")
+                    .AddResource("218_ButtonContents", "Ananas", "Abeille", "Arbre")
+                    .AddResource("218_LetterImage", "A");
+
+            dictionary.SetCulture(GameLanguage.French);
+            Assert.Equal(new[] { "Ananas", "Abeille", "Arbre" }, dictionary.GetResource<string[]>("APE.11.1", "218_ButtonContents"));
+            Assert.Equal("A", dictionary.GetResource<string>("APE.11.1", "218_LetterImage"));
+        }
     }
 }
