@@ -135,6 +135,33 @@ namespace GalveVel.Core.UI
 			return pos;
 		}
 
+		public static Vector2 Location(ViewLocation location)
+		{
+			return GetViewLocation(location);
+		}
+
+		/// <summary>
+		/// The point offset reference units inside the screen from the edge or edges the location
+		/// lies on: 30 from a top location is 30 down, from a right one 30 to the left. An axis on
+		/// which the location is in the middle is not moved.
+		/// </summary>
+		public static Vector2 Location(ViewLocation location, Single offset)
+		{
+			Vector2 pos = GetViewLocation(location);
+
+			if (location == ViewLocation.LeftTop || location == ViewLocation.LeftMiddle || location == ViewLocation.LeftBottom)
+				pos.X += offset;
+			else if (location == ViewLocation.RightTop || location == ViewLocation.RightMiddle || location == ViewLocation.RightBottom)
+				pos.X -= offset;
+
+			if (location == ViewLocation.LeftTop || location == ViewLocation.CenterTop || location == ViewLocation.RightTop)
+				pos.Y += offset;
+			else if (location == ViewLocation.LeftBottom || location == ViewLocation.CenterBottom || location == ViewLocation.RightBottom)
+				pos.Y -= offset;
+
+			return pos;
+		}
+
 		public static Vector2 ToAbsolute(AnchorPoint anchorPoint)
 		{
 			// Anchor points are offsets from the viewport center, in background units multiplied
