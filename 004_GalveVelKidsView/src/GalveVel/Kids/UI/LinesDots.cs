@@ -9,6 +9,9 @@ using System;
 
 namespace GalveVel.Kids.UI
 {
+    // LinesDotsAction stands twice: the copy built is LinesDotsAction.cs (CorrectAttempt,
+    // WrongAttempt, NullAttempt), the one LinesDots raises; this second copy stays out.
+#if LINESDOTS_OWN_ACTIONS
     /// <summary>
     /// Identifies which puzzle action a click asked for.
     /// </summary>
@@ -18,6 +21,7 @@ namespace GalveVel.Kids.UI
         Undo,
         Sound
     }
+#endif
 
     /// <summary>
     /// Carries the chosen action to the handlers of a puzzle control's click.
