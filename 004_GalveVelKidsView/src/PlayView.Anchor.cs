@@ -77,9 +77,10 @@ namespace GalveVel.Kids.View
 		/// Anchors a control at offsetX, offsetY (its centre's offset from the screen centre, in
 		/// design pixels), sets its tag and its image (two names joined by a comma for a button's up
 		/// and down images) and runs fn on it once placed; unlike the form with enabled, its enabled
-		/// state stays. With refreshArea its area is taken again from the image at the given scale
-		/// (a pulsing control, a button whose image changed); without it a control that already has
-		/// a size keeps it, and one without a size is sized from its image.
+		/// state stays. While the stage lays its controls out every control is sized from its image
+		/// at the given scale; once play has started a control anchored before keeps its size
+		/// unless refreshArea asks for its area to be taken again (a pulsing control, a button whose
+		/// image changed).
 		/// </summary>
 		protected GameControl AnchorControl<TControl>(
 			TControl control,
@@ -93,12 +94,12 @@ namespace GalveVel.Kids.View
 			Action<TControl> fn = null)
 			where TControl : GameControl
 		{
-			bool hasSize = control.Width > 0 && control.Height > 0;
+			bool keepSize = !refreshArea && _isLayoutControlsDone && _anchoredControls.ContainsKey(control.ID);
 
 			return AnchorControl<TControl>(
 				control,
 				tag,
-				refreshArea || !hasSize ? scale : null,
+				keepSize ? null : scale,
 				angle,
 				offsetX ?? 0,
 				offsetY ?? 0,
