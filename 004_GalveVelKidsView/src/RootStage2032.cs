@@ -173,7 +173,7 @@ namespace GalveVel.Kids.View
 		{
 			Audio.Play("203_popUpOggetti1");
 			Particles.Spawn("PopUp", "Sparks0", me.Rectangle.Center.ToAbsolute(), 
-				Vector2.Zero, 0, 0.1f, ParticlePosition.AttachedToParent);
+				Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 		}
 
 		protected override void LayoutControls ()
@@ -233,7 +233,7 @@ namespace GalveVel.Kids.View
 					ElementMatched((ButtonFrame)e.Control, item);
 					Audio.Play("203_oggettoGiusto");
 					Particles.Spawn("RightMatch", "Wordsearch", item.Rectangle.Center.ToAbsolute(), 
-						Vector2.Zero, 0, 0.1f, ParticlePosition.AttachedToParent);
+						Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 					return;
 				}
 

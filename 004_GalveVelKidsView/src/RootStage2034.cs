@@ -6,6 +6,7 @@ using GalveVel.Core.Helpers;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
 using GalveVel.Core.Render;
+using GalveVel.Kids.UI;
 
 namespace GalveVel.Kids.View
 {

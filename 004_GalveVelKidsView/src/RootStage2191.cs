@@ -549,7 +549,7 @@ namespace GalveVel.Kids.View
                         letter.IsVisible = false;
                     if (_totalMatched == _totalToMatch)
                     {
-                        Particles.Spawn("Closure1", UI.GameUI.ToAbsolute(UI.GameUI.Location(ViewLocation.CenterBottom, 0, 0)), 0);
+                        Particles.Spawn("Closure1", GameUI.ToAbsolute(GameUI.Location(ViewLocation.CenterBottom, 0, 0)), 0);
                         Audio.Play("219_completato");
                     }
                     _nextEventTime = 2;

@@ -14,7 +14,6 @@ using GalveVel.Core;
 using GalveVel.Core.Helpers;
 using GalveVel.Core.Input;
 using GalveVel.Core.IO;
-using GalveVel.Core.Physics;
 using GalveVel.Core.View;
 
 /*

@@ -331,7 +331,7 @@ namespace GalveVel.Kids.View
 
 					// Only the first card's action has WhenCompleted, so each pair raises
 					// _currPair once.
-					Particles.Spawn("rightPair", "BigStar1", UI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
+					Particles.Spawn("rightPair", "BigStar1", GameUI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[0],
@@ -342,7 +342,7 @@ namespace GalveVel.Kids.View
 						WhenCompleted = OnCardsDropped
 					});
 
-					Particles.Spawn("rightPair", "BigStar1", UI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
+					Particles.Spawn("rightPair", "BigStar1", GameUI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[1],
@@ -560,7 +560,7 @@ namespace GalveVel.Kids.View
 			// otherwise the drag is cancelled and the card goes back.
 			if (dist < 150)
 			{
-				Particles.Spawn("rightPair", "BigStar1", UI.ToAbsolute(e.Control.Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
+				Particles.Spawn("rightPair", "BigStar1", GameUI.ToAbsolute(e.Control.Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 
 				Audio.Play("210_cartaGiusta");
 				e.Cancel = false;

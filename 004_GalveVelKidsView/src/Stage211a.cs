@@ -172,7 +172,7 @@ namespace GalveVel.Kids.View
 					}
 					break;
 				case GameState.CorrectMatch:
-					Particles.Spawn("RightMatch", "BubbleShotSmall", UI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
+					Particles.Spawn("RightMatch", "BubbleShotSmall", GameUI.ToAbsolute(_cardsPair[0].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[0],
@@ -183,7 +183,7 @@ namespace GalveVel.Kids.View
 						WhenCompleted = OnCardsDropped
 					});
 
-					Particles.Spawn("RightMatch", "BubbleShotSmall", UI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
+					Particles.Spawn("RightMatch", "BubbleShotSmall", GameUI.ToAbsolute(_cardsPair[1].Rectangle.Center), Vector2.Zero, 0, 0.1f, ParticlePosition.Front);
 					Actions.AddAction(new ActionDescriptor()
 					{
 						Widget = _cardsPair[1],

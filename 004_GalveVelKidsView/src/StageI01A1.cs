@@ -12,7 +12,6 @@ using Microsoft.Xna.Framework.Media;
 using GalveVel.Core;
 using GalveVel.Core.IO;
 using GalveVel.Core.Helpers;
-using GalveVel.Core.Physics;
 using GalveVel.Core.View;
 
 /* 

@@ -7,7 +7,6 @@ using GalveVel.Core.View;
 using GalveVel.Core.UI;
 using GalveVel.Core.Render;
 using GalveVel.Core.Helpers;
-using GalveVel.Core.Physics;
 using GalveVel.Kids;
 using GalveVel.Kids.UI;
 using GalveVel.Kids.View;

@@ -123,11 +123,11 @@ namespace GalveVel.Kids.UI
 					}
 				}
 
-				if (GameContext.Current.Input.IsButtonPress(Input.MouseButton.Left))
+				if (GameContext.Current.Input.IsButtonPress(GalveVel.Core.Input.MouseButton.LeftButton))
 				{
 					_currentPoint = GetNearestPoint(cursorPos);
 				}
-				else if (GameContext.Current.Input.IsButtonRelease(Input.MouseButton.Left) && _currentPoint.X != -1)
+				else if (GameContext.Current.Input.IsButtonRelease(GalveVel.Core.Input.MouseButton.LeftButton) && _currentPoint.X != -1)
 				{
 					int x = -1;
 					int y = -1;
