@@ -1,0 +1,114 @@
+using System;
+using System.Linq;
+using System.Threading;
+
+using GalveVel.Core;
+using GalveVel.Core.View;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace GalveVel.Tests
+{
+    /// <summary>
+    /// The program as it starts: the host's Main (Android's part) creates GameActivity, which builds
+    /// Game1 and runs it on its own thread. Tests act inside the game loop through the activity's
+    /// UI thread, as the native views do. Needs an X server (xvfb-run) and ALSOFT_DRIVERS=null.
+    /// </summary>
+    public sealed class RunningGame : IDisposable
+    {
+        private readonly Thread _thread;
+        private Exception _crash;
+
+        public RunningGame()
+        {
+            // Settings and progress go to a folder of this run, not the user's.
+            Environment.SetEnvironmentVariable("GALVEVEL_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "galvevel-tests-" + Guid.NewGuid().ToString("N")));
+            _thread = new Thread(() =>
+            {
+                try { GalveVel.Host.Program.Main(new string[0]); }
+                catch (Exception e) { _crash = e; }
+            });
+            _thread.Start();
+            WaitUntil(() => Director != null && Director.Views.Any(v => v.Name == "MainView" && v.ViewState == ViewState.Active), 60);
+        }
+
+        public GameDirector Director
+        {
+            get { return Game.Activity != null && GameContext.Current != null ? GameContext.Current.Director : null; }
+        }
+
+        /// <summary>
+        /// Runs the work inside the game's update and returns its result.
+        /// </summary>
+        public T OnGame<T>(Func<T> work)
+        {
+            T result = default(T);
+            Exception error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                Game.Activity.RunOnUiThread(() =>
+                {
+                    try { result = work(); }
+                    catch (Exception e) { error = e; }
+                    finally { done.Set(); }
+                });
+                if (!done.Wait(TimeSpan.FromSeconds(30)))
+                    throw new TimeoutException("The game loop did not run the work." + Crash());
+            }
+            if (error != null)
+                throw new InvalidOperationException("Work inside the game failed.", error);
+            return result;
+        }
+
+        public void OnGame(Action work)
+        {
+            OnGame(() => { work(); return true; });
+        }
+
+        /// <summary>
+        /// Waits, frame after frame, until the condition holds inside the game.
+        /// </summary>
+        public void WaitUntil(Func<bool> condition, double seconds = 20)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < end)
+            {
+                if (_crash != null || !_thread.IsAlive)
+                    throw new InvalidOperationException("The game stopped." + Crash());
+                if (Game.Activity != null && GameContext.Current != null && OnGame(condition))
+                    return;
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("The game did not reach the state in time." + Crash());
+        }
+
+        public GameView View(string name)
+        {
+            return OnGame(() => Director.Views.FirstOrDefault(v => v.Name == name));
+        }
+
+        public bool IsActive(string name)
+        {
+            return OnGame(() => Director.Views.Any(v => v.Name == name && v.ViewState == ViewState.Active));
+        }
+
+        private string Crash()
+        {
+            return _crash != null ? " " + _crash : string.Empty;
+        }
+
+        public void Dispose()
+        {
+            if (_thread.IsAlive && Game.Activity != null)
+            {
+                try { OnGame(() => GameContext.Current.Game.Exit()); } catch (Exception) { }
+                _thread.Join(TimeSpan.FromSeconds(20));
+            }
+        }
+    }
+
+    [CollectionDefinition("Running game")]
+    public class RunningGameCollection : ICollectionFixture<RunningGame>
+    {
+    }
+}
