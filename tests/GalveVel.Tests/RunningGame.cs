@@ -79,7 +79,8 @@ namespace GalveVel.Tests
                     return;
                 Thread.Sleep(50);
             }
-            throw new TimeoutException("The game did not reach the state in time." + Crash());
+            throw new TimeoutException("The game did not reach the state in time. Views: " +
+                OnGame(() => string.Join(", ", Director.Views.Select(v => v.Name + "/" + v.GetType().Name + ":" + v.ViewState))) + Crash());
         }
 
         public GameView View(string name)
@@ -90,6 +91,54 @@ namespace GalveVel.Tests
         public bool IsActive(string name)
         {
             return OnGame(() => Director.Views.Any(v => v.Name == name && v.ViewState == ViewState.Active));
+        }
+
+        /// <summary>
+        /// Touches the screen where the control stands, as a finger would: the desktop mouse is the
+        /// touch screen of the host stand-in, moved and pressed through the X server.
+        /// </summary>
+        public void Tap(GalveVel.Core.UI.GameControl control)
+        {
+            Vector2 at = ScreenPoint(OnGame(() => GalveVel.Core.UI.GameUI.ToAbsolute(control.Rectangle.Center)));
+            Pointer("mousemove", at, "mousedown 1");
+            Thread.Sleep(150);
+            Pointer("mousemove", at, "mouseup 1");
+            Thread.Sleep(150);
+        }
+
+        /// <summary>
+        /// Drags a finger from one point of the game (back-buffer pixels) to another in small steps.
+        /// </summary>
+        public void Drag(Vector2 from, Vector2 to)
+        {
+            Pointer("mousemove", ScreenPoint(from), "mousedown 1");
+            for (int i = 1; i <= 10; i++)
+            {
+                Thread.Sleep(40);
+                Pointer("mousemove", ScreenPoint(Vector2.Lerp(from, to, i / 10f)), null);
+            }
+            Thread.Sleep(100);
+            Pointer("mousemove", ScreenPoint(to), "mouseup 1");
+            Thread.Sleep(150);
+        }
+
+        private Vector2 ScreenPoint(Vector2 gamePoint)
+        {
+            return OnGame(() =>
+            {
+                var game = GameContext.Current.Game;
+                var window = game.Window.ClientBounds;
+                var buffer = game.GraphicsDevice.PresentationParameters;
+                return new Vector2(window.X + gamePoint.X * window.Width / buffer.BackBufferWidth,
+                                   window.Y + gamePoint.Y * window.Height / buffer.BackBufferHeight);
+            });
+        }
+
+        private static void Pointer(string move, Vector2 at, string button)
+        {
+            string args = string.Format("{0} --sync {1} {2}{3}", move, (int)at.X, (int)at.Y, button != null ? " " + button : string.Empty);
+            using (var xdotool = System.Diagnostics.Process.Start("xdotool", args))
+                xdotool.WaitForExit();
         }
 
         private string Crash()

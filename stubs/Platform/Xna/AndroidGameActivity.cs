@@ -44,6 +44,7 @@ namespace Microsoft.Xna.Framework
                 view = new GameSurfaceView(this);
                 game.Services.AddService(typeof(View), view);
             }
+            game.Components.Add(new TouchScreen(game));
             game.Components.Add(new UiThreadPump(game));
             game.Components.Add(new NativeViewLayer(game, ContentRoot, view));
             return view;
