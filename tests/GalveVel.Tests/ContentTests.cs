@@ -61,14 +61,14 @@ namespace GalveVel.Tests
 
             var book = content.Load<Episode>("Book/Puzzle/Book");
 
-            // SectionView shows chapters 0-1 and 2-4 and starts StageP0212 and StageP0514.
-            Assert.Equal(5, book.Chapters.Length);
+            // SectionView shows chapters 0-1 and 2-4 and starts StageP0212 and StageP0514; the
+            // chapters after them hold a level of each other family, reached by playing on.
+            Assert.All(book.Chapters.Take(5).SelectMany(c => c.Levels), l => Assert.StartsWith("StageP", l.Name));
             Assert.Contains(book.Chapters.Take(2).SelectMany(c => c.Levels), l => l.Name == "StageP0212");
             Assert.Contains(book.Chapters.Skip(2).SelectMany(c => c.Levels), l => l.Name == "StageP0514");
             foreach (var chapter in book.Chapters)
             {
                 Assert.NotEmpty(chapter.Levels);
-                Assert.All(chapter.Levels, l => Assert.StartsWith("StageP", l.Name));
 
                 // PlayView loads these for the chapter and checks each name against its path.
                 var atlasName = string.Format("Chapters/{0}/GUI/ItemsAtlas", chapter.Name);
