@@ -32,6 +32,7 @@ namespace GalveVel.Tests
             var player = _game.OnGame(() => (Player)GameContext.Current.Player);
             Assert.Equal("StageP0212", _game.OnGame(() => player.CurrentLevel.Name));
             Assert.Equal("StageP0212", _game.OnGame(() => _game.View("PlayView").GetType().Name));
+            _game.GoHome();
         }
     }
 }

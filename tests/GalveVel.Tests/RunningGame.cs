@@ -94,6 +94,34 @@ namespace GalveVel.Tests
         }
 
         /// <summary>
+        /// Plays a level of the book as SectionView does: the player's chapter and level are set and
+        /// the active view exits to the director's PlayLevel. Returns once the level's view is active.
+        /// </summary>
+        public GalveVel.Kids.View.PlayView PlayLevel(string levelName)
+        {
+            OnGame(() =>
+            {
+                var player = (GalveVel.Kids.Logic.Player)GameContext.Current.Player;
+                player.CurrentChapter = player.Chapters.Single(c => c.Levels.Any(l => l.Name == levelName));
+                player.CurrentLevel = player.CurrentChapter.Levels.Single(l => l.Name == levelName);
+                Director.ActiveView.Exit(DirectorAction.PlayLevel, true, true);
+            });
+            WaitUntil(() => Director.Views.Any(v => v.Name == "PlayView" && v.GetType().Name.StartsWith(levelName) && v.ViewState == ViewState.Active), 40);
+            return (GalveVel.Kids.View.PlayView)View("PlayView");
+        }
+
+        /// <summary>
+        /// Leaves whatever is shown for the main menu, as the pause view's menu button does.
+        /// </summary>
+        public void GoHome()
+        {
+            if (IsActive("MainView") && OnGame(() => Director.Views.Count()) <= 2)
+                return;
+            OnGame(() => Director.ActiveView.Exit(DirectorAction.BackToHome, true, true));
+            WaitUntil(() => Director.Views.Any(v => v.Name == "MainView" && v.ViewState == ViewState.Active), 40);
+        }
+
+        /// <summary>
         /// Touches the screen where the control stands, as a finger would: the desktop mouse is the
         /// touch screen of the host stand-in, moved and pressed through the X server.
         /// </summary>
