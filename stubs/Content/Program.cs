@@ -3,8 +3,10 @@
 // Source/. Missing art becomes blank placeholders (blank textures, silent sounds and songs);
 // data (configuration, the book, particles) is written from JSON into the project's own types.
 //
-//   dotnet ContentGen.dll SOURCE_DIR OUTPUT_DIR
+//   dotnet ContentGen.dll SOURCE_DIR... OUTPUT_DIR
 //
+// The game's own data (configuration, the book, particles) ships with the app in
+// 005_GalveVelKids/Content; the placeholders are in Source/ here. Both are source folders.
 // Source files (asset name = path under SOURCE_DIR without the extension):
 //   *.json     {"Type": "Namespace.Class, Assembly", "Value": {...}}: the object, filled by
 //              Newtonsoft.Json and written as XNA reflective content (ReflectiveReader).
@@ -43,17 +45,17 @@ namespace GalveVel.ContentGen
     {
         public static int Main(string[] args)
         {
-            if (args.Length != 2)
+            if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: ContentGen SOURCE_DIR OUTPUT_DIR");
+                Console.Error.WriteLine("usage: ContentGen SOURCE_DIR... OUTPUT_DIR");
                 return 2;
             }
 
-            string source = Path.GetFullPath(args[0]);
-            string output = Path.GetFullPath(args[1]);
+            string output = Path.GetFullPath(args[args.Length - 1]);
             Directory.CreateDirectory(output);
 
             int count = 0;
+            foreach (string source in args.Take(args.Length - 1).Select(Path.GetFullPath))
             foreach (var file in Directory.GetFiles(source, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
             {
                 string relative = Path.GetRelativePath(source, file).Replace('\\', '/');
