@@ -106,7 +106,7 @@ namespace GalveVel.Kids.View
                 case "AudioOn": GameContext.Current.ToggleMusic(); break;
                 case "AudioOff": GameContext.Current.ToggleMusic(); break;
                 case "Menu": this.Exit(DirectorAction.BackToHome, true); break;
-                case "Help": this.Exit(DirectorAction.ShowHelp); break;
+                case "Help": this.Exit(DirectorAction.ShowHint); break;
                 default: break;
             }
         }

@@ -187,7 +187,7 @@ namespace GalveVel.Kids.View
                         }
                         else
                         {
-                            this.Exit();
+                            this.Exit(DirectorAction.EndLevel);
                         }
                     }
                 }

@@ -130,7 +130,7 @@ namespace GalveVel.Tests
             Vector2 at = ScreenPoint(OnGame(() => GalveVel.Core.UI.GameUI.ToAbsolute(control.Rectangle.Center)));
             Pointer("mousemove", at, "mousedown 1");
             Thread.Sleep(150);
-            Pointer("mousemove", at, "mouseup 1");
+            Pointer(null, at, "mouseup 1");
             Thread.Sleep(150);
         }
 
@@ -146,7 +146,7 @@ namespace GalveVel.Tests
                 Pointer("mousemove", ScreenPoint(Vector2.Lerp(from, to, i / 10f)), null);
             }
             Thread.Sleep(100);
-            Pointer("mousemove", ScreenPoint(to), "mouseup 1");
+            Pointer(null, ScreenPoint(to), "mouseup 1");
             Thread.Sleep(150);
         }
 
@@ -164,7 +164,9 @@ namespace GalveVel.Tests
 
         private static void Pointer(string move, Vector2 at, string button)
         {
-            string args = string.Format("{0} --sync {1} {2}{3}", move, (int)at.X, (int)at.Y, button != null ? " " + button : string.Empty);
+            // "mousemove --sync" to where the pointer already is waits for a move that never comes,
+            // so a release where the finger already is (move null) is sent alone.
+            string args = move == null ? button : string.Format("{0} --sync {1} {2}{3}", move, (int)at.X, (int)at.Y, button != null ? " " + button : string.Empty);
             using (var xdotool = System.Diagnostics.Process.Start("xdotool", args))
                 xdotool.WaitForExit();
         }
