@@ -130,6 +130,10 @@ namespace GalveVel.Tests
             Vector2 at = ScreenPoint(OnGame(() => GalveVel.Core.UI.GameUI.ToAbsolute(control.Rectangle.Center)));
             Pointer("mousemove", at, "mousedown 1");
             Thread.Sleep(150);
+            // The press must be seen by a frame of its own, or a slow frame takes both the press
+            // and the release and no press is seen.
+            OnGame(() => true);
+            OnGame(() => true);
             Pointer(null, at, "mouseup 1");
             Thread.Sleep(150);
         }
