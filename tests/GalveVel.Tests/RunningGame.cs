@@ -164,7 +164,7 @@ namespace GalveVel.Tests
 
         private static void Pointer(string move, Vector2 at, string button)
         {
-            string args = string.Format("{0} --sync {1} {2}{3}", move, (int)at.X, (int)at.Y, button != null ? " " + button : string.Empty);
+            string args = string.Format("{0} {1} {2}{3}", move, (int)at.X, (int)at.Y, button != null ? " " + button : string.Empty);
             using (var xdotool = System.Diagnostics.Process.Start("xdotool", args))
                 xdotool.WaitForExit();
         }

@@ -1,0 +1,120 @@
+using System;
+using System.Linq;
+
+using GalveVel.Core;
+using GalveVel.Core.UI;
+using GalveVel.Core.View;
+using GalveVel.Kids.UI;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace GalveVel.Tests
+{
+    [Collection("Running game")]
+    public class KidsActivitiesTests
+    {
+        private readonly RunningGame _game;
+
+        public KidsActivitiesTests(RunningGame game)
+        {
+            _game = game;
+        }
+
+        /// <summary>
+        /// Plays a level of the book; the chapters are read from the diary first, as SectionView
+        /// does when it opens, in case no test has opened the chapters yet.
+        /// </summary>
+        private GalveVel.Kids.View.PlayView Play(string level)
+        {
+            _game.OnGame(() =>
+            {
+                var player = (GalveVel.Kids.Logic.Player)GameContext.Current.Player;
+                if (player.Chapters.Length == 0)
+                    player.ShuffleDiary();
+            });
+            return _game.PlayLevel(level);
+        }
+
+        /// <summary>
+        /// Touches a button of a tool bar (by command) or of the palette's strips (by ID): their
+        /// buttons stand in coordinates of the bar or strip that holds them.
+        /// </summary>
+        private void Touch(GameControl bar, string name)
+        {
+            Vector2 at = _game.OnGame(() =>
+            {
+                GameControl holder = bar, button = null;
+                if (bar is Toolbar)
+                    button = ((Toolbar)bar).ItemButtons.Cast<Button>().First(b => b.Command == name);
+                else
+                    foreach (var strip in new[] { "ColorPicker", "LeftColorPicker", "RightColorPicker" })
+                        if ((button = (holder = bar.FindControl(strip)).FindControl(name)) != null)
+                            break;
+                return GameUI.ToAbsolute(new Vector2(holder.Rectangle.X, holder.Rectangle.Y) + button.Rectangle.Center);
+            });
+            _game.Drag(at, at);
+        }
+
+        // Stage205101's dots, in the picture's own pixels, joined in this order.
+        private static readonly Vector2[] Dots =
+        {
+            new Vector2(485f, 247f), new Vector2(147f, 247f), new Vector2(147f, 611f), new Vector2(347f, 785f),
+            new Vector2(347f, 351f), new Vector2(451f, 454f), new Vector2(635f, 451f), new Vector2(720f, 344f),
+            new Vector2(718f, 543f), new Vector2(714f, 772f),
+        };
+
+        [Fact]
+        public void ADrawingLevelJoinsTheDotsThenPaintsWithTheChosenBrushAndFillsInsideAnOutline()
+        {
+            try
+            {
+                var view = Play("Stage205101");
+                var lines = _game.OnGame(() => (LinesDots)view.UI.Controls.First(c => c.ID == "LinesDots"));
+                var palette = _game.OnGame(() => (Palette)view.UI.Controls.First(c => c.ID == "Palette"));
+                var tools = _game.OnGame(() => (PaintTools)view.UI.Controls.First(c => c.ID == "PaintTools"));
+                _game.WaitUntil(() => lines.Scale.X > 0);
+                Func<Vector2, Vector2> onScreen = p => _game.OnGame(() =>
+                {
+                    var picture = GameContext.Current.Resources.GetXTexture("205101");
+                    return (p - picture.Center) * lines.Scale + GameContext.Current.Viewport.Bounds.Center.ToVector2();
+                });
+
+                // Joining the dots one after the other completes the picture and brings the palette.
+                for (int i = 0; i + 1 < Dots.Length; i++)
+                    _game.Drag(onScreen(Dots[i]), onScreen(Dots[i + 1]));
+                _game.WaitUntil(() => palette.IsVisible && tools.IsVisible);
+                Assert.True(_game.OnGame(() => SurfaceHelper.IsBlack(lines.GetColor(new Vector2(300f, 247f)))));
+
+                // A clean sheet, the thick brush and blue: a touch paints a round blue dot.
+                Touch(tools, "Trash");
+                Touch(tools, "BrushSize3");
+                Touch(palette, "PaletteColor2");
+                Vector2 dot = new Vector2(500f, 500f);
+                _game.Drag(onScreen(dot), onScreen(dot));
+                ushort blue = SurfaceHelper.Get4444FromColor(new Color(0x22, 0x00, 0xCC));
+                Assert.True(_game.OnGame(() => SurfaceHelper.Color16Match(lines.GetColor(dot), blue)));
+                Assert.True(_game.OnGame(() => SurfaceHelper.Color16Match(lines.GetColor(dot + new Vector2(6f, 0f)), blue)));
+                Assert.Equal(SurfaceHelper.White, _game.OnGame(() => lines.GetColor(dot + new Vector2(14f, 0f))));
+
+                // Red and the bucket: a touch outside the dot fills the sheet around it, then yellow
+                // inside the dot fills only the dot.
+                Touch(palette, "PaletteColor4");
+                Touch(tools, "Bucket");
+                _game.Drag(onScreen(new Vector2(700f, 300f)), onScreen(new Vector2(700f, 300f)));
+                ushort red = SurfaceHelper.Get4444FromColor(Color.Red);
+                Assert.True(_game.OnGame(() => SurfaceHelper.Color16Match(lines.GetColor(dot + new Vector2(14f, 0f)), red)));
+                Assert.True(_game.OnGame(() => SurfaceHelper.Color16Match(lines.GetColor(new Vector2(100f, 900f)), red)));
+                Assert.True(_game.OnGame(() => SurfaceHelper.Color16Match(lines.GetColor(dot), blue)));
+                Touch(palette, "PaletteColor5");
+                _game.Drag(onScreen(dot), onScreen(dot));
+                ushort yellow = SurfaceHelper.Get4444FromColor(Color.Yellow);
+                Assert.True(_game.OnGame(() => SurfaceHelper.Color16Match(lines.GetColor(dot + new Vector2(6f, 0f)), yellow)));
+                Assert.True(_game.OnGame(() => SurfaceHelper.Color16Match(lines.GetColor(dot + new Vector2(14f, 0f)), red)));
+            }
+            finally
+            {
+                _game.GoHome();
+            }
+        }
+    }
+}
