@@ -4,6 +4,8 @@ using System.Linq;
 using GalveVel.Core;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
+using GalveVel.Core.Helpers;
+using GalveVel.Kids.Logic;
 using GalveVel.Kids.UI;
 using Microsoft.Xna.Framework;
 using Xunit;
@@ -113,6 +115,76 @@ namespace GalveVel.Tests
             }
             finally
             {
+                _game.GoHome();
+            }
+        }
+
+        [Fact]
+        public void ATiltedMazeRollsItsBallAlongTheTiltStopsItAtAWallAndReachesTheGoal()
+        {
+            // Nothing in the program builds a SimpleMazes (the 206 maze stages carry their own copy
+            // of the logic and play by touch), so it is driven as a stage would: PreLoad, Load
+            // into a view's UI, Resume, then Update every frame, with the accelerometer's reading set.
+            var view = _game.View("MainView");
+            var maze = _game.OnGame(() =>
+            {
+                var geometry = new MazeGeometry();
+                // Two walls, at x = -300 and x = +300, from y = -50 to y = +50.
+                geometry.LoadFromString(1f, false, "2,-300,-50,-300,50,2,300,-50,300,50");
+                var parameters = new SimpleMazeParameters
+                {
+                    Maze = geometry, MazeScale = 1f, ObjectRadius = 0.2f, ObjectScale = 0.2f, GoalDistanceTol = 0.2f,
+                    TraceColor = Color.Red, Foot = 20f, UsingAccelerometer = true, HasGoalMarker = false,
+                    Objects = new System.Collections.Generic.List<SimpleMazeSinglePathDescriptor>
+                    {
+                        new SimpleMazeSinglePathDescriptor { ObjectSprite = "GUI_dialog", GoalPosition = new Vector2(200f, 0f), CollisionSoundName = "", CollisionParticleName = "" },
+                    },
+                };
+                var m = new SimpleMazes();
+                m.PreLoad(parameters);
+                m.Load(1f, view.UI, new GalveVel.Core.Logic.AudioHandler(view.Audio), new GalveVel.Core.Logic.ParticleHandler(view.Particles));
+                m.Resume();
+                return m;
+            });
+            bool won = false;
+            _game.OnGame(() => maze.Victory += (s, e) => won = true);
+            // The maze's ball, as its own list holds it.
+            var ball = _game.OnGame(() => ((System.Collections.Generic.List<MazeObject>)typeof(SimpleMazes)
+                .GetField("_objectList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(maze))[0].Body);
+            var frame = TimeSpan.FromSeconds(1 / 60.0);
+            var total = TimeSpan.Zero;
+            Action<int> run = frames => _game.OnGame(() =>
+            {
+                for (int i = 0; i < frames; i++)
+                    maze.Update(new GameTime(total += frame, frame));
+            });
+            try
+            {
+                // The ball arrives at its start, then a tilt to the left rolls it into the left wall.
+                Microsoft.Devices.Sensors.Accelerometer.CurrentAcceleration = new Vector3(0f, 0f, -1f);
+                run(120);
+                Assert.Equal(0f, _game.OnGame(() => ball.Position.X), 2);
+                Microsoft.Devices.Sensors.Accelerometer.CurrentAcceleration = new Vector3(0f, -0.5f, -1f);
+                run(300);
+                float x = _game.OnGame(() => ConvertUnits.ToReferenceUnits(ball.Position).X);
+                Assert.InRange(x, -300f + 20f - 2f, -300f + 20f + 2f);
+                Assert.False(won);
+
+                // A tilt to the right rolls it back across to the goal: the maze is won.
+                Microsoft.Devices.Sensors.Accelerometer.CurrentAcceleration = new Vector3(0f, 0.2f, -1f);
+                for (int i = 0; i < 20 && !won; i++)
+                    run(60);
+                Assert.True(won);
+                Assert.InRange(_game.OnGame(() => ConvertUnits.ToReferenceUnits(ball.Position).X), 180f, 220f);
+            }
+            finally
+            {
+                Microsoft.Devices.Sensors.Accelerometer.CurrentAcceleration = new Vector3(0f, 0f, -1f);
+                _game.OnGame(() =>
+                {
+                    maze.Close();
+                    view.UI.Controls.Remove(view.UI.Controls.First(c => c.ID == "SimpleMazesCanvasPanel"));
+                });
                 _game.GoHome();
             }
         }
