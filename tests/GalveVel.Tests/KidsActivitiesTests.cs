@@ -57,6 +57,31 @@ namespace GalveVel.Tests
             _game.Drag(at, at);
         }
 
+        /// <summary>
+        /// Builds controls as a view's LoadControls does: while that view is the current one, so
+        /// their children take its UserInterface.
+        /// </summary>
+        private T AsTheView<T>(GameView view, Func<T> build)
+        {
+            var current = typeof(GameContext).GetProperty("CurrentView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            return _game.OnGame(() =>
+            {
+                object before = current.GetValue(GameContext.Current);
+                current.SetValue(GameContext.Current, view);
+                try { return build(); }
+                finally { current.SetValue(GameContext.Current, before); }
+            });
+        }
+
+        /// <summary>
+        /// Touches a child control, whose rectangle stands in its holder's coordinates.
+        /// </summary>
+        private void TouchChild(GameControl holder, string id)
+        {
+            Vector2 at = _game.OnGame(() => GameUI.ToAbsolute(new Vector2(holder.Rectangle.X, holder.Rectangle.Y) + holder.FindControl(id).Rectangle.Center));
+            _game.Drag(at, at);
+        }
+
         // Stage205101's dots, in the picture's own pixels, joined in this order.
         private static readonly Vector2[] Dots =
         {
@@ -184,6 +209,57 @@ namespace GalveVel.Tests
                 {
                     maze.Close();
                     view.UI.Controls.Remove(view.UI.Controls.First(c => c.ID == "SimpleMazesCanvasPanel"));
+                });
+                _game.GoHome();
+            }
+        }
+
+        [Fact]
+        public void TheDialogsHandTheirCommandsToTheCaller()
+        {
+            // No view of the program opens these dialogs yet; a caller adds one to its UI, picks
+            // the buttons by Style and listens to DoCommand, as done here on the main menu.
+            var view = _game.View("MainView");
+            var commands = new System.Collections.Concurrent.ConcurrentQueue<DialogCommand>();
+            var alert = AsTheView(view, () =>
+            {
+                var d = new AlertDialog { ID = "TestAlert", Style = DialogStyle.YesNo, Message = "?" };
+                d.DoCommand += (s, e) => commands.Enqueue(e.Command);
+                view.UI.Controls.Add(d);
+                return d;
+            });
+            try
+            {
+                TouchChild(alert, "NoButton");
+                _game.WaitUntil(() => commands.Count == 1);
+                TouchChild(alert, "YesButton");
+                _game.WaitUntil(() => commands.Count == 2);
+                AsTheView(view, () => alert.Style = DialogStyle.OkCancel);
+                TouchChild(alert, "OkButton");
+                _game.WaitUntil(() => commands.Count == 3);
+                _game.OnGame(() => view.UI.Controls.Remove(alert));
+
+                var simple = AsTheView(view, () =>
+                {
+                    var d = new SimpleDialog { ID = "TestDialog", Message = "?" };
+                    d.Style = DialogStyle.OkCancel;
+                    d.Center(GameUI.Location(ViewLocation.CenterMiddle, Vector2.Zero));
+                    d.DoCommand += (s, e) => commands.Enqueue(e.Command);
+                    view.UI.Controls.Add(d);
+                    return d;
+                });
+                TouchChild(simple, "CancelButton");
+                _game.WaitUntil(() => commands.Count == 4);
+                _game.OnGame(() => view.UI.Controls.Remove(simple));
+
+                Assert.Equal(new[] { DialogCommand.No, DialogCommand.Yes, DialogCommand.Ok, DialogCommand.Cancel }, commands.ToArray());
+            }
+            finally
+            {
+                _game.OnGame(() =>
+                {
+                    foreach (var c in view.UI.Controls.Where(c => c.ID == "TestAlert" || c.ID == "TestDialog").ToList())
+                        view.UI.Controls.Remove(c);
                 });
                 _game.GoHome();
             }
