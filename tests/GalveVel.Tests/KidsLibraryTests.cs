@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GalveVel.Kids.UI;
 using Microsoft.Xna.Framework;
 using Xunit;
@@ -40,6 +41,50 @@ namespace GalveVel.Tests
 
             Assert.Equal(new Vector2(5, 6), anchors["p1"]);
             Assert.Equal(new Vector2(7, 8), anchors["p2"]);
+        }
+
+        [Fact]
+        public void ARecordedWaveKeepsItsLengthAndHeaderWhileItsPitchRises()
+        {
+            // AudioRecorder hands its finished recording to AudioConverter.ApplyPitchChange; no
+            // microphone reaches AudioRecorder here, so a recorded wave is written as a file.
+            const int rate = 22050, count = rate;
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "galvevel-pitch-" + Guid.NewGuid().ToString("N") + ".wav");
+            using (var w = new System.IO.BinaryWriter(System.IO.File.Create(path)))
+            {
+                w.Write(System.Text.Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + count * 2);
+                w.Write(System.Text.Encoding.ASCII.GetBytes("WAVEfmt ")); w.Write(16);
+                w.Write((short)1); w.Write((short)1); w.Write(rate); w.Write(rate * 2); w.Write((short)2); w.Write((short)16);
+                w.Write(System.Text.Encoding.ASCII.GetBytes("data")); w.Write(count * 2);
+                for (int i = 0; i < count; i++)
+                    w.Write((short)(12000 * Math.Sin(2 * Math.PI * 440 * i / rate)));
+            }
+            try
+            {
+                byte[] before = System.IO.File.ReadAllBytes(path);
+
+                GalveVel.Core.Media.AudioConverter.ApplyPitchChange(path, 2f);
+
+                byte[] after = System.IO.File.ReadAllBytes(path);
+                Assert.Equal(before.Length, after.Length);
+                Assert.Equal(before.Take(44), after.Take(44));
+                // An octave up: about twice the zero crossings of the 440 Hz tone (880 a second),
+                // counted away from the start where the shifter fills its window.
+                Func<byte[], int> crossings = wave =>
+                {
+                    int n = 0;
+                    for (int i = 44 + 2 * 4096; i + 3 < wave.Length; i += 2)
+                        if ((BitConverter.ToInt16(wave, i) < 0) != (BitConverter.ToInt16(wave, i + 2) < 0))
+                            n++;
+                    return n;
+                };
+                double ratio = (double)crossings(after) / crossings(before);
+                Assert.InRange(ratio, 1.7, 2.3);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
         }
     }
 }
