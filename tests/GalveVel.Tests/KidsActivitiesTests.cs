@@ -264,5 +264,38 @@ namespace GalveVel.Tests
                 _game.GoHome();
             }
         }
+
+        [Fact]
+        public void ThePenKeepsItsCalibrationInTheSettingsAndTurnsMicrophoneLevelsIntoPressure()
+        {
+            // Only PaintbrushWindow, which no view opens, reaches PenManager; used as it uses it.
+            bool wasUsing = _game.OnGame(() => PenManager.IsUsingPen);
+            try
+            {
+                var pen = _game.OnGame(() => { PenManager.IsUsingPen = true; PenManager.ResetCalibration(); PenManager.LoadCalibration(); return PenManager.Pen; });
+                Assert.False(_game.OnGame(() => PenManager.IsCalibrated));
+                Assert.Equal(41, pen.CalibrationMinValue);
+                Assert.Equal(23974, pen.CalibrationMaxValue);
+
+                // A calibration saved through the settings comes back after a reset of the pen.
+                _game.OnGame(() => { pen.SetCalibration(300, 20000); PenManager.SaveCurrentCalibration(); pen.SetCalibration(1, 2); PenManager.LoadCalibration(); });
+                Assert.True(_game.OnGame(() => PenManager.IsCalibrated));
+                Assert.Equal(300, pen.CalibrationMinValue);
+                Assert.Equal(20000, pen.CalibrationMaxValue);
+
+                // Pressure: zero at the calibrated minimum, full at the maximum, rising between.
+                var handler = new BelsaRel.Kit.AndroidBelsaRelHandler();
+                Assert.Equal(0f, handler.Linearize(300, 300, 20000), 3);
+                Assert.Equal(1f, handler.Linearize(20000, 300, 20000), 3);
+                float soft = handler.Linearize(2000, 300, 20000), hard = handler.Linearize(12000, 300, 20000);
+                Assert.InRange(soft, 0.01f, hard - 0.01f);
+                Assert.InRange(hard, soft, 0.99f);
+            }
+            finally
+            {
+                _game.OnGame(() => { PenManager.ResetCalibration(); PenManager.IsUsingPen = wasUsing; });
+                _game.GoHome();
+            }
+        }
     }
 }
