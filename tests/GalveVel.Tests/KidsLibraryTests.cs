@@ -86,5 +86,40 @@ namespace GalveVel.Tests
                 System.IO.File.Delete(path);
             }
         }
+
+        [Fact]
+        public void AWebActionPostsItsFormAndHeadersAndHandsTheAnswerBack()
+        {
+            // A server on the loopback address answers one request with what it received.
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            using (var server = new System.Net.HttpListener())
+            {
+                server.Prefixes.Add("http://localhost:" + port + "/");
+                server.Start();
+                var served = System.Threading.Tasks.Task.Run(() =>
+                {
+                    var context = server.GetContext();
+                    string body = new System.IO.StreamReader(context.Request.InputStream).ReadToEnd();
+                    byte[] answer = System.Text.Encoding.UTF8.GetBytes(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " " + context.Request.Headers["X-Kid"] + " " + body);
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                });
+
+                var answered = new System.Threading.Tasks.TaskCompletionSource<string>();
+                new GalveVel.Core.Helpers.WebAction("http://localhost:" + port + "/", "scores", "POST")
+                    .AddHeader("X-Kid", "7")
+                    .AddParameters(GalveVel.Core.Helpers.WebContentTypes.ApplicationFormUrlEncoded, new[] { new System.Collections.Generic.KeyValuePair<string, string>("name", "a b") })
+                    .WhenSucceded(stream => answered.TrySetResult(new System.IO.StreamReader(stream).ReadToEnd()))
+                    .WhenFailed(error => answered.TrySetResult("failed: " + error))
+                    .Submit();
+
+                Assert.True(answered.Task.Wait(TimeSpan.FromSeconds(10)));
+                Assert.Equal("POST /scores 7 name=a%20b", answered.Task.Result);
+                Assert.True(served.Wait(TimeSpan.FromSeconds(10)));
+            }
+        }
     }
 }
