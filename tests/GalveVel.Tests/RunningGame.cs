@@ -168,9 +168,9 @@ namespace GalveVel.Tests
 
         private static void Pointer(string move, Vector2 at, string button)
         {
-            // "mousemove --sync" to where the pointer already is waits for a move that never comes,
-            // so a release where the finger already is (move null) is sent alone.
-            string args = move == null ? button : string.Format("{0} --sync {1} {2}{3}", move, (int)at.X, (int)at.Y, button != null ? " " + button : string.Empty);
+            // A release where the finger already is (move null) is sent alone; moves are not
+            // synced, since a move to where the pointer stands would wait for ever.
+            string args = move == null ? button : string.Format("{0} {1} {2}{3}", move, (int)at.X, (int)at.Y, button != null ? " " + button : string.Empty);
             using (var xdotool = System.Diagnostics.Process.Start("xdotool", args))
                 xdotool.WaitForExit();
         }
