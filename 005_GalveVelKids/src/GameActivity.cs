@@ -32,7 +32,7 @@ namespace GalveVel.Kids
 		LaunchMode = LaunchMode.SingleInstance,
 		AlwaysRetainTaskState = true
 	)]
-	public class GameActivity : Microsoft.Xna.Framework.AndroidGameActivity
+	public class GameActivity : GalveVel.Core.UI.Platform.AndroidGameActivity
 	{
 		protected override void OnCreate(Bundle bundle)
 		{
