@@ -80,10 +80,11 @@ namespace Android.Content
             lock (_prefsLock)
             {
                 SharedPreferences prefs;
-                if (!_prefs.TryGetValue(name, out prefs))
+                string file = Path.Combine(DataRoot, "shared_prefs", name + ".xml");
+                if (!_prefs.TryGetValue(file, out prefs))
                 {
-                    prefs = new SharedPreferences(Path.Combine(DataRoot, "shared_prefs", name + ".xml"));
-                    _prefs.Add(name, prefs);
+                    prefs = new SharedPreferences(file);
+                    _prefs.Add(file, prefs);
                 }
                 return prefs;
             }
