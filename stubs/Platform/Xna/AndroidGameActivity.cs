@@ -45,6 +45,7 @@ namespace Microsoft.Xna.Framework
                 game.Services.AddService(typeof(View), view);
             }
             game.Components.Add(new TouchScreen(game));
+            game.Components.Add(new BackButton(game));
             game.Components.Add(new UiThreadPump(game));
             game.Components.Add(new NativeViewLayer(game, ContentRoot, view));
             return view;

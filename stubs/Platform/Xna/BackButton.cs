@@ -1,0 +1,77 @@
+// Stands in for the phone's back button: the desktop's Escape key. MonoGame for Android reports the
+// back button as the Back button of player one's game pad; here a virtual game pad (SDL's) is
+// attached at start, and its Back button is held down while Escape is.
+using System;
+using System.Runtime.InteropServices;
+
+using Microsoft.Xna.Framework.Input;
+
+namespace Microsoft.Xna.Framework
+{
+    internal sealed class BackButton : GameComponent
+    {
+        private const string Sdl = "libSDL2-2.0.so.0";
+        private const int GameControllerType = 1;   // SDL_JOYSTICK_TYPE_GAMECONTROLLER
+        private const int Buttons = 21;             // SDL_CONTROLLER_BUTTON_MAX, in SDL's order
+        private const int Axes = 6;                 // SDL_CONTROLLER_AXIS_MAX
+        private const int BackButtonIndex = 4;      // SDL_CONTROLLER_BUTTON_BACK
+
+        private int _device = -1;
+        private IntPtr _pad;
+        private bool _down;
+
+        public BackButton(Game game)
+            : base(game)
+        {
+            // The pad goes with the game: a game started later in the process gets a pad of its
+            // own, not this one (left with Back held by the press that ended this game).
+            game.Exiting += (sender, e) => Detach();
+        }
+
+        public override void Update(GameTime gameTime)
+        {
+            if (_pad == IntPtr.Zero)
+            {
+                _device = SDL_JoystickAttachVirtual(GameControllerType, Axes, Buttons, 0);
+                if (_device >= 0)
+                    _pad = SDL_JoystickOpen(_device);
+                if (_pad == IntPtr.Zero)
+                {
+                    Enabled = false;
+                    return;
+                }
+            }
+
+            bool down = Keyboard.GetState().IsKeyDown(Keys.Escape);
+            if (down != _down)
+                SDL_JoystickSetVirtualButton(_pad, BackButtonIndex, (byte)(down ? 1 : 0));
+            _down = down;
+        }
+
+        private void Detach()
+        {
+            if (_pad != IntPtr.Zero)
+            {
+                SDL_JoystickClose(_pad);
+                SDL_JoystickDetachVirtual(_device);
+                _pad = IntPtr.Zero;
+            }
+            Enabled = false;
+        }
+
+        [DllImport(Sdl, CallingConvention = CallingConvention.Cdecl)]
+        private static extern int SDL_JoystickAttachVirtual(int type, int naxes, int nbuttons, int nhats);
+
+        [DllImport(Sdl, CallingConvention = CallingConvention.Cdecl)]
+        private static extern IntPtr SDL_JoystickOpen(int deviceIndex);
+
+        [DllImport(Sdl, CallingConvention = CallingConvention.Cdecl)]
+        private static extern void SDL_JoystickClose(IntPtr joystick);
+
+        [DllImport(Sdl, CallingConvention = CallingConvention.Cdecl)]
+        private static extern int SDL_JoystickDetachVirtual(int deviceIndex);
+
+        [DllImport(Sdl, CallingConvention = CallingConvention.Cdecl)]
+        private static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
+    }
+}
