@@ -7,6 +7,10 @@ using GalveVel.Core.View;
 using Microsoft.Xna.Framework;
 using Xunit;
 
+// Each game is the one program of its process (MonoGame, GameContext and the Android stand-ins
+// hold it in statics): test collections run one after another, so two games never run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GalveVel.Tests
 {
     /// <summary>
@@ -16,20 +20,48 @@ namespace GalveVel.Tests
     /// </summary>
     public sealed class RunningGame : IDisposable
     {
-        private readonly Thread _thread;
+        /// <summary>
+        /// The process's main thread, as on Android: every game of the test run starts on it, one
+        /// after another (MonoGame takes the first thread that uses it as its UI thread for good).
+        /// </summary>
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> _mainThreadWork = StartMainThread();
+
+        private readonly ManualResetEventSlim _ended = new ManualResetEventSlim();
         private Exception _crash;
 
         public RunningGame()
+            : this(null)
+        {
+        }
+
+        /// <summary>
+        /// Starts the program with its data (settings, progress) in the given folder, as a later
+        /// run on the same device finds what an earlier one kept; null gives a fresh folder.
+        /// </summary>
+        internal RunningGame(string home)
         {
             // Settings and progress go to a folder of this run, not the user's.
-            Environment.SetEnvironmentVariable("GALVEVEL_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "galvevel-tests-" + Guid.NewGuid().ToString("N")));
-            _thread = new Thread(() =>
+            Home = home ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "galvevel-tests-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("GALVEVEL_HOME", Home);
+            _mainThreadWork.Add(() =>
             {
                 try { GalveVel.Host.Program.Main(new string[0]); }
                 catch (Exception e) { _crash = e; }
+                finally { _ended.Set(); }
             });
-            _thread.Start();
             WaitUntil(() => Director != null && Director.Views.Any(v => v.Name == "MainView" && v.ViewState == ViewState.Active), 60);
+        }
+
+        /// <summary>The folder that holds this run's data (GALVEVEL_HOME).</summary>
+        public string Home { get; private set; }
+
+        /// <summary>
+        /// Waits for the program to end (the host's Main returns) and tells whether it ended
+        /// without a crash.
+        /// </summary>
+        public bool WaitForExit(double seconds = 20)
+        {
+            return _ended.Wait(TimeSpan.FromSeconds(seconds)) && _crash == null;
         }
 
         public GameDirector Director
@@ -73,7 +105,7 @@ namespace GalveVel.Tests
             var end = DateTime.UtcNow.AddSeconds(seconds);
             while (DateTime.UtcNow < end)
             {
-                if (_crash != null || !_thread.IsAlive)
+                if (_crash != null || _ended.IsSet)
                     throw new InvalidOperationException("The game stopped." + Crash());
                 if (Game.Activity != null && GameContext.Current != null && OnGame(condition))
                     return;
@@ -150,6 +182,19 @@ namespace GalveVel.Tests
             Thread.Sleep(150);
         }
 
+        /// <summary>
+        /// Presses and releases a key (an X key name, e.g. "Escape", the desktop's back key) with
+        /// the pointer over the game, so the game's window takes it.
+        /// </summary>
+        public void Key(string key)
+        {
+            var size = OnGame(() => GameContext.Current.Game.GraphicsDevice.PresentationParameters);
+            Pointer("mousemove", ScreenPoint(new Vector2(size.BackBufferWidth / 2, size.BackBufferHeight / 2)), null);
+            using (var xdotool = System.Diagnostics.Process.Start("xdotool", "key --delay 150 " + key))
+                xdotool.WaitForExit();
+            Thread.Sleep(150);
+        }
+
         private Vector2 ScreenPoint(Vector2 gamePoint)
         {
             return OnGame(() =>
@@ -169,6 +214,19 @@ namespace GalveVel.Tests
                 xdotool.WaitForExit();
         }
 
+        private static System.Collections.Concurrent.BlockingCollection<Action> StartMainThread()
+        {
+            var work = new System.Collections.Concurrent.BlockingCollection<Action>();
+            var thread = new Thread(() =>
+            {
+                foreach (var run in work.GetConsumingEnumerable())
+                    run();
+            });
+            thread.IsBackground = true;
+            thread.Start();
+            return work;
+        }
+
         private string Crash()
         {
             return _crash != null ? " " + _crash : string.Empty;
@@ -176,10 +234,10 @@ namespace GalveVel.Tests
 
         public void Dispose()
         {
-            if (_thread.IsAlive && Game.Activity != null)
+            if (!_ended.IsSet && Game.Activity != null)
             {
                 try { OnGame(() => GameContext.Current.Game.Exit()); } catch (Exception) { }
-                _thread.Join(TimeSpan.FromSeconds(20));
+                _ended.Wait(TimeSpan.FromSeconds(20));
             }
         }
     }
