@@ -5,7 +5,6 @@ using System.Linq;
 using GalveVel.Core;
 using GalveVel.Core.Localization;
 using GalveVel.Core.View;
-using GalveVel.Kids.Logic;
 using Xunit;
 
 namespace GalveVel.Tests
@@ -58,7 +57,7 @@ namespace GalveVel.Tests
                                "Bravissimo", "Bravo", "OttimoLavoro", "Perfetto", "Sorprendente", "Super" };
             var cultures = new[] { "de", "en", "es", "fr", "it", "pt", "ru", "zh", "ja" };
             var dictionary = _game.OnGame(() => GameContext.Current.Dictionary);
-            string before = _game.OnGame(() => dictionary.ThreadCulture);
+            string context = _game.OnGame(() => dictionary.GetContext());
             try
             {
                 foreach (GameLanguage language in Enum.GetValues(typeof(GameLanguage)).Cast<GameLanguage>())
@@ -82,7 +81,8 @@ namespace GalveVel.Tests
             }
             finally
             {
-                _game.OnGame(() => dictionary.SetCulture(FromCulture(before)));
+                // The Japanese view set its own context (as it does); the shared game goes on as before.
+                _game.OnGame(() => { dictionary.ResetCulture(); dictionary.SetContext(context); });
                 _game.GoHome();
             }
         }
@@ -99,22 +99,6 @@ namespace GalveVel.Tests
         {
             typeof(GalveVel.Kids.View.RootStage2071).GetMethod("Finished", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(puzzle, new object[] { null });
-        }
-
-        private static GameLanguage FromCulture(string culture)
-        {
-            switch (culture)
-            {
-                case "de": return GameLanguage.German;
-                case "es": return GameLanguage.Spanish;
-                case "fr": return GameLanguage.French;
-                case "it": return GameLanguage.Italian;
-                case "pt": return GameLanguage.Portuguese;
-                case "ru": return GameLanguage.Russian;
-                case "zh": return GameLanguage.Chinese;
-                case "ja": return GameLanguage.Japanese;
-                default: return GameLanguage.English;
-            }
         }
     }
 
@@ -153,7 +137,8 @@ namespace GalveVel.Tests
 
     /// <summary>
     /// Games started one after another in the same process, as Android starts the activity again:
-    /// the director's Quit action ends a game, and what one run keeps, the next one finds.
+    /// the director's Quit action ends a game, a splash chain of videos plays (job 9), and what one
+    /// run keeps, the next one finds (job 10).
     /// </summary>
     [Collection("Games one after another")]
     public class RestartTests
@@ -165,6 +150,42 @@ namespace GalveVel.Tests
             {
                 game.OnGame(() => game.Director.ActiveView.Exit(DirectorAction.Quit, true, true));
                 Assert.True(game.WaitForExit(30), "The game did not end.");
+            }
+        }
+
+        [Fact]
+        public void AVideoSplashChainPlaysEachVideoInTurnThenLoadsTheGame()
+        {
+            // Two videos shipped with the app (the stand-in player reads no frame of them).
+            string folder = Path.Combine(AppContext.BaseDirectory, "Content", "TestVideos");
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, "first.mp4"), new byte[0]);
+            File.WriteAllBytes(Path.Combine(folder, "second.mp4"), new byte[0]);
+            try
+            {
+                using (var game = new RunningGame())
+                {
+                    var shown = new System.Collections.Concurrent.ConcurrentQueue<string>();
+                    game.OnGame(() =>
+                    {
+                        game.Director.ChangeView += (sender, e) => shown.Enqueue(e.CurrentView.Name + "/" + e.CurrentView.ViewType);
+                        // The chain ends by loading the game's state, which this game has done at
+                        // its start; the store's features, registered then, are left alone.
+                        ((GalveVel.Kids.BaseKidsGame)game.Director.Game).IsInAppPurchaseMode = false;
+                        // As BaseGame starts the splash chain, with videos.
+                        ViewLoader.LoadView(game.Director,
+                            new SplashView(game.Director, SplashType.Video, 0, new[] { "TestVideos/first", "TestVideos/second" }),
+                            new ViewSettings { Name = "SplashView", Index = 99, ViewType = ViewType.SplashView, IsTopMost = true, IsSlowLoading = true });
+                    });
+                    game.WaitUntil(() => shown.Contains("LoadingView/LoadingView") && game.Director.Views.Any(v => v.Name == "MainView" && v.ViewState == ViewState.Active), 60);
+                    Assert.Equal(new[] { "SplashView/SplashView", "SplashView/VideoView", "LoadingView/LoadingView" }, shown.Where(v => !v.StartsWith("ViewLoader/")).Take(3).ToArray());
+                    game.OnGame(() => game.Director.ActiveView.Exit(DirectorAction.Quit, true, true));
+                    Assert.True(game.WaitForExit(30), "The game did not end.");
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
 

@@ -26,6 +26,8 @@ namespace GalveVel.Tests
         /// </summary>
         private static readonly System.Collections.Concurrent.BlockingCollection<Action> _mainThreadWork = StartMainThread();
 
+        private static readonly System.Collections.Generic.List<Game> _endedGames = new System.Collections.Generic.List<Game>();
+
         private readonly ManualResetEventSlim _ended = new ManualResetEventSlim();
         private Exception _crash;
 
@@ -47,7 +49,15 @@ namespace GalveVel.Tests
             {
                 try { GalveVel.Host.Program.Main(new string[0]); }
                 catch (Exception e) { _crash = e; }
-                finally { _ended.Set(); }
+                finally
+                {
+                    // An ended game stays referenced, as its process would end instead: collected,
+                    // its window and GL objects would be finalized under the next game (MonoGame's
+                    // statics, the GL context of this thread).
+                    if (GameContext.Current != null)
+                        _endedGames.Add(GameContext.Current.Game);
+                    _ended.Set();
+                }
             });
             WaitUntil(() => Director != null && Director.Views.Any(v => v.Name == "MainView" && v.ViewState == ViewState.Active), 60);
         }

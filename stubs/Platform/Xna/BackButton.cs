@@ -1,6 +1,6 @@
 // Stands in for the phone's back button: the desktop's Escape key. MonoGame for Android reports the
 // back button as the Back button of player one's game pad; here a virtual game pad (SDL's) is
-// attached at start, and its Back button is held down while Escape is.
+// attached once in the process, and its Back button is held down while Escape is.
 using System;
 using System.Runtime.InteropServices;
 
@@ -16,25 +16,25 @@ namespace Microsoft.Xna.Framework
         private const int Axes = 6;                 // SDL_CONTROLLER_AXIS_MAX
         private const int BackButtonIndex = 4;      // SDL_CONTROLLER_BUTTON_BACK
 
-        private int _device = -1;
-        private IntPtr _pad;
+        // One pad for the process: MonoGame keeps the pads it has opened in statics, so a game
+        // started later in the process reads this same pad as player one's.
+        private static IntPtr _pad;
         private bool _down;
 
         public BackButton(Game game)
             : base(game)
         {
-            // The pad goes with the game: a game started later in the process gets a pad of its
-            // own, not this one (left with Back held by the press that ended this game).
-            game.Exiting += (sender, e) => Detach();
+            // The press that ends a game is let go, so the next game does not find Back held.
+            game.Exiting += (sender, e) => Release();
         }
 
         public override void Update(GameTime gameTime)
         {
             if (_pad == IntPtr.Zero)
             {
-                _device = SDL_JoystickAttachVirtual(GameControllerType, Axes, Buttons, 0);
-                if (_device >= 0)
-                    _pad = SDL_JoystickOpen(_device);
+                int device = SDL_JoystickAttachVirtual(GameControllerType, Axes, Buttons, 0);
+                if (device >= 0)
+                    _pad = SDL_JoystickOpen(device);
                 if (_pad == IntPtr.Zero)
                 {
                     Enabled = false;
@@ -48,14 +48,11 @@ namespace Microsoft.Xna.Framework
             _down = down;
         }
 
-        private void Detach()
+        private void Release()
         {
             if (_pad != IntPtr.Zero)
-            {
-                SDL_JoystickClose(_pad);
-                SDL_JoystickDetachVirtual(_device);
-                _pad = IntPtr.Zero;
-            }
+                SDL_JoystickSetVirtualButton(_pad, BackButtonIndex, 0);
+            _down = false;
             Enabled = false;
         }
 
@@ -64,12 +61,6 @@ namespace Microsoft.Xna.Framework
 
         [DllImport(Sdl, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr SDL_JoystickOpen(int deviceIndex);
-
-        [DllImport(Sdl, CallingConvention = CallingConvention.Cdecl)]
-        private static extern void SDL_JoystickClose(IntPtr joystick);
-
-        [DllImport(Sdl, CallingConvention = CallingConvention.Cdecl)]
-        private static extern int SDL_JoystickDetachVirtual(int deviceIndex);
 
         [DllImport(Sdl, CallingConvention = CallingConvention.Cdecl)]
         private static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
