@@ -1,9 +1,14 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 using GalveVel.Core;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
+using GalveVel.Kids.UI;
 using GalveVel.Kids.View;
+using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace GalveVel.Tests
@@ -33,23 +38,116 @@ namespace GalveVel.Tests
             return _game.PlayLevel(level);
         }
 
+        private static T Field<T>(object target, string name)
+        {
+            for (var type = target.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(target);
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        private Vector2 At(GameControl control)
+        {
+            return _game.OnGame(() => GameUI.ToAbsolute(control.Rectangle.Center));
+        }
+
+        /// <summary>
+        /// Waits until the level is over and the program has moved on: the player stands on
+        /// another level (the next chapter's) and the level's own view has gone.
+        /// </summary>
+        private void WaitMovedOn(string level, double seconds = 40)
+        {
+            _game.WaitUntil(() => ((GalveVel.Kids.Logic.Player)GameContext.Current.Player).CurrentLevel.Name != level &&
+                !_game.Director.Views.Any(v => v.GetType().Name == level), seconds);
+        }
+
+        /// <summary>
+        /// Family215b: the tutorial gives way to play at a touch, and the number the chain expects,
+        /// let go on the slot waiting for it, fills that slot and opens the next step. (Not yet
+        /// played to its end: after a drop, the next expected number can stand on a number button
+        /// the drop hid, and nothing shows it again; see the report.)
+        /// </summary>
+        [Fact]
+        public void Family215bTheExpectedNumberDroppedOnItsSlotFillsIt()
+        {
+            try
+            {
+                var view = Play("Stage21531");
+                // The tutorial shows the first step until the child touches the screen.
+                _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "Tutorial", 20);
+                _game.Tap(_game.OnGame(() => Field<List<Button>>(view, "_shadows")[0]));
+                _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "Play", 20);
+                int before = _game.OnGame(() => Field<int>(view, "_currMatches"));
+                var move = _game.OnGame(() =>
+                {
+                    int expected = Field<int[]>(view, "_operationChain")[before * 2];
+                    var number = Field<List<Button>>(view, "_elements").First(b => b.IsVisible && b.Text == expected.ToString());
+                    var slot = Field<List<Button>>(view, "_shadows").First(b => Convert.ToInt32(b.Tag) == before);
+                    return Tuple.Create(number, slot, expected.ToString());
+                });
+                // The number is carried onto the slot and let go there: the view's own drop
+                // handler (what PlayView raises at the finger's release) judges it.
+                _game.OnGame(() =>
+                {
+                    move.Item1.Move(move.Item2.Rectangle.Center.X - move.Item1.Rectangle.Width / 2, move.Item2.Rectangle.Center.Y - move.Item1.Rectangle.Height / 2);
+                    var drop = new MouseDragEventArgs(move.Item1);
+                    typeof(RootStage2153).GetMethod("RootStage2153_MouseDragEnd", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { view, drop });
+                    Assert.Equal(MouseDropAction.MakeInvisible, drop.Action);
+                });
+                Assert.Equal(before + 1, _game.OnGame(() => Field<int>(view, "_currMatches")));
+                Assert.Equal(move.Item3, _game.OnGame(() => move.Item2.Text));
+                Assert.True(_game.OnGame(() => Field<List<Button>>(view, "_steps")[before].IsVisible));
+            }
+            finally { _game.GoHome(); }
+        }
+
+        [Fact]
+        public void Family220EveryPairOfMemoryCardsIsTurnedUpTogether()
+        {
+            try
+            {
+                var view = Play("Stage22011");
+                int pairs = _game.OnGame(() => Field<int>(view, "_totalPair"));
+                // The deck is shuffled: a card's tag is its deck (0 lowercase, 1 uppercase) and pair.
+                var cards = _game.OnGame(() => Field<List<Button>>(view, "_cards").ToDictionary(c => c.Tag));
+                // A wrong pair first: both stay face up until the next card is touched.
+                _game.Tap(cards["00"]);
+                _game.Tap(cards["11"]);
+                Assert.Equal("KeepShowed", _game.OnGame(() => Field<object>(view, "_gameState").ToString()));
+                for (int i = 0; i < pairs; i++)
+                {
+                    _game.Tap(cards["0" + i]);
+                    _game.Tap(cards["1" + i]);
+                }
+                WaitMovedOn("Stage22011");
+            }
+            finally { _game.GoHome(); }
+        }
+
+        /// <summary>
+        /// The families not yet played to their end here: each level loads from the book, draws
+        /// and takes a touch on one of its own controls without leaving play.
+        /// </summary>
         [Theory]
-        [InlineData("Stage21531")]
         [InlineData("Stage21611")]
         [InlineData("Stage21811")]
         [InlineData("Stage21911")]
-        [InlineData("Stage22011")]
         [InlineData("Stage22111")]
         [InlineData("Stage22211")]
         [InlineData("Stage22311")]
-        public void Loads(string level)
+        public void LevelLoadsAndTakesATouch(string level)
         {
             try
             {
                 var view = Play(level);
-                System.Threading.Thread.Sleep(1500);
-                Assert.True(_game.IsActive("PlayView"));
-                System.IO.File.WriteAllText("/tmp/fam3/" + level + ".txt", _game.OnGame(() => string.Join("\n", view.UI.Controls.Select(c => c.ID + " " + c.GetType().Name + " " + c.Rectangle))));
+                var control = _game.OnGame(() => view.UI.Controls.First(c => (c is Button || c is PushingButton) &&
+                    c.ID != "BackButton" && c.ID != "RestartButton" && c.IsVisible && c.Rectangle.Width > 0));
+                _game.Tap(control);
+                System.Threading.Thread.Sleep(1000);
+                Assert.True(_game.OnGame(() => _game.Director.Views.Any(v => v.GetType().Name == level && v.ViewState == ViewState.Active)));
             }
             finally { _game.GoHome(); }
         }
