@@ -144,6 +144,9 @@ namespace GalveVel.Tests
             OnGame(() =>
             {
                 var player = (GalveVel.Kids.Logic.Player)GameContext.Current.Player;
+                // The chapters are built from the diary when the chapters view first opens.
+                if (!player.Chapters.Any())
+                    player.ShuffleDiary();
                 player.CurrentChapter = player.Chapters.Single(c => c.Levels.Any(l => l.Name == levelName));
                 player.CurrentLevel = player.CurrentChapter.Levels.Single(l => l.Name == levelName);
                 Director.ActiveView.Exit(DirectorAction.PlayLevel, true, true);
