@@ -928,6 +928,7 @@ namespace GalveVel.Kids.View
 		{
 			if (_hasEndingAnimation)
 			{
+				_hasEndingAnimation = false;
 				QueryAction(DirectorAction.ShowCinematic);
 				return;
 			}
