@@ -928,7 +928,6 @@ namespace GalveVel.Kids.View
 		{
 			if (_hasEndingAnimation)
 			{
-				_hasEndingAnimation = false;
 				QueryAction(DirectorAction.ShowCinematic);
 				return;
 			}
