@@ -127,9 +127,22 @@ namespace GalveVel.Tests
         /// </summary>
         public void Tap(GalveVel.Core.UI.GameControl control)
         {
-            Vector2 at = ScreenPoint(OnGame(() => GalveVel.Core.UI.GameUI.ToAbsolute(control.Rectangle.Center)));
+            TapAt(OnGame(() => GalveVel.Core.UI.GameUI.ToAbsolute(control.Rectangle.Center)));
+        }
+
+        /// <summary>
+        /// Touches the screen at a point of the game (back-buffer pixels).
+        /// </summary>
+        public void TapAt(Vector2 gamePoint)
+        {
+            Vector2 at = ScreenPoint(gamePoint);
+            // The finger is over the point for a frame before it presses, so the control under it
+            // is the active one when the press comes.
+            Pointer("mousemove", at, null);
+            Thread.Sleep(100);
             Pointer("mousemove", at, "mousedown 1");
-            Thread.Sleep(150);
+            // Held long enough that a slow frame sees the press before the release.
+            Thread.Sleep(250);
             Pointer("mousemove", at, "mouseup 1");
             Thread.Sleep(150);
         }
@@ -139,6 +152,8 @@ namespace GalveVel.Tests
         /// </summary>
         public void Drag(Vector2 from, Vector2 to)
         {
+            Pointer("mousemove", ScreenPoint(from), null);
+            Thread.Sleep(100);
             Pointer("mousemove", ScreenPoint(from), "mousedown 1");
             for (int i = 1; i <= 10; i++)
             {
@@ -162,9 +177,18 @@ namespace GalveVel.Tests
             });
         }
 
+        private static Vector2? _pointer;
+
         private static void Pointer(string move, Vector2 at, string button)
         {
-            string args = string.Format("{0} --sync {1} {2}{3}", move, (int)at.X, (int)at.Y, button != null ? " " + button : string.Empty);
+            // A --sync move to where the pointer already stands waits for motion that never comes
+            // (about 18 s), so there only the button is pressed or released.
+            bool stays = _pointer.HasValue && (int)_pointer.Value.X == (int)at.X && (int)_pointer.Value.Y == (int)at.Y;
+            _pointer = at;
+            if (stays && button == null)
+                return;
+            string args = stays ? button :
+                string.Format("{0} --sync {1} {2}{3}", move, (int)at.X, (int)at.Y, button != null ? " " + button : string.Empty);
             using (var xdotool = System.Diagnostics.Process.Start("xdotool", args))
                 xdotool.WaitForExit();
         }
