@@ -296,6 +296,7 @@ namespace GalveVel.Kids.View
 			this._fadeFrame.ID = "FadeFrame";
 			this._fadeFrame.TransitionPosition = 1.0f;
 			this._fadeFrame.Duration = 1700;
+			this._fadeFrame.FadingComplete += this.FadeFrame_FadingComplete;
 			
 			this._scoreBoardStars = new ImageFrame[this._scoreBoardStarsPositions.Length];
 			for(int i = 0; i < this._scoreBoardStarsPositions.Length; i++)

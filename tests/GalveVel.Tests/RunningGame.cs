@@ -155,12 +155,15 @@ namespace GalveVel.Tests
             Pointer("mousemove", ScreenPoint(from), null);
             Thread.Sleep(100);
             Pointer("mousemove", ScreenPoint(from), "mousedown 1");
+            // The press and the last point are held long enough that slow frames see them before
+            // the finger moves on or lifts.
+            Thread.Sleep(200);
             for (int i = 1; i <= 10; i++)
             {
                 Thread.Sleep(40);
                 Pointer("mousemove", ScreenPoint(Vector2.Lerp(from, to, i / 10f)), null);
             }
-            Thread.Sleep(100);
+            Thread.Sleep(400);
             Pointer("mousemove", ScreenPoint(to), "mouseup 1");
             Thread.Sleep(150);
         }
