@@ -172,9 +172,21 @@ namespace GalveVel.Tests
         /// </summary>
         public void Tap(GalveVel.Core.UI.GameControl control)
         {
-            Vector2 at = ScreenPoint(OnGame(() => GalveVel.Core.UI.GameUI.ToAbsolute(control.Rectangle.Center)));
+            TapAt(OnGame(() => GalveVel.Core.UI.GameUI.ToAbsolute(control.Rectangle.Center)));
+        }
+
+        /// <summary>
+        /// Touches the screen at a point of the game (back-buffer pixels).
+        /// </summary>
+        public void TapAt(Vector2 gamePoint)
+        {
+            Vector2 at = ScreenPoint(gamePoint);
+            // The finger is over the point for a frame before it presses, so the control under it
+            // is the active one when the press comes.
+            Pointer("mousemove", at, null);
+            Thread.Sleep(100);
             Pointer("mousemove", at, "mousedown 1");
-            Thread.Sleep(150);
+            Thread.Sleep(250);
             // The press must be seen by a frame of its own, or a slow frame takes both the press
             // and the release and no press is seen.
             OnGame(() => true);
@@ -188,13 +200,18 @@ namespace GalveVel.Tests
         /// </summary>
         public void Drag(Vector2 from, Vector2 to)
         {
+            Pointer("mousemove", ScreenPoint(from), null);
+            Thread.Sleep(100);
             Pointer("mousemove", ScreenPoint(from), "mousedown 1");
+            // The press and the last point are held long enough that slow frames see them before
+            // the finger moves on or lifts.
+            Thread.Sleep(200);
             for (int i = 1; i <= 10; i++)
             {
                 Thread.Sleep(40);
                 Pointer("mousemove", ScreenPoint(Vector2.Lerp(from, to, i / 10f)), null);
             }
-            Thread.Sleep(100);
+            Thread.Sleep(400);
             Pointer(null, ScreenPoint(to), "mouseup 1");
             Thread.Sleep(150);
         }
@@ -223,6 +240,7 @@ namespace GalveVel.Tests
                                    window.Y + gamePoint.Y * window.Height / buffer.BackBufferHeight);
             });
         }
+
 
         private static void Pointer(string move, Vector2 at, string button)
         {
