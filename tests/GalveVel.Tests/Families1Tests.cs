@@ -1,0 +1,298 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+
+using GalveVel.Core;
+using GalveVel.Core.UI;
+using GalveVel.Core.View;
+using GalveVel.Kids.View;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace GalveVel.Tests
+{
+    /// <summary>
+    /// The levels of families 201-207 played from the main menu to their end, as a child plays them.
+    /// </summary>
+    [Collection("Running game")]
+    public class Families1Tests
+    {
+        private readonly RunningGame _game;
+
+        public Families1Tests(RunningGame game)
+        {
+            _game = game;
+        }
+
+        #region Helpers
+
+        /// <summary>
+        /// From the main menu: Play opens the chapters (SectionView lays out the book), then the
+        /// level of the book is played through the director.
+        /// </summary>
+        private PlayView Play(string level)
+        {
+            _game.GoHome();
+            var play = _game.OnGame(() => _game.View("MainView").UI.Controls.First(c => c.ID == "PlayButton"));
+            _game.Tap(play);
+            _game.WaitUntil(() => _game.Director.Views.Any(v => v.Name == "SectionView" && v.ViewState == ViewState.Active));
+            return _game.PlayLevel(level);
+        }
+
+        private GameControl Control(PlayView view, string id)
+        {
+            return _game.OnGame(() => view.UI.Controls.First(c => c.ID == id));
+        }
+
+        private Vector2 Center(GameControl control)
+        {
+            return _game.OnGame(() => GameUI.ToAbsolute(control.Rectangle.Center));
+        }
+
+        /// <summary>
+        /// The screen point of a stage's anchor (design pixels from the screen center), as the stage
+        /// itself places its targets.
+        /// </summary>
+        private Vector2 Anchor(PlayView view, float x, float y)
+        {
+            var method = typeof(PlayView).GetMethod("GetAbsoluteFromAnchor", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(float), typeof(float) }, null);
+            return _game.OnGame(() => (Vector2)method.Invoke(view, new object[] { x, y }));
+        }
+
+        /// <summary>
+        /// Drags a control onto a point through the view's own drag handlers, as its input would:
+        /// the drag begins on the control, the control follows the finger to the point and is
+        /// dropped there. (SDL under Xvfb reports no pointer motion while the button is held, so
+        /// a held finger cannot be moved through the X server.)
+        /// </summary>
+        private void DragTo(PlayView view, GameControl control, Vector2 to)
+        {
+            var begin = typeof(PlayView).GetMethod("OnMouseDragBegin", BindingFlags.Instance | BindingFlags.NonPublic);
+            var end = typeof(PlayView).GetMethod("OnMouseDragEnd", BindingFlags.Instance | BindingFlags.NonPublic);
+            var dragging = Enum.Parse(begin.GetParameters()[1].ParameterType, "Dragging");
+            _game.OnGame(() =>
+            {
+                begin.Invoke(view, new object[] { control, dragging });
+                if (view.DragControl != control)
+                    return;
+                control.Move(GameUI.ToRelative(to) - control.HalfSize.ToVector2());
+                end.Invoke(view, new object[] { control });
+            });
+            Thread.Sleep(300);
+        }
+
+        /// <summary>
+        /// The goal met, the level leaves: the ending cinematic (VideoView) comes on top, or the
+        /// next level or the menu takes its place.
+        /// </summary>
+        private void AssertMovedOn(PlayView view)
+        {
+            _game.WaitUntil(() =>
+                _game.Director.Views.Any(v => v.Name == "VideoView") ||
+                !_game.Director.Views.Contains(view) ||
+                view.ViewState != ViewState.Active, 40);
+        }
+
+        #endregion
+
+
+        [Fact]
+        public void Family207_PuzzleIsPlayedToItsEndByTappingThePiecesIntoTheirPlaces()
+        {
+            try
+            {
+                var view = Play("StageP0212");
+                var cards = _game.OnGame(() => view.UI.Controls.Where(c => c.ID.EndsWith("_card")).ToList());
+                var blank = cards.Single(c => c.Tag == "0_0_element");
+                // The preview ends with a touch; then the pieces are shuffled and the first one hidden.
+                _game.Tap(Control(view, "Control"));
+                _game.WaitUntil(() => blank.Trasparency == 0, 20);
+
+                Func<Dictionary<GameControl, Point>> cells = () => _game.OnGame(() =>
+                {
+                    float left = cards.Min(c => c.Rectangle.Left), top = cards.Min(c => c.Rectangle.Top);
+                    return cards.ToDictionary(c => c, c => new Point(
+                        (int)Math.Round((c.Rectangle.Left - left) / c.Rectangle.Width),
+                        (int)Math.Round((c.Rectangle.Top - top) / c.Rectangle.Height)));
+                });
+                Func<GameControl, Point> home = c => new Point(int.Parse(c.Tag.Split('_')[1]), int.Parse(c.Tag.Split('_')[0]));
+
+                for (int move = 0; move < 60; move++)
+                {
+                    var now = cells();
+                    var misplaced = now.Where(p => p.Key != blank && home(p.Key) != p.Value).Select(p => p.Key).ToList();
+                    if (misplaced.Count == 0)
+                        break;
+                    // The piece that belongs where the hole is goes into it; with the hole at its
+                    // own place, any piece out of place takes it.
+                    var hole = now[blank];
+                    var piece = misplaced.FirstOrDefault(c => home(c) == hole) ?? misplaced[0];
+                    _game.Tap(piece);
+                    try { _game.WaitUntil(() => cells()[blank] != hole, 5); } catch (TimeoutException) { }
+                    Thread.Sleep(400);
+                }
+
+                Assert.All(cells(), p => Assert.True(p.Key == blank || home(p.Key) == p.Value));
+                AssertMovedOn(view);
+            }
+            finally
+            {
+                _game.GoHome();
+            }
+        }
+
+        [Fact]
+        public void Family201_EachFruitDraggedOntoItsShadowEndsTheLevel()
+        {
+            try
+            {
+                var view = Play("Stage20111");
+                var elements = _game.OnGame(() => view.UI.Controls.Where(c => c.ID.EndsWith("ElementImage")).ToList());
+                var shadows = _game.OnGame(() => view.UI.Controls.Where(c => c.ID.EndsWith("ShadowImage")).ToList());
+                Assert.Equal(5, elements.Count);
+                // The fruits pop up first; then they can be dragged.
+                _game.WaitUntil(() => elements.All(e => e.Width > 0), 10);
+                Thread.Sleep(2500);
+
+                foreach (var element in elements)
+                {
+                    var shadow = shadows.Single(s => s.Tag == element.Tag);
+                    DragTo(view, element, Center(shadow));
+                    _game.WaitUntil(() => !element.IsVisible, 5);
+                    Assert.Equal(_game.OnGame(() => element.Image), _game.OnGame(() => shadow.Image));
+                }
+
+                AssertMovedOn(view);
+            }
+            finally
+            {
+                _game.GoHome();
+            }
+        }
+
+        [Fact]
+        public void Family202_TheRoomTidiedStepByStepAndTheLightSwitchedOffEndsTheLevel()
+        {
+            try
+            {
+                var view = Play("Stage20211");
+                // The steps of the stage: the object asked for and where it goes.
+                var steps = new[]
+                {
+                    Tuple.Create("20211_zaino", 95f, -50f), Tuple.Create("20211_palla", 156f, 244f),
+                    Tuple.Create("20211_fotografia", -54f, -227f), Tuple.Create("20211_scarpe", -292f, 61f),
+                    Tuple.Create("20211_vaso", 328f, -228f), Tuple.Create("20211_libro", -44f, -109f),
+                    Tuple.Create("20211_sediaBlu", -358f, 171f), Tuple.Create("20211_sediaVerde", -53f, 10f),
+                    Tuple.Create("20211_orsacchiotto", 373f, -30f),
+                };
+                Thread.Sleep(2500);
+
+                foreach (var step in steps)
+                {
+                    var item = _game.OnGame(() => view.UI.Controls.First(c => c.ID.EndsWith("item") && c.Tag == step.Item1));
+                    var target = Anchor(view, step.Item2, step.Item3);
+                    DragTo(view, item, target);
+                    _game.WaitUntil(() => (GameUI.ToAbsolute(item.Rectangle.Center) - target).Length() < 4, 5);
+                }
+
+                // ...and the light goes off.
+                var lamp = Control(view, "actionButton");
+                _game.WaitUntil(() => lamp.IsVisible && lamp.IsEnabled, 5);
+                _game.Tap(lamp);
+
+                AssertMovedOn(view);
+            }
+            finally
+            {
+                _game.GoHome();
+            }
+        }
+        [Fact]
+        public void Family204a_TheSequencesShownOnThePieRepeatedEndTheLevel()
+        {
+            try
+            {
+                var view = Play("Stage20411");
+                var pie = Control(view, "Control");
+                var type = view.GetType();
+                Func<string, object> field = name =>
+                {
+                    for (var t = type; t != null; t = t.BaseType)
+                    {
+                        var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (f != null)
+                            return _game.OnGame(() => f.GetValue(view));
+                    }
+                    throw new MissingFieldException(name);
+                };
+                var sequences = (string[])field("_sequences");
+
+                for (int k = 0; k < sequences.Length; k++)
+                {
+                    // The pie plays the sequence, then waits for the child.
+                    _game.WaitUntil(() => (bool)pie.GetType().GetProperty("IsInputEnabled").GetValue(pie) && pie.IsEnabled && field("_gameState").ToString() == "Play", 30);
+                    foreach (char note in sequences[k])
+                    {
+                        int slice = note - '0';
+                        var point = _game.OnGame(() =>
+                        {
+                            var angle = (slice + 0.5f) * MathHelper.PiOver4;
+                            var radius = pie.Rectangle.Width * 0.3f;
+                            return GameUI.ToAbsolute(pie.Rectangle.Center + new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle)) * radius);
+                        });
+                        _game.Drag(point, point);
+                        Thread.Sleep(150);
+                    }
+                    _game.WaitUntil(() => (int)field("_currentSequence") == k + 1, 5);
+                }
+
+                Assert.Equal(0, (int)field("_tryCount"));
+                AssertMovedOn(view);
+            }
+            finally
+            {
+                _game.GoHome();
+            }
+        }
+
+        [Fact]
+        public void Family204b_TheKeysPlayAndTheChildLeavesThePianoThroughThePauseMenu()
+        {
+            try
+            {
+                var view = Play("Stage20431");
+                var white = Control(view, "3white_button");
+                var black = Control(view, "1black_button");
+                // The keys unlock after the short tutorial.
+                _game.WaitUntil(() => white.IsEnabled, 10);
+
+                // A held key lights with its colour and goes back to white when released.
+                var center = Center(white);
+                var press = System.Threading.Tasks.Task.Run(() => _game.Drag(center, center));
+                _game.WaitUntil(() => _game.OnGame(() => white.ImageColor) != Color.White, 5);
+                press.Wait();
+                _game.WaitUntil(() => white.ImageColor == Color.White, 5);
+                var blackCenter = Center(black);
+                press = System.Threading.Tasks.Task.Run(() => _game.Drag(blackCenter, blackCenter));
+                _game.WaitUntil(() => black.ImageColor == Color.LightGray, 5);
+                press.Wait();
+                _game.WaitUntil(() => black.ImageColor == Color.Black, 5);
+
+                // The piano has no goal: the child ends it from the pause menu.
+                _game.Tap(Control(view, "BackButton"));
+                _game.WaitUntil(() => _game.Director.Views.Any(v => v.Name == "PauseView" && v.ViewState == ViewState.Active), 10);
+                var menu = _game.OnGame(() => _game.View("PauseView").UI.Controls.First(c => c.ID == "MenuConsole"));
+                var children = typeof(GameControl).GetMethod("GetChildControls", BindingFlags.Instance | BindingFlags.NonPublic);
+                var home = _game.OnGame(() => ((IEnumerable<GameControl>)children.Invoke(menu, null)).OfType<Button>().First(b => b.Command == "Menu"));
+                _game.Tap(home);
+                _game.WaitUntil(() => _game.Director.Views.Any(v => v.Name == "MainView" && v.ViewState == ViewState.Active), 30);
+            }
+            finally
+            {
+                _game.GoHome();
+            }
+        }
+    }
+}
