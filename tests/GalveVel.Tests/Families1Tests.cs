@@ -36,7 +36,7 @@ namespace GalveVel.Tests
         {
             _game.GoHome();
             var play = _game.OnGame(() => _game.View("MainView").UI.Controls.First(c => c.ID == "PlayButton"));
-            _game.Tap(play);
+            _game.TapAt(Center(play));
             _game.WaitUntil(() => _game.Director.Views.Any(v => v.Name == "SectionView" && v.ViewState == ViewState.Active));
             return _game.PlayLevel(level);
         }
@@ -84,6 +84,40 @@ namespace GalveVel.Tests
         }
 
         /// <summary>
+        /// A finger put on a point, held a moment and lifted.
+        /// </summary>
+        private void Touch(Vector2 at)
+        {
+            _game.TapAt(at, 600);
+        }
+
+        private static object Field(object owner, string name)
+        {
+            for (var t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                    return f.GetValue(owner);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        /// <summary>
+        /// Leaves a level the way a child does where the level has no end of its own: the pause
+        /// button, then the menu's home button.
+        /// </summary>
+        private void LeaveThroughThePauseMenu(PlayView view)
+        {
+            _game.TapAt(Center(Control(view, "BackButton")));
+            _game.WaitUntil(() => _game.Director.Views.Any(v => v.Name == "PauseView" && v.ViewState == ViewState.Active), 10);
+            var menu = _game.OnGame(() => _game.View("PauseView").UI.Controls.First(c => c.ID == "MenuConsole"));
+            var children = typeof(GameControl).GetMethod("GetChildControls", BindingFlags.Instance | BindingFlags.NonPublic);
+            var home = _game.OnGame(() => ((IEnumerable<GameControl>)children.Invoke(menu, null)).OfType<Button>().First(b => b.Command == "Menu"));
+            _game.TapAt(Center(home));
+            _game.WaitUntil(() => _game.Director.Views.Any(v => v.Name == "MainView" && v.ViewState == ViewState.Active), 30);
+        }
+
+        /// <summary>
         /// The goal met, the level leaves: the ending cinematic (VideoView) comes on top, or the
         /// next level or the menu takes its place.
         /// </summary>
@@ -107,16 +141,18 @@ namespace GalveVel.Tests
                 var cards = _game.OnGame(() => view.UI.Controls.Where(c => c.ID.EndsWith("_card")).ToList());
                 var blank = cards.Single(c => c.Tag == "0_0_element");
                 // The preview ends with a touch; then the pieces are shuffled and the first one hidden.
-                _game.Tap(Control(view, "Control"));
+                _game.TapAt(Center(Control(view, "Control")));
                 _game.WaitUntil(() => blank.Trasparency == 0, 20);
 
-                Func<Dictionary<GameControl, Point>> cells = () => _game.OnGame(() =>
+                // Where each piece stands (read inside the game).
+                Func<Dictionary<GameControl, Point>> where = () =>
                 {
                     float left = cards.Min(c => c.Rectangle.Left), top = cards.Min(c => c.Rectangle.Top);
                     return cards.ToDictionary(c => c, c => new Point(
                         (int)Math.Round((c.Rectangle.Left - left) / c.Rectangle.Width),
                         (int)Math.Round((c.Rectangle.Top - top) / c.Rectangle.Height)));
-                });
+                };
+                Func<Dictionary<GameControl, Point>> cells = () => _game.OnGame(where);
                 Func<GameControl, Point> home = c => new Point(int.Parse(c.Tag.Split('_')[1]), int.Parse(c.Tag.Split('_')[0]));
 
                 for (int move = 0; move < 60; move++)
@@ -129,8 +165,9 @@ namespace GalveVel.Tests
                     // own place, any piece out of place takes it.
                     var hole = now[blank];
                     var piece = misplaced.FirstOrDefault(c => home(c) == hole) ?? misplaced[0];
-                    _game.Tap(piece);
-                    try { _game.WaitUntil(() => cells()[blank] != hole, 5); } catch (TimeoutException) { }
+                    _game.TapAt(Center(piece));
+                    // A touch while the last piece still turns is not taken: the next round retries.
+                    try { _game.WaitUntil(() => where()[blank] != hole, 5); } catch (TimeoutException) { }
                     Thread.Sleep(400);
                 }
 
@@ -200,7 +237,7 @@ namespace GalveVel.Tests
                 // ...and the light goes off.
                 var lamp = Control(view, "actionButton");
                 _game.WaitUntil(() => lamp.IsVisible && lamp.IsEnabled, 5);
-                _game.Tap(lamp);
+                _game.TapAt(Center(lamp));
 
                 AssertMovedOn(view);
             }
@@ -216,18 +253,8 @@ namespace GalveVel.Tests
             {
                 var view = Play("Stage20411");
                 var pie = Control(view, "Control");
-                var type = view.GetType();
-                Func<string, object> field = name =>
-                {
-                    for (var t = type; t != null; t = t.BaseType)
-                    {
-                        var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-                        if (f != null)
-                            return _game.OnGame(() => f.GetValue(view));
-                    }
-                    throw new MissingFieldException(name);
-                };
-                var sequences = (string[])field("_sequences");
+                Func<string, object> field = name => Field(view, name);
+                var sequences = (string[])_game.OnGame(() => field("_sequences"));
 
                 for (int k = 0; k < sequences.Length; k++)
                 {
@@ -242,13 +269,13 @@ namespace GalveVel.Tests
                             var radius = pie.Rectangle.Width * 0.3f;
                             return GameUI.ToAbsolute(pie.Rectangle.Center + new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle)) * radius);
                         });
-                        _game.Drag(point, point);
+                        Touch(point);
                         Thread.Sleep(150);
                     }
                     _game.WaitUntil(() => (int)field("_currentSequence") == k + 1, 5);
                 }
 
-                Assert.Equal(0, (int)field("_tryCount"));
+                Assert.Equal(0, _game.OnGame(() => (int)field("_tryCount")));
                 AssertMovedOn(view);
             }
             finally
@@ -270,24 +297,101 @@ namespace GalveVel.Tests
 
                 // A held key lights with its colour and goes back to white when released.
                 var center = Center(white);
-                var press = System.Threading.Tasks.Task.Run(() => _game.Drag(center, center));
-                _game.WaitUntil(() => _game.OnGame(() => white.ImageColor) != Color.White, 5);
+                var press = System.Threading.Tasks.Task.Run(() => Touch(center));
+                _game.WaitUntil(() => white.ImageColor != Color.White, 5);
                 press.Wait();
                 _game.WaitUntil(() => white.ImageColor == Color.White, 5);
                 var blackCenter = Center(black);
-                press = System.Threading.Tasks.Task.Run(() => _game.Drag(blackCenter, blackCenter));
+                press = System.Threading.Tasks.Task.Run(() => Touch(blackCenter));
                 _game.WaitUntil(() => black.ImageColor == Color.LightGray, 5);
                 press.Wait();
                 _game.WaitUntil(() => black.ImageColor == Color.Black, 5);
 
                 // The piano has no goal: the child ends it from the pause menu.
-                _game.Tap(Control(view, "BackButton"));
-                _game.WaitUntil(() => _game.Director.Views.Any(v => v.Name == "PauseView" && v.ViewState == ViewState.Active), 10);
-                var menu = _game.OnGame(() => _game.View("PauseView").UI.Controls.First(c => c.ID == "MenuConsole"));
-                var children = typeof(GameControl).GetMethod("GetChildControls", BindingFlags.Instance | BindingFlags.NonPublic);
-                var home = _game.OnGame(() => ((IEnumerable<GameControl>)children.Invoke(menu, null)).OfType<Button>().First(b => b.Command == "Menu"));
-                _game.Tap(home);
-                _game.WaitUntil(() => _game.Director.Views.Any(v => v.Name == "MainView" && v.ViewState == ViewState.Active), 30);
+                LeaveThroughThePauseMenu(view);
+            }
+            finally
+            {
+                _game.GoHome();
+            }
+        }
+        [Fact]
+        public void Family203_EachBuildingDraggedOntoItsPlaceInTheSequenceEndsTheLevel()
+        {
+            try
+            {
+                var view = Play("Stage20321");
+                var pictures = _game.OnGame(() => view.UI.Controls.Where(c => c.ID.EndsWith("shuffledImage")).ToList());
+                var places = _game.OnGame(() => view.UI.Controls.Where(c => c.ID.EndsWith("orderedImage")).ToList());
+                // After the instruction the pictures pop up one by one; then they can be dragged.
+                _game.WaitUntil(() => pictures.All(p => p.IsVisible && p.Trasparency >= 1), 20);
+                Thread.Sleep(1000);
+
+                foreach (var picture in pictures)
+                {
+                    var place = places.Single(p => p.Tag[0] == picture.Tag[0]);
+                    DragTo(view, picture, Center(place));
+                    _game.WaitUntil(() => !picture.IsVisible && place.Image == picture.Image, 5);
+                }
+
+                AssertMovedOn(view);
+            }
+            finally
+            {
+                _game.GoHome();
+            }
+        }
+        [Fact]
+        public void Family205_TheDotsJoinedInOrderOpenThePaintingAndTheChildLeavesThroughThePauseMenu()
+        {
+            try
+            {
+                var view = Play("Stage205101");
+                var lines = Control(view, "LinesDots");
+                var palette = Control(view, "Palette");
+                var canvas = _game.OnGame(() => Field(lines, "_canvas"));
+                var toViewport = canvas.GetType().GetMethod("FromSurfaceToViewport");
+                var dots = _game.OnGame(() => ((List<Vector2>[])Field(lines, "_points"))[0].Select(p => (Vector2)toViewport.Invoke(canvas, new object[] { p })).ToList());
+                Assert.Equal(10, dots.Count);
+                Assert.False(palette.IsVisible);
+
+                // Each line goes from one dot to the next: the finger is put on a dot and lifted
+                // on the next one.
+                for (int i = 0; i + 1 < dots.Count; i++)
+                    _game.PressAndLift(dots[i], dots[i + 1]);
+
+                // The drawing done, the colours and tools come out for painting.
+                _game.WaitUntil(() => palette.IsVisible, 10);
+                LeaveThroughThePauseMenu(view);
+            }
+            finally
+            {
+                _game.GoHome();
+            }
+        }
+        [Fact]
+        public void Family206_TheBallFollowsTheFingerInTheMazeAndTheChildLeavesThroughThePauseMenu()
+        {
+            try
+            {
+                var view = Play("Stage20611");
+                var toViewport = view.GetType().GetMethod("FromSimToViewport", BindingFlags.Instance | BindingFlags.NonPublic);
+                Func<Vector2> ball = () => _game.OnGame(() =>
+                {
+                    var body = Field(Field(view, "_object"), "Body");
+                    var position = (Vector2)body.GetType().GetProperty("Position").GetValue(body);
+                    return (Vector2)toViewport.Invoke(view, new object[] { position });
+                });
+                // The ball rolls in from the side, then waits for the finger.
+                _game.WaitUntil(() => Field(view, "_gameState").ToString() == "Playing", 15);
+                var before = ball();
+
+                // A finger held just ahead of the ball draws it along.
+                Touch(before + new Vector2(30, 0));
+                var after = ball();
+                Assert.True((after - before).Length() > 3, "The ball stayed at " + before + ".");
+
+                LeaveThroughThePauseMenu(view);
             }
             finally
             {

@@ -135,6 +135,34 @@ namespace GalveVel.Tests
         }
 
         /// <summary>
+        /// Touches a point of the game (back-buffer pixels) and holds the finger there a while.
+        /// (Its moves do not wait for the pointer as --sync does: a move onto the point where the
+        /// pointer already is can wait long for a motion that never comes.)
+        /// </summary>
+        public void TapAt(Vector2 at, int holdMilliseconds = 150)
+        {
+            PressAndLift(at, at, holdMilliseconds);
+        }
+
+        /// <summary>
+        /// Puts a finger on one point and lifts it on another. (Under Xvfb the pointer does not
+        /// follow moves while the button is held, so only the touch and the lift are seen.)
+        /// </summary>
+        public void PressAndLift(Vector2 from, Vector2 to, int holdMilliseconds = 150)
+        {
+            PointerNoWait(ScreenPoint(from), "mousedown 1");
+            Thread.Sleep(holdMilliseconds);
+            PointerNoWait(ScreenPoint(to), "mouseup 1");
+            Thread.Sleep(150);
+        }
+
+        private static void PointerNoWait(Vector2 at, string button)
+        {
+            using (var xdotool = System.Diagnostics.Process.Start("xdotool", string.Format("mousemove {0} {1} {2}", (int)at.X, (int)at.Y, button)))
+                xdotool.WaitForExit();
+        }
+
+        /// <summary>
         /// Drags a finger from one point of the game (back-buffer pixels) to another in small steps.
         /// </summary>
         public void Drag(Vector2 from, Vector2 to)
