@@ -34,5 +34,23 @@ namespace GalveVel.Tests
             Assert.Equal("StageP0212", _game.OnGame(() => _game.View("PlayView").GetType().Name));
             _game.GoHome();
         }
+
+        [Fact]
+        public void ControlsAreSizedByTheirImageKeepingItsShapeWithinTheCaps()
+        {
+            var play = _game.OnGame(() => _game.View("MainView").UI.Controls.First(c => c.ID == "PlayButton"));
+            var image = _game.OnGame(() => GameContext.Current.Resources.GetXTexture("image_puzzle").Rectangle);
+            Assert.Equal(image.Width * 1.10f, _game.OnGame(() => play.Width), 2);
+            Assert.Equal(image.Height * 1.10f, _game.OnGame(() => play.Height), 2);
+
+            var frame = _game.OnGame(() =>
+            {
+                var f = new ImageFrame { Image = "image_puzzle" };
+                f.AdjustSizeByImage(2f, image.Width / 2f);
+                return f;
+            });
+            Assert.Equal(image.Width / 2f, _game.OnGame(() => frame.Width), 2);
+            Assert.Equal(image.Height / 2f, _game.OnGame(() => frame.Height), 2);
+        }
     }
 }

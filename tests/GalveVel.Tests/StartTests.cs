@@ -25,6 +25,9 @@ namespace GalveVel.Tests
             Assert.Contains("MainView", names);
             Assert.True(_game.IsActive("MainView"));
             Assert.NotEmpty(_game.OnGame(() => GameContext.Current.Diary.Chapters));
+            // The common bank and songs that KidsGame loads at the start, through the resource library.
+            Assert.NotNull(_game.OnGame(() => GameContext.Current.Resources.GetXSound("click2")));
+            Assert.NotNull(_game.OnGame(() => GameContext.Current.Resources.GetXMusic("main_theme_piano")));
         }
     }
 }
