@@ -342,7 +342,7 @@ namespace GalveVel.Tests
             }
         }
         [Fact]
-        public void Family205_TheDotsJoinedInOrderOpenThePaintingAndTheChildLeavesThroughThePauseMenu()
+        public void Family205_TheDotsJoinedInOrderOpenThePaintingWithTheChosenColourAndBrushAndTheChildLeavesThroughThePauseMenu()
         {
             try
             {
@@ -362,6 +362,19 @@ namespace GalveVel.Tests
 
                 // The drawing done, the colours and tools come out for painting.
                 _game.WaitUntil(() => palette.IsVisible, 10);
+
+                // A colour and the thin brush chosen, a touch on the picture paints a dot of that colour.
+                var colour = _game.OnGame(() => ((IEnumerable<Button>)Field(palette, "_buttons")).ElementAt(3));
+                // A strip's or a toolbar's buttons are placed from its corner; the odd colours stand in the right strip.
+                _game.TapAt(_game.OnGame(() => GameUI.ToAbsolute(((GameControl)Field(palette, "_rightColorPicker")).Rectangle.Location + colour.Rectangle.Center)));
+                var tools = Control(view, "PaintTools");
+                _game.TapAt(_game.OnGame(() => GameUI.ToAbsolute(tools.Rectangle.Location + ((GalveVel.Kids.UI.PaintTools)tools).ItemButtons.OfType<Button>().First(b => b.Command == "BrushSize1").Rectangle.Center)));
+                Assert.Equal(0.2f, _game.OnGame(() => ((GalveVel.Kids.UI.PaintBrush)lines).BrushThickness));
+                var spot = (dots[0] + dots[5]) / 2;
+                _game.TapAt(spot);
+                var painted = _game.OnGame(() => GalveVel.Kids.UI.SurfaceHelper.Get4444FromColor((Color)colour.UserData));
+                var surfacePoint = _game.OnGame(() => ((Vector2)canvas.GetType().GetMethod("FromViewportToSurface").Invoke(canvas, new object[] { spot })).ToPoint());
+                _game.WaitUntil(() => (ushort)canvas.GetType().GetMethod("GetColor").Invoke(canvas, new object[] { surfacePoint.X, surfacePoint.Y }) == painted, 10);
                 LeaveThroughThePauseMenu(view);
             }
             finally
