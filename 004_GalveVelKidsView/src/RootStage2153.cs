@@ -917,7 +917,8 @@ namespace GalveVel.Kids.View
         private void RootStage2153_MouseDragEnd(object sender, MouseDragEventArgs e)
         {
             // Drops return by default. Only a drop within 100 px of the shadow slot currently
-            // being filled is accepted, and the dragged button is then destroyed.
+            // being filled is accepted: its number goes into the slot and the dragged button is
+            // put back at its place at once, showing the new number UpdateLabels gave it.
             e.Cancel = true;
             e.Action = MouseDropAction.PushBack;
 
@@ -935,7 +936,7 @@ namespace GalveVel.Kids.View
                 if(d < 100.0f && _currMatches == Convert.ToInt32(dest.Tag))
                 {
                     e.Cancel = false;
-                    e.Action = MouseDropAction.MakeInvisible;
+                    e.Action = MouseDropAction.Reposition;
                     if(Convert.ToInt32(source.Text) == _operationChain[_currMatches * 2])
                     {
                         _phaseAge = 0.0f;

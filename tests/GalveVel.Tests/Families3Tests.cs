@@ -65,13 +65,32 @@ namespace GalveVel.Tests
         }
 
         /// <summary>
-        /// Family215b: the tutorial gives way to play at a touch, and the number the chain expects,
-        /// let go on the slot waiting for it, fills that slot and opens the next step. (Not yet
-        /// played to its end: after a drop, the next expected number can stand on a number button
-        /// the drop hid, and nothing shows it again; see the report.)
+        /// Drags a control onto a point through the view's own drag handlers, as its input would:
+        /// the drag begins on the control, the control follows the finger to the point and is let
+        /// go there. (SDL under Xvfb reports no pointer motion while the button is held.)
+        /// </summary>
+        private void DragTo(PlayView view, GameControl control, Vector2 to)
+        {
+            var begin = typeof(PlayView).GetMethod("OnMouseDragBegin", BindingFlags.Instance | BindingFlags.NonPublic);
+            var end = typeof(PlayView).GetMethod("OnMouseDragEnd", BindingFlags.Instance | BindingFlags.NonPublic);
+            var dragging = Enum.Parse(begin.GetParameters()[1].ParameterType, "Dragging");
+            _game.OnGame(() =>
+            {
+                begin.Invoke(view, new object[] { control, dragging });
+                Assert.Same(control, view.DragControl);
+                control.Move(GameUI.ToRelative(to) - control.HalfSize.ToVector2());
+                end.Invoke(view, new object[] { control });
+            });
+        }
+
+        /// <summary>
+        /// Family215b: the tutorial gives way to play at a touch; the child drags, step after step,
+        /// the number the chain expects from the shown numbers onto the slot waiting for it, each
+        /// slot taking its number and opening the next step, until the chain is whole, the picture
+        /// complete and the program moves on.
         /// </summary>
         [Fact]
-        public void Family215bTheExpectedNumberDroppedOnItsSlotFillsIt()
+        public void Family215bTheChainOfNumbersBuiltStepByStepEndsTheLevel()
         {
             try
             {
@@ -80,26 +99,24 @@ namespace GalveVel.Tests
                 _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "Tutorial", 20);
                 _game.Tap(_game.OnGame(() => Field<List<Button>>(view, "_shadows")[0]));
                 _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "Play", 20);
-                int before = _game.OnGame(() => Field<int>(view, "_currMatches"));
-                var move = _game.OnGame(() =>
+                int total = _game.OnGame(() => Field<int>(view, "_totalMatches"));
+                for (int slot = _game.OnGame(() => Field<int>(view, "_currMatches")); slot < total; slot++)
                 {
-                    int expected = Field<int[]>(view, "_operationChain")[before * 2];
-                    var number = Field<List<Button>>(view, "_elements").First(b => b.IsVisible && b.Text == expected.ToString());
-                    var slot = Field<List<Button>>(view, "_shadows").First(b => Convert.ToInt32(b.Tag) == before);
-                    return Tuple.Create(number, slot, expected.ToString());
-                });
-                // The number is carried onto the slot and let go there: the view's own drop
-                // handler (what PlayView raises at the finger's release) judges it.
-                _game.OnGame(() =>
-                {
-                    move.Item1.Move(move.Item2.Rectangle.Center.X - move.Item1.Rectangle.Width / 2, move.Item2.Rectangle.Center.Y - move.Item1.Rectangle.Height / 2);
-                    var drop = new MouseDragEventArgs(move.Item1);
-                    typeof(RootStage2153).GetMethod("RootStage2153_MouseDragEnd", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { view, drop });
-                    Assert.Equal(MouseDropAction.MakeInvisible, drop.Action);
-                });
-                Assert.Equal(before + 1, _game.OnGame(() => Field<int>(view, "_currMatches")));
-                Assert.Equal(move.Item3, _game.OnGame(() => move.Item2.Text));
-                Assert.True(_game.OnGame(() => Field<List<Button>>(view, "_steps")[before].IsVisible));
+                    var move = _game.OnGame(() =>
+                    {
+                        string expected = Field<int[]>(view, "_operationChain")[slot * 2].ToString();
+                        // The child sees the numbers on screen: the expected one must be among them.
+                        var number = Field<List<Button>>(view, "_elements").Single(b => b.IsVisible && b.Text == expected);
+                        var target = Field<List<Button>>(view, "_shadows").Single(b => Convert.ToInt32(b.Tag) == slot);
+                        Assert.True(target.IsVisible);
+                        return Tuple.Create(number, target, expected);
+                    });
+                    DragTo(view, move.Item1, At(move.Item2));
+                    Assert.Equal(move.Item3, _game.OnGame(() => move.Item2.Text));
+                    Assert.Equal(slot + 1, _game.OnGame(() => Field<int>(view, "_currMatches")));
+                }
+                Assert.Equal("End", _game.OnGame(() => Field<object>(view, "_gameState").ToString()));
+                WaitMovedOn("Stage21531");
             }
             finally { _game.GoHome(); }
         }
