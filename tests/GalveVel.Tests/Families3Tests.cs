@@ -121,6 +121,40 @@ namespace GalveVel.Tests
             finally { _game.GoHome(); }
         }
 
+        /// <summary>
+        /// Family216: each parcel falls from the funnel; the child touches the button under the bin
+        /// it belongs to, which sets the pipe's doors and pushes the parcel along them, and the
+        /// parcel rolls down the pipes into that bin. A parcel sent to another bin counts for
+        /// nothing; seven parcels in their own bins end the level and the program moves on.
+        /// </summary>
+        [Fact]
+        public void Family216EveryParcelSentToItsOwnBinEndsTheLevel()
+        {
+            try
+            {
+                var view = Play("Stage21611");
+                var parcel = _game.OnGame(() => Field<object>(view, "_object"));
+                var buttons = _game.OnGame(() => Field<PushingButton[]>(view, "_buttons"));
+                int toComplete = _game.OnGame(() => Field<int>(view, "_totalItemsToComplete"));
+                for (int sent = 0; _game.OnGame(() => Field<int>(view, "_correctItemsCount")) < toComplete; sent++)
+                {
+                    Assert.True(sent < toComplete + 3, "The parcels did not reach their bins.");
+                    // A new parcel stands in the funnel, waiting for its route.
+                    _game.WaitUntil(() => Field<float>(view, "_waitToSpawnItem") > 1e6f && !Field<bool>(view, "_itemSelected"), 20);
+                    int bin = _game.OnGame(() => Field<int>(parcel, "containerIdx"));
+                    int correct = _game.OnGame(() => Field<int>(view, "_correctItemsCount"));
+                    int delivered = _game.OnGame(() => Field<int>(view, "_totalItemsCount"));
+                    // The first parcel goes to the wrong bin: it is delivered but not counted.
+                    int route = sent == 0 ? (bin + 1) % buttons.Length : bin;
+                    _game.Tap(buttons[route]);
+                    _game.WaitUntil(() => Field<int>(view, "_totalItemsCount") == delivered + 1, 30);
+                    Assert.Equal(route == bin ? correct + 1 : correct, _game.OnGame(() => Field<int>(view, "_correctItemsCount")));
+                }
+                WaitMovedOn("Stage21611");
+            }
+            finally { _game.GoHome(); }
+        }
+
         [Fact]
         public void Family220EveryPairOfMemoryCardsIsTurnedUpTogether()
         {
@@ -149,7 +183,6 @@ namespace GalveVel.Tests
         /// and takes a touch on one of its own controls without leaving play.
         /// </summary>
         [Theory]
-        [InlineData("Stage21611")]
         [InlineData("Stage21811")]
         [InlineData("Stage21911")]
         [InlineData("Stage22111")]
