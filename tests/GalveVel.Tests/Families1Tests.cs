@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 
 using GalveVel.Core;
+using GalveVel.Core.Helpers;
 using GalveVel.Core.UI;
 using GalveVel.Core.View;
 using GalveVel.Kids.View;
@@ -398,5 +399,165 @@ namespace GalveVel.Tests
                 _game.GoHome();
             }
         }
+
+        #region Tilt mazes
+
+        /// <summary>
+        /// Tilts the device so that the maze stage pushes its ball with the given force (in g along
+        /// the screen's x and y): the stage takes the reading's Y for x and its X for y, and
+        /// inverts both when the window is in LandscapeLeft.
+        /// </summary>
+        private void Tilt(PlayView view, Vector2 force)
+        {
+            float sign = (bool)Field(view, "_invertAccelerometerValues") ? -1 : 1;
+            Microsoft.Devices.Sensors.Accelerometer.CurrentAcceleration = new Vector3(force.Y * sign, force.X * sign, -1);
+        }
+
+        private static FarseerPhysics.Dynamics.Body Ball(PlayView view)
+        {
+            return ((MazeObject)Field(view, "_object")).Body;
+        }
+
+        private static string MazeState(PlayView view)
+        {
+            return Field(view, "_gameState").ToString();
+        }
+
+        /// <summary>
+        /// The walls of a maze stage as the stage builds its edges: each polyline's consecutive
+        /// points, in simulation units.
+        /// </summary>
+        private static List<Vector2[]> Walls(PlayView view)
+        {
+            return ((Maze)Field(view, "_maze")).lines
+                .SelectMany(l => l.points.Zip(l.points.Skip(1), (a, b) => new[] { a.ToSimUnits(), b.ToSimUnits() }))
+                .ToList();
+        }
+
+        private static float Distance(Vector2 p, Vector2[] wall)
+        {
+            Vector2 ab = wall[1] - wall[0];
+            float t = ab.LengthSquared() > 0 ? MathHelper.Clamp(Vector2.Dot(p - wall[0], ab) / ab.LengthSquared(), 0, 1) : 0;
+            return (p - (wall[0] + t * ab)).Length();
+        }
+
+        /// <summary>
+        /// A path for the ball's centre from one point to another through the maze: a search on a
+        /// fine grid over the cells at least the ball's radius (and a little) from every wall and
+        /// clear of the holes.
+        /// </summary>
+        private static List<Vector2> MazePath(List<Vector2[]> walls, List<Vector2> holes, float radius, float holeReach, Vector2 from, Vector2 to)
+        {
+            const float h = 0.02f;
+            var min = new Vector2(walls.Min(w => Math.Min(w[0].X, w[1].X)), walls.Min(w => Math.Min(w[0].Y, w[1].Y)));
+            int nx = (int)((walls.Max(w => Math.Max(w[0].X, w[1].X)) - min.X) / h) + 2;
+            int ny = (int)((walls.Max(w => Math.Max(w[0].Y, w[1].Y)) - min.Y) / h) + 2;
+            Func<int, Vector2> at = c => min + new Vector2(c % nx, c / nx) * h;
+            var free = new bool[nx * ny];
+            for (int c = 0; c < free.Length; c++)
+                free[c] = walls.All(w => Distance(at(c), w) > radius + 0.01f) && holes.All(o => (at(c) - o).Length() > holeReach);
+            Func<Vector2, int> nearest = p => Enumerable.Range(0, free.Length).Where(c => free[c]).OrderBy(c => (at(c) - p).LengthSquared()).First();
+            int start = nearest(from), goal = nearest(to);
+            var came = Enumerable.Repeat(-1, free.Length).ToArray();
+            var queue = new Queue<int>();
+            came[start] = start;
+            queue.Enqueue(start);
+            while (queue.Count > 0 && came[goal] < 0)
+            {
+                int c = queue.Dequeue();
+                foreach (int n in new[] { c - 1, c + 1, c - nx, c + nx })
+                {
+                    if (n < 0 || n >= free.Length || !free[n] || came[n] >= 0 || (Math.Abs(n - c) == 1 && n / nx != c / nx))
+                        continue;
+                    came[n] = c;
+                    queue.Enqueue(n);
+                }
+            }
+            Assert.True(came[goal] >= 0, "No way through the maze.");
+            var path = new List<Vector2> { to };
+            for (int c = goal; c != start; c = came[c])
+                path.Insert(0, at(c));
+            return path;
+        }
+
+        [Fact]
+        public void Family206_TiltingTheDeviceRollsTheBallUntilAMazeWallStopsIt()
+        {
+            var view = Play("Stage20631");
+            try
+            {
+                _game.WaitUntil(() => MazeState(view) == "Playing", 15);
+                var walls = _game.OnGame(() => Walls(view));
+                var radius = _game.OnGame(() => (float)Field(view, "_objectRadius"));
+                var before = _game.OnGame(() => Ball(view).Position);
+                // The first wall straight below the ball.
+                float wallY = walls.Where(w => Math.Min(w[0].X, w[1].X) <= before.X && Math.Max(w[0].X, w[1].X) >= before.X && w[0].Y > before.Y)
+                    .Min(w => w[0].Y);
+
+                // Tilting the device fully towards the child rolls the ball fast down the screen.
+                _game.OnGame(() => Tilt(view, new Vector2(0, 1f)));
+                Thread.Sleep(3000);
+                var stopped = _game.OnGame(() => Ball(view).Position);
+                Thread.Sleep(500);
+                var after = _game.OnGame(() => Ball(view).Position);
+
+                Assert.True(after.Y - before.Y > 1f, "The ball went from " + before + " to " + after + ".");
+                Assert.True(Math.Abs(after.X - before.X) < 0.05f, "The ball left its column: " + after + ".");
+                // The wall holds it: it rests on the wall's line and no longer moves.
+                Assert.InRange(after.Y, wallY - radius - 0.02f, wallY - radius + 0.01f);
+                Assert.True((after - stopped).Length() < 0.005f, "The ball still moves: " + stopped + " then " + after + ".");
+            }
+            finally
+            {
+                _game.OnGame(() => Microsoft.Devices.Sensors.Accelerometer.CurrentAcceleration = new Vector3(0, 0, -1));
+                _game.GoHome();
+            }
+        }
+
+        [Fact]
+        public void Family206_TheTiltMazeIsPlayedToItsEndByTiltingTheBallToTheGoal()
+        {
+            var view = Play("Stage20631");
+            try
+            {
+                _game.WaitUntil(() => MazeState(view) == "Playing", 15);
+                var maze = _game.OnGame(() => Tuple.Create(Walls(view), ((List<Vector2>)Field(view, "_specialPositions")).Select(p => p.ToSimUnits()).ToList(),
+                    (float)Field(view, "_objectRadius"), (float)Field(view, "_goalDistanceTol"), Ball(view).Position, ((Vector2)Field(view, "_endPosition")).ToSimUnits()));
+                var path = MazePath(maze.Item1, maze.Item2, maze.Item3, maze.Item4 + 0.05f, maze.Item5, maze.Item6);
+
+                // Each frame the device is tilted so that the ball rolls along the path, towards a
+                // point a little ahead of it, slowing down near the goal.
+                int next = 0;
+                var end = DateTime.UtcNow.AddSeconds(120);
+                while (_game.OnGame(() => MazeState(view)) == "Playing" && DateTime.UtcNow < end)
+                {
+                    _game.OnGame(() =>
+                    {
+                        var ball = Ball(view);
+                        next = Enumerable.Range(next, Math.Min(15, path.Count - next)).OrderBy(i => (path[i] - ball.Position).LengthSquared()).First();
+                        var toward = path[Math.Min(next + 6, path.Count - 1)] - ball.Position;
+                        var speed = Math.Min(1.2f, 0.3f + 3 * (path[path.Count - 1] - ball.Position).Length());
+                        var wanted = toward.Length() > 0.001f ? Vector2.Normalize(toward) * speed : Vector2.Zero;
+                        var force = wanted + 4 * (wanted - ball.LinearVelocity);
+                        if (force.Length() > 12)
+                            force = Vector2.Normalize(force) * 12;
+                        Tilt(view, force / 15);
+                    });
+                }
+                Assert.True(new[] { "ReachingEnd", "Ending", "Ended" }.Contains(_game.OnGame(() => MazeState(view))),
+                    "The ball did not reach the goal; it is at " + _game.OnGame(() => Ball(view).Position) + ".");
+                _game.OnGame(() => Tilt(view, Vector2.Zero));
+
+                // The ball sinks into the goal and the level ends.
+                AssertMovedOn(view);
+            }
+            finally
+            {
+                _game.OnGame(() => Microsoft.Devices.Sensors.Accelerometer.CurrentAcceleration = new Vector3(0, 0, -1));
+                _game.GoHome();
+            }
+        }
+
+        #endregion
     }
 }
