@@ -480,6 +480,42 @@ namespace GalveVel.Tests
             return path;
         }
 
+        /// <summary>
+        /// A path for the ball from where it is to a point of the maze, around the holes or not.
+        /// </summary>
+        private List<Vector2> MazePath(PlayView view, Vector2 to, bool aroundTheHoles)
+        {
+            var maze = _game.OnGame(() => Tuple.Create(Walls(view), ((List<Vector2>)Field(view, "_specialPositions")).Select(p => p.ToSimUnits()).ToList(),
+                (float)Field(view, "_objectRadius"), (float)Field(view, "_goalDistanceTol"), Ball(view).Position));
+            return MazePath(maze.Item1, aroundTheHoles ? maze.Item2 : new List<Vector2>(), maze.Item3, maze.Item4 + 0.05f, maze.Item5, to);
+        }
+
+        /// <summary>
+        /// Each frame tilts the device so that the ball rolls along the path, towards a point a
+        /// little ahead of it, slowing down near the path's end, until the maze leaves Playing.
+        /// </summary>
+        private void RollAlong(PlayView view, List<Vector2> path)
+        {
+            int next = 0;
+            var end = DateTime.UtcNow.AddSeconds(120);
+            while (_game.OnGame(() => MazeState(view)) == "Playing" && DateTime.UtcNow < end)
+            {
+                _game.OnGame(() =>
+                {
+                    var ball = Ball(view);
+                    next = Enumerable.Range(next, Math.Min(15, path.Count - next)).OrderBy(i => (path[i] - ball.Position).LengthSquared()).First();
+                    var toward = path[Math.Min(next + 6, path.Count - 1)] - ball.Position;
+                    var speed = Math.Min(1.2f, 0.3f + 3 * (path[path.Count - 1] - ball.Position).Length());
+                    var wanted = toward.Length() > 0.001f ? Vector2.Normalize(toward) * speed : Vector2.Zero;
+                    var force = wanted + 4 * (wanted - ball.LinearVelocity);
+                    if (force.Length() > 12)
+                        force = Vector2.Normalize(force) * 12;
+                    Tilt(view, force / 15);
+                });
+            }
+            _game.OnGame(() => Tilt(view, Vector2.Zero));
+        }
+
         [Fact]
         public void Family206_TiltingTheDeviceRollsTheBallUntilAMazeWallStopsIt()
         {
@@ -521,35 +557,38 @@ namespace GalveVel.Tests
             try
             {
                 _game.WaitUntil(() => MazeState(view) == "Playing", 15);
-                var maze = _game.OnGame(() => Tuple.Create(Walls(view), ((List<Vector2>)Field(view, "_specialPositions")).Select(p => p.ToSimUnits()).ToList(),
-                    (float)Field(view, "_objectRadius"), (float)Field(view, "_goalDistanceTol"), Ball(view).Position, ((Vector2)Field(view, "_endPosition")).ToSimUnits()));
-                var path = MazePath(maze.Item1, maze.Item2, maze.Item3, maze.Item4 + 0.05f, maze.Item5, maze.Item6);
+                var path = MazePath(view, _game.OnGame(() => ((Vector2)Field(view, "_endPosition")).ToSimUnits()), true);
 
-                // Each frame the device is tilted so that the ball rolls along the path, towards a
-                // point a little ahead of it, slowing down near the goal.
-                int next = 0;
-                var end = DateTime.UtcNow.AddSeconds(120);
-                while (_game.OnGame(() => MazeState(view)) == "Playing" && DateTime.UtcNow < end)
-                {
-                    _game.OnGame(() =>
-                    {
-                        var ball = Ball(view);
-                        next = Enumerable.Range(next, Math.Min(15, path.Count - next)).OrderBy(i => (path[i] - ball.Position).LengthSquared()).First();
-                        var toward = path[Math.Min(next + 6, path.Count - 1)] - ball.Position;
-                        var speed = Math.Min(1.2f, 0.3f + 3 * (path[path.Count - 1] - ball.Position).Length());
-                        var wanted = toward.Length() > 0.001f ? Vector2.Normalize(toward) * speed : Vector2.Zero;
-                        var force = wanted + 4 * (wanted - ball.LinearVelocity);
-                        if (force.Length() > 12)
-                            force = Vector2.Normalize(force) * 12;
-                        Tilt(view, force / 15);
-                    });
-                }
+                RollAlong(view, path);
                 Assert.True(new[] { "ReachingEnd", "Ending", "Ended" }.Contains(_game.OnGame(() => MazeState(view))),
                     "The ball did not reach the goal; it is at " + _game.OnGame(() => Ball(view).Position) + ".");
-                _game.OnGame(() => Tilt(view, Vector2.Zero));
 
                 // The ball sinks into the goal and the level ends.
                 AssertMovedOn(view);
+            }
+            finally
+            {
+                _game.OnGame(() => Microsoft.Devices.Sensors.Accelerometer.CurrentAcceleration = new Vector3(0, 0, -1));
+                _game.GoHome();
+            }
+        }
+
+        [Fact]
+        public void Family206_ABallTiltedIntoAHoleRollsBackToTheStart()
+        {
+            var view = Play("Stage20631");
+            try
+            {
+                _game.WaitUntil(() => MazeState(view) == "Playing", 15);
+                var start = _game.OnGame(() => Ball(view).Position);
+                var hole = _game.OnGame(() => ((List<Vector2>)Field(view, "_specialPositions"))[0].ToSimUnits());
+
+                RollAlong(view, MazePath(view, hole, false));
+
+                // The ball falls in: the maze starts again and the ball is carried back to the start.
+                Assert.Contains(_game.OnGame(() => MazeState(view)), new[] { "Begin", "Starting" });
+                _game.WaitUntil(() => MazeState(view) == "Playing", 15);
+                Assert.True((_game.OnGame(() => Ball(view).Position) - start).Length() < 0.1f, "The ball is not back at the start.");
             }
             finally
             {
