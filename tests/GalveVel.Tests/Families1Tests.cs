@@ -442,9 +442,10 @@ namespace GalveVel.Tests
         }
 
         /// <summary>
-        /// A path for the ball's centre from one point to another through the maze: a search on a
-        /// fine grid over the cells at least the ball's radius (and a little) from every wall and
-        /// clear of the holes.
+        /// A path for the ball's centre from one point to another through the maze: the cheapest
+        /// way on a fine grid over the points farther than the ball's radius from every wall and
+        /// clear of the holes, where a step costs more the closer it runs to a wall (so the path
+        /// keeps to the middle of the corridors).
         /// </summary>
         private static List<Vector2> MazePath(List<Vector2[]> walls, List<Vector2> holes, float radius, float holeReach, Vector2 from, Vector2 to)
         {
@@ -453,24 +454,31 @@ namespace GalveVel.Tests
             int nx = (int)((walls.Max(w => Math.Max(w[0].X, w[1].X)) - min.X) / h) + 2;
             int ny = (int)((walls.Max(w => Math.Max(w[0].Y, w[1].Y)) - min.Y) / h) + 2;
             Func<int, Vector2> at = c => min + new Vector2(c % nx, c / nx) * h;
-            var free = new bool[nx * ny];
-            for (int c = 0; c < free.Length; c++)
-                free[c] = walls.All(w => Distance(at(c), w) > radius + 0.01f) && holes.All(o => (at(c) - o).Length() > holeReach);
-            Func<Vector2, int> nearest = p => Enumerable.Range(0, free.Length).Where(c => free[c]).OrderBy(c => (at(c) - p).LengthSquared()).First();
+            var room = new float[nx * ny];
+            for (int c = 0; c < room.Length; c++)
+                room[c] = holes.Any(o => (at(c) - o).Length() <= holeReach) ? 0 : walls.Min(w => Distance(at(c), w)) - radius;
+            Func<Vector2, int> nearest = p => Enumerable.Range(0, room.Length).Where(c => room[c] > 0).OrderBy(c => (at(c) - p).LengthSquared()).First();
             int start = nearest(from), goal = nearest(to);
-            var came = Enumerable.Repeat(-1, free.Length).ToArray();
-            var queue = new Queue<int>();
+            var came = Enumerable.Repeat(-1, room.Length).ToArray();
+            var cost = Enumerable.Repeat(float.MaxValue, room.Length).ToArray();
+            var queue = new PriorityQueue<int, float>();
             came[start] = start;
-            queue.Enqueue(start);
-            while (queue.Count > 0 && came[goal] < 0)
+            cost[start] = 0;
+            queue.Enqueue(start, 0);
+            while (queue.TryDequeue(out int c, out float known) && c != goal)
             {
-                int c = queue.Dequeue();
+                if (known > cost[c])
+                    continue;
                 foreach (int n in new[] { c - 1, c + 1, c - nx, c + nx })
                 {
-                    if (n < 0 || n >= free.Length || !free[n] || came[n] >= 0 || (Math.Abs(n - c) == 1 && n / nx != c / nx))
+                    if (n < 0 || n >= room.Length || room[n] <= 0 || (Math.Abs(n - c) == 1 && n / nx != c / nx))
                         continue;
+                    float step = cost[c] + h * (1 + 20 * Math.Max(0, 0.05f - room[n]) / 0.05f);
+                    if (step >= cost[n])
+                        continue;
+                    cost[n] = step;
                     came[n] = c;
-                    queue.Enqueue(n);
+                    queue.Enqueue(n, step);
                 }
             }
             Assert.True(came[goal] >= 0, "No way through the maze.");
