@@ -65,6 +65,67 @@ namespace GalveVel.Tests
         }
 
         /// <summary>
+        /// Drags a control onto a point (relative units) through the view's own drag handlers, as
+        /// its input does: the drag begins on the control, the control follows the finger to the
+        /// point and is dropped there. (SDL under Xvfb reports no pointer motion while the button
+        /// is held, so a held finger cannot be moved through the X server.)
+        /// </summary>
+        private void DragTo(PlayView view, GameControl control, Vector2 to)
+        {
+            var begin = typeof(PlayView).GetMethod("OnMouseDragBegin", BindingFlags.Instance | BindingFlags.NonPublic);
+            var end = typeof(PlayView).GetMethod("OnMouseDragEnd", BindingFlags.Instance | BindingFlags.NonPublic);
+            var dragging = Enum.Parse(begin.GetParameters()[1].ParameterType, "Dragging");
+            _game.OnGame(() =>
+            {
+                begin.Invoke(view, new object[] { control, dragging });
+                if (view.DragControl != control)
+                    return;
+                control.Move(to - control.HalfSize.ToVector2());
+                end.Invoke(view, new object[] { control });
+            });
+            System.Threading.Thread.Sleep(300);
+        }
+
+        /// <summary>
+        /// Family218: in each of the eight rounds the child touches the pictures whose word
+        /// begins with the letter shown, then carries each word that comes out onto the label of
+        /// its picture; the eighth round won ends the level.
+        /// </summary>
+        [Fact]
+        public void Family218EveryRoundsPicturesAndWordsMatchedEndTheLevel()
+        {
+            try
+            {
+                var view = Play("Stage21811");
+                for (int round = 1; round <= 8; round++)
+                {
+                    _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "MatchImage" && Field<int>(view, "_currLevel") == round, 20);
+                    var elements = _game.OnGame(() => Field<List<Button>>(view, "_elements").ToList());
+                    // A wrong picture first: it counts nothing.
+                    var wrong = _game.OnGame(() => elements.FirstOrDefault(b => b.Tag.EndsWith("_wrongButton")));
+                    if (wrong != null)
+                        _game.Tap(wrong);
+                    Assert.Equal(0, _game.OnGame(() => Field<int>(view, "_currMatches")));
+                    foreach (var picture in _game.OnGame(() => elements.Where(b => !b.Tag.EndsWith("_wrongButton")).ToList()))
+                        _game.Tap(picture);
+                    // The words come out and slide in beside the pictures.
+                    _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "MatchLabel" && Field<int>(view, "_offsetCountdown") == 0, 20);
+                    var words = _game.OnGame(() => Field<List<Button>>(view, "_names").Take(Field<int>(view, "_totalMatches")).ToList());
+                    var labels = _game.OnGame(() => Field<List<Button>>(view, "_labels").ToList());
+                    foreach (var word in words)
+                    {
+                        var label = _game.OnGame(() => labels[Convert.ToInt32(word.Tag.Split('_')[0])]);
+                        DragTo(view, word, _game.OnGame(() => label.Rectangle.Center));
+                        Assert.Equal(_game.OnGame(() => word.Text), _game.OnGame(() => label.Text));
+                    }
+                    _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "NextLevel", 5);
+                }
+                WaitMovedOn("Stage21811");
+            }
+            finally { _game.GoHome(); }
+        }
+
+        /// <summary>
         /// Family215b: the tutorial gives way to play at a touch, and the number the chain expects,
         /// let go on the slot waiting for it, fills that slot and opens the next step. (Not yet
         /// played to its end: after a drop, the next expected number can stand on a number button
@@ -133,7 +194,6 @@ namespace GalveVel.Tests
         /// </summary>
         [Theory]
         [InlineData("Stage21611")]
-        [InlineData("Stage21811")]
         [InlineData("Stage21911")]
         [InlineData("Stage22111")]
         [InlineData("Stage22211")]
