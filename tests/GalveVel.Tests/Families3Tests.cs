@@ -126,6 +126,61 @@ namespace GalveVel.Tests
         }
 
         /// <summary>
+        /// Family219: in each of the three stages the rabbits rise from their hats with letters,
+        /// and the child touches those showing the letter on the board until the count asked is
+        /// reached; a rabbit with another letter counts nothing. The third stage done ends the level.
+        /// </summary>
+        [Fact]
+        public void Family219RabbitsWithTheBoardsLetterTouchedToEachCountEndTheLevel()
+        {
+            try
+            {
+                var view = Play("Stage21911");
+                var letters = _game.OnGame(() => Field<Button[]>(view, "_letters"));
+                var rabbits = _game.OnGame(() => Field<SpringUpFrame[]>(view, "_rabbits"));
+                bool wrongTried = false;
+                var end = DateTime.UtcNow.AddSeconds(400);
+                while (_game.OnGame(() => ((GalveVel.Kids.Logic.Player)GameContext.Current.Player).CurrentLevel.Name == "Stage21911"))
+                {
+                    Assert.True(DateTime.UtcNow < end, "The level did not end in time.");
+                    // The rabbits standing out of their hats, their letters shown.
+                    var shown = _game.OnGame(() => Field<object>(view, "_gameState").ToString() == "WaitingShown" ?
+                        Enumerable.Range(0, letters.Length).Where(i => letters[i].IsVisible && rabbits[i].IsOpened && letters[i].Text.Length > 0).ToList() : new List<int>());
+                    if (shown.Count == 0)
+                    {
+                        System.Threading.Thread.Sleep(100);
+                        continue;
+                    }
+                    string goal = _game.OnGame(() => Field<Label>(view, "_letter").Text);
+                    if (!wrongTried)
+                    {
+                        int other = shown.FirstOrDefault(i => _game.OnGame(() => letters[i].Text[0] != goal[0]), -1);
+                        if (other >= 0)
+                        {
+                            int matched = _game.OnGame(() => Field<int>(view, "_totalMatched"));
+                            _game.Tap(letters[other]);
+                            Assert.Equal(matched, _game.OnGame(() => Field<int>(view, "_totalMatched")));
+                            Assert.True(_game.OnGame(() => letters[other].IsVisible));
+                            wrongTried = true;
+                        }
+                    }
+                    foreach (int i in shown.Where(i => _game.OnGame(() => letters[i].Text[0] == goal[0])))
+                    {
+                        if (_game.OnGame(() => Field<object>(view, "_gameState").ToString() != "WaitingShown" ||
+                            Field<int>(view, "_totalMatched") == Field<int>(view, "_totalToMatch")))
+                            break;
+                        _game.Tap(letters[i]);
+                        Assert.False(_game.OnGame(() => letters[i].IsVisible));
+                    }
+                    // The hats close before the next rabbits rise.
+                    _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() != "WaitingShown", 10);
+                }
+                WaitMovedOn("Stage21911");
+            }
+            finally { _game.GoHome(); }
+        }
+
+        /// <summary>
         /// Family215b: the tutorial gives way to play at a touch, and the number the chain expects,
         /// let go on the slot waiting for it, fills that slot and opens the next step. (Not yet
         /// played to its end: after a drop, the next expected number can stand on a number button
@@ -194,7 +249,6 @@ namespace GalveVel.Tests
         /// </summary>
         [Theory]
         [InlineData("Stage21611")]
-        [InlineData("Stage21911")]
         [InlineData("Stage22111")]
         [InlineData("Stage22211")]
         [InlineData("Stage22311")]
