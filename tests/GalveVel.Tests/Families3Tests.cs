@@ -181,6 +181,50 @@ namespace GalveVel.Tests
         }
 
         /// <summary>
+        /// Family221: for each of the ten pictures the child carries the scrambled letters, from
+        /// the first to the last, onto the slots of the word; a letter let go on a slot that waits
+        /// for another goes back. The tenth word written ends the level.
+        /// </summary>
+        [Fact]
+        public void Family221TenScrambledWordsWrittenEndTheLevel()
+        {
+            try
+            {
+                var view = Play("Stage22111");
+                var shuffled = _game.OnGame(() => Field<Button[]>(view, "_shuffledLetter"));
+                var ordered = _game.OnGame(() => Field<Button[]>(view, "_orderedLetter"));
+                int words = _game.OnGame(() => Field<int>(view, "_totalMatches"));
+                for (int w = 0; w < words; w++)
+                {
+                    _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "Play" && Field<int>(view, "_currMatches") == w, 30);
+                    string word = _game.OnGame(() => Field<string>(view, "_currWord"));
+                    for (int l = 0; l < word.Length; l++)
+                    {
+                        var slot = _game.OnGame(() => ordered[l].Rectangle.Center);
+                        if (l == 0)
+                        {
+                            // A letter that is not the first goes back to its place.
+                            var other = _game.OnGame(() => shuffled.FirstOrDefault(b => b.IsVisible && b.Text != ordered[0].Text));
+                            if (other != null)
+                            {
+                                var from = _game.OnGame(() => other.Rectangle.Location);
+                                DragTo(view, other, slot);
+                                _game.WaitUntil(() => view.DragControl == null, 5);
+                                Assert.Equal(from, _game.OnGame(() => other.Rectangle.Location));
+                                Assert.True(_game.OnGame(() => other.IsVisible && !ordered[0].IsVisible));
+                            }
+                        }
+                        var letter = _game.OnGame(() => shuffled.First(b => b.IsVisible && b.Text == ordered[l].Text));
+                        DragTo(view, letter, slot);
+                        Assert.True(_game.OnGame(() => !letter.IsVisible && ordered[l].IsVisible));
+                    }
+                }
+                WaitMovedOn("Stage22111");
+            }
+            finally { _game.GoHome(); }
+        }
+
+        /// <summary>
         /// Family215b: the tutorial gives way to play at a touch, and the number the chain expects,
         /// let go on the slot waiting for it, fills that slot and opens the next step. (Not yet
         /// played to its end: after a drop, the next expected number can stand on a number button
@@ -249,7 +293,6 @@ namespace GalveVel.Tests
         /// </summary>
         [Theory]
         [InlineData("Stage21611")]
-        [InlineData("Stage22111")]
         [InlineData("Stage22211")]
         [InlineData("Stage22311")]
         public void LevelLoadsAndTakesATouch(string level)
