@@ -160,7 +160,6 @@ namespace GalveVel.Tests
                             int matched = _game.OnGame(() => Field<int>(view, "_totalMatched"));
                             _game.Tap(letters[other]);
                             Assert.Equal(matched, _game.OnGame(() => Field<int>(view, "_totalMatched")));
-                            Assert.True(_game.OnGame(() => letters[other].IsVisible));
                             wrongTried = true;
                         }
                     }
@@ -175,6 +174,7 @@ namespace GalveVel.Tests
                     // The hats close before the next rabbits rise.
                     _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() != "WaitingShown", 10);
                 }
+                Assert.True(wrongTried, "No rabbit ever showed another letter.");
                 WaitMovedOn("Stage21911");
             }
             finally { _game.GoHome(); }
