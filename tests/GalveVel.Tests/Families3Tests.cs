@@ -81,6 +81,146 @@ namespace GalveVel.Tests
                 control.Move(GameUI.ToRelative(to) - control.HalfSize.ToVector2());
                 end.Invoke(view, new object[] { control });
             });
+            System.Threading.Thread.Sleep(300);
+        }
+
+        /// <summary>
+        /// Family218: in each of the eight rounds the child touches the pictures whose word
+        /// begins with the letter shown, then carries each word that comes out onto the label of
+        /// its picture; the eighth round won ends the level.
+        /// </summary>
+        [Fact]
+        public void Family218EveryRoundsPicturesAndWordsMatchedEndTheLevel()
+        {
+            try
+            {
+                var view = Play("Stage21811");
+                for (int round = 1; round <= 8; round++)
+                {
+                    _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "MatchImage" && Field<int>(view, "_currLevel") == round, 20);
+                    var elements = _game.OnGame(() => Field<List<Button>>(view, "_elements").ToList());
+                    // A wrong picture first: it counts nothing.
+                    var wrong = _game.OnGame(() => elements.FirstOrDefault(b => b.Tag.EndsWith("_wrongButton")));
+                    if (wrong != null)
+                        _game.Tap(wrong);
+                    Assert.Equal(0, _game.OnGame(() => Field<int>(view, "_currMatches")));
+                    foreach (var picture in _game.OnGame(() => elements.Where(b => !b.Tag.EndsWith("_wrongButton")).ToList()))
+                        _game.Tap(picture);
+                    // The words come out and slide in beside the pictures.
+                    _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "MatchLabel" && Field<int>(view, "_offsetCountdown") == 0, 20);
+                    var words = _game.OnGame(() => Field<List<Button>>(view, "_names").Take(Field<int>(view, "_totalMatches")).ToList());
+                    var labels = _game.OnGame(() => Field<List<Button>>(view, "_labels").ToList());
+                    foreach (var word in words)
+                    {
+                        var label = _game.OnGame(() => labels[Convert.ToInt32(word.Tag.Split('_')[0])]);
+                        DragTo(view, word, At(label));
+                        Assert.Equal(_game.OnGame(() => word.Text), _game.OnGame(() => label.Text));
+                    }
+                    _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "NextLevel", 5);
+                }
+                WaitMovedOn("Stage21811");
+            }
+            finally { _game.GoHome(); }
+        }
+
+        /// <summary>
+        /// Family219: in each of the three stages the rabbits rise from their hats with letters,
+        /// and the child touches those showing the letter on the board until the count asked is
+        /// reached; a rabbit with another letter counts nothing. The third stage done ends the level.
+        /// </summary>
+        [Fact]
+        public void Family219RabbitsWithTheBoardsLetterTouchedToEachCountEndTheLevel()
+        {
+            try
+            {
+                var view = Play("Stage21911");
+                var letters = _game.OnGame(() => Field<Button[]>(view, "_letters"));
+                var rabbits = _game.OnGame(() => Field<SpringUpFrame[]>(view, "_rabbits"));
+                bool wrongTried = false;
+                var end = DateTime.UtcNow.AddSeconds(400);
+                while (_game.OnGame(() => ((GalveVel.Kids.Logic.Player)GameContext.Current.Player).CurrentLevel.Name == "Stage21911"))
+                {
+                    Assert.True(DateTime.UtcNow < end, "The level did not end in time.");
+                    // The rabbits standing out of their hats, their letters shown.
+                    var shown = _game.OnGame(() => Field<object>(view, "_gameState").ToString() == "WaitingShown" ?
+                        Enumerable.Range(0, letters.Length).Where(i => letters[i].IsVisible && rabbits[i].IsOpened && letters[i].Text.Length > 0).ToList() : new List<int>());
+                    if (shown.Count == 0)
+                    {
+                        System.Threading.Thread.Sleep(100);
+                        continue;
+                    }
+                    string goal = _game.OnGame(() => Field<Label>(view, "_letter").Text);
+                    if (!wrongTried)
+                    {
+                        int other = shown.FirstOrDefault(i => _game.OnGame(() => letters[i].Text[0] != goal[0]), -1);
+                        if (other >= 0)
+                        {
+                            int matched = _game.OnGame(() => Field<int>(view, "_totalMatched"));
+                            _game.Tap(letters[other]);
+                            Assert.Equal(matched, _game.OnGame(() => Field<int>(view, "_totalMatched")));
+                            wrongTried = true;
+                        }
+                    }
+                    foreach (int i in shown.Where(i => _game.OnGame(() => letters[i].Text[0] == goal[0])))
+                    {
+                        if (_game.OnGame(() => Field<object>(view, "_gameState").ToString() != "WaitingShown" ||
+                            Field<int>(view, "_totalMatched") == Field<int>(view, "_totalToMatch")))
+                            break;
+                        _game.Tap(letters[i]);
+                        // The letter touched goes, unless the hats closed under a slow finger.
+                        Assert.True(_game.OnGame(() => !letters[i].IsVisible || Field<object>(view, "_gameState").ToString() != "WaitingShown"));
+                    }
+                    // The hats close before the next rabbits rise.
+                    _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() != "WaitingShown", 10);
+                }
+                Assert.True(wrongTried, "No rabbit ever showed another letter.");
+                WaitMovedOn("Stage21911");
+            }
+            finally { _game.GoHome(); }
+        }
+
+        /// <summary>
+        /// Family221: for each of the ten pictures the child carries the scrambled letters, from
+        /// the first to the last, onto the slots of the word; a letter let go on a slot that waits
+        /// for another goes back. The tenth word written ends the level.
+        /// </summary>
+        [Fact]
+        public void Family221TenScrambledWordsWrittenEndTheLevel()
+        {
+            try
+            {
+                var view = Play("Stage22111");
+                var shuffled = _game.OnGame(() => Field<Button[]>(view, "_shuffledLetter"));
+                var ordered = _game.OnGame(() => Field<Button[]>(view, "_orderedLetter"));
+                int words = _game.OnGame(() => Field<int>(view, "_totalMatches"));
+                for (int w = 0; w < words; w++)
+                {
+                    _game.WaitUntil(() => Field<object>(view, "_gameState").ToString() == "Play" && Field<int>(view, "_currMatches") == w, 30);
+                    string word = _game.OnGame(() => Field<string>(view, "_currWord"));
+                    for (int l = 0; l < word.Length; l++)
+                    {
+                        var slot = At(ordered[l]);
+                        if (l == 0)
+                        {
+                            // A letter that is not the first goes back to its place.
+                            var other = _game.OnGame(() => shuffled.FirstOrDefault(b => b.IsVisible && b.Text != ordered[0].Text));
+                            if (other != null)
+                            {
+                                var from = _game.OnGame(() => other.Rectangle.Location);
+                                DragTo(view, other, slot);
+                                _game.WaitUntil(() => view.DragControl == null, 5);
+                                Assert.Equal(from, _game.OnGame(() => other.Rectangle.Location));
+                                Assert.True(_game.OnGame(() => other.IsVisible && !ordered[0].IsVisible));
+                            }
+                        }
+                        var letter = _game.OnGame(() => shuffled.First(b => b.IsVisible && b.Text == ordered[l].Text));
+                        DragTo(view, letter, slot);
+                        Assert.True(_game.OnGame(() => !letter.IsVisible && ordered[l].IsVisible));
+                    }
+                }
+                WaitMovedOn("Stage22111");
+            }
+            finally { _game.GoHome(); }
         }
 
         /// <summary>
@@ -183,9 +323,6 @@ namespace GalveVel.Tests
         /// and takes a touch on one of its own controls without leaving play.
         /// </summary>
         [Theory]
-        [InlineData("Stage21811")]
-        [InlineData("Stage21911")]
-        [InlineData("Stage22111")]
         [InlineData("Stage22211")]
         [InlineData("Stage22311")]
         public void LevelLoadsAndTakesATouch(string level)
