@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
 
 using GalveVel.Core;
 using GalveVel.Core.UI;
@@ -128,6 +130,135 @@ namespace GalveVel.Tests
         }
 
         /// <summary>
+        /// Family222: every word of the list is traced on the letter grid in one stroke (the finger
+        /// goes down on its first letter and slides on over the next ones); each word found leaves
+        /// the list, and with the last one the level ends.
+        /// </summary>
+        [Fact]
+        public void Family222EveryWordTracedOnTheGridEndsTheWordsearch()
+        {
+            try
+            {
+                var view = Play("Stage22211");
+                var grid = _game.OnGame(() => Field<Button[,]>(view, "_buttonMatrix"));
+                var words = _game.OnGame(() => Field<List<string>>(view, "_wordToFind").ToList());
+                var letters = _game.OnGame(() => { var t = new string[8, 8]; for (int x = 0; x < 8; x++) for (int y = 0; y < 8; y++) t[x, y] = grid[x, y].Text; return t; });
+                // A letter the sliding finger comes onto reaches the stage's Pressed handler.
+                var slideOn = typeof(RootStage222).GetMethod("button_Pressed", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.Equal(12, words.Count);
+                foreach (var word in words)
+                {
+                    var path = FindInGrid(letters, word);
+                    Assert.True(path != null, "No " + word + " on the grid.");
+                    // The finger goes down on the first letter and stays down for the stroke.
+                    var first = At(grid[path[0].X, path[0].Y]);
+                    var finger = Task.Run(() => _game.PressAndLift(first, At(grid[path.Last().X, path.Last().Y]), 2500));
+                    _game.WaitUntil(() => Field<List<Button>>(view, "_selectedWord").Count == 1 && Field<bool>(view, "_isWriting"), 2);
+                    foreach (var cell in path.Skip(1))
+                        _game.OnGame(() => slideOn.Invoke(view, new object[] { grid[cell.X, cell.Y], EventArgs.Empty }));
+                    finger.Wait();
+                    _game.WaitUntil(() => !Field<List<string>>(view, "_wordToFind").Contains(word), 5);
+                }
+                WaitMovedOn("Stage22211");
+            }
+            finally { _game.GoHome(); }
+        }
+
+        /// <summary>The cells (column, row) of a word written straight on the grid in any direction.</summary>
+        private static List<Point> FindInGrid(string[,] letters, string word)
+        {
+            int n = letters.GetLength(0);
+            for (int x = 0; x < n; x++)
+                for (int y = 0; y < n; y++)
+                    for (int dx = -1; dx <= 1; dx++)
+                        for (int dy = -1; dy <= 1; dy++)
+                        {
+                            if (dx == 0 && dy == 0)
+                                continue;
+                            var path = Enumerable.Range(0, word.Length).Select(k => new Point(x + dx * k, y + dy * k)).ToList();
+                            if (path.All(p => p.X >= 0 && p.X < n && p.Y >= 0 && p.Y < n) &&
+                                path.Select((p, k) => letters[p.X, p.Y] == word[k].ToString()).All(b => b))
+                                return path;
+                        }
+            return null;
+        }
+
+        /// <summary>
+        /// Family223: each word offered beside the crossword is dragged onto a cell of its own run
+        /// on the board; it is written there and the next one is offered, and the last word ends
+        /// the level. (SDL under Xvfb reports no motion while the button is held, so the drag goes
+        /// through the view's own drag begin and end, as its input raises them.)
+        /// </summary>
+        [Fact]
+        public void Family223EveryWordDraggedOntoItsPlaceEndsTheCrossword()
+        {
+            try
+            {
+                var view = Play("Stage22311");
+                var begin = typeof(PlayView).GetMethod("OnMouseDragBegin", BindingFlags.Instance | BindingFlags.NonPublic);
+                var end = typeof(PlayView).GetMethod("OnMouseDragEnd", BindingFlags.Instance | BindingFlags.NonPublic);
+                var dragging = Enum.Parse(begin.GetParameters()[1].ParameterType, "Dragging");
+                var grid = _game.OnGame(() => Field<Button[,]>(view, "_buttonMatrix"));
+                var words = _game.OnGame(() => Field<List<BlockyWord>>(view, "_wordToPlace").ToList());
+                var board = _game.OnGame(() => Field<char[,]>(view, "_letterMatrix"));
+                Assert.Equal(12, words.Count);
+                foreach (var word in words)
+                {
+                    _game.WaitUntil(() => word.IsVisible, 5);
+                    var run = FindRun(board, _game.OnGame(() => word.Text));
+                    Assert.True(run != null, "No place for " + word.Text + " on the board.");
+                    var cell = grid[run[run.Count / 2].X, run[run.Count / 2].Y];
+                    // A wrong place first: the word goes back and waits.
+                    if (word == words[0])
+                    {
+                        var wrong = FindRun(board, words[1].Text);
+                        DragWord(view, begin, end, dragging, word, grid[wrong[0].X, wrong[0].Y]);
+                        Assert.Equal(0, _game.OnGame(() => Field<int>(view, "_currWord")));
+                        _game.WaitUntil(() => view.DragControl == null, 5);
+                    }
+                    DragWord(view, begin, end, dragging, word, cell);
+                    _game.WaitUntil(() => !word.IsVisible, 5);
+                    Assert.Equal(Color.Black, _game.OnGame(() => cell.FontColor));
+                }
+                WaitMovedOn("Stage22311");
+            }
+            finally { _game.GoHome(); }
+        }
+
+        private void DragWord(PlayView view, MethodInfo begin, MethodInfo end, object dragging, BlockyWord word, Button cell)
+        {
+            _game.OnGame(() =>
+            {
+                begin.Invoke(view, new object[] { word, dragging });
+                Assert.Same(word, view.DragControl);
+            });
+            // The word follows the finger, centred on it, for a few frames; then it is let go.
+            var at = At(cell);
+            _game.OnGame(() =>
+            {
+                var relative = GameUI.ToRelative(at);
+                word.Move(relative - word.HalfSize.ToVector2());
+                end.Invoke(view, new object[] { word });
+            });
+        }
+
+        /// <summary>The cells (row, column) of the run of the board that spells the word across or down.</summary>
+        private static List<Point> FindRun(char[,] board, string word)
+        {
+            int n = board.GetLength(0);
+            for (int r = 0; r < n; r++)
+                for (int c = 0; c < n; c++)
+                    foreach (var step in new[] { new Point(0, 1), new Point(1, 0) })
+                    {
+                        var path = Enumerable.Range(0, word.Length).Select(k => new Point(r + step.X * k, c + step.Y * k)).ToList();
+                        if (path.All(p => p.X < n && p.Y < n && board[p.X, p.Y] == word[path.IndexOf(p)]) &&
+                            (r - step.X < 0 || c - step.Y < 0 || board[r - step.X, c - step.Y] == '0'))
+                            return path;
+                    }
+            return null;
+        }
+
+        /// <summary>
         /// The families not yet played to their end here: each level loads from the book, draws
         /// and takes a touch on one of its own controls without leaving play.
         /// </summary>
@@ -136,8 +267,6 @@ namespace GalveVel.Tests
         [InlineData("Stage21811")]
         [InlineData("Stage21911")]
         [InlineData("Stage22111")]
-        [InlineData("Stage22211")]
-        [InlineData("Stage22311")]
         public void LevelLoadsAndTakesATouch(string level)
         {
             try
