@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 
 using GalveVel.Core;
@@ -37,7 +38,6 @@ namespace GalveVel.Tests
         [InlineData("Stage22411")]
         [InlineData("StageH0111")]
         [InlineData("StageI01C1")]
-        [InlineData("StageI01Z1")]
         [InlineData("StageL0121")]
         [InlineData("StageH0121")]
         [InlineData("StageI0171")]
@@ -225,26 +225,56 @@ namespace GalveVel.Tests
             _game.GoHome();
         }
 
+        /// <summary>
+        /// FamilyI01m: the child holds the catcher and carries it under the flying items while the
+        /// clock runs; on the scoreboard every caught item is dragged into its place, and with the
+        /// last one the party plays and the level ends. (The held finger moves by relative steps:
+        /// SDL under Xvfb does not see absolute pointer warps while the button is held, which is
+        /// why the catcher and the scoreboard items never moved in earlier runs.)
+        /// </summary>
         [Fact]
-        public void FamilyI01mCatcherMatchRunsItsClockThenTheScoreboardShowsTheCaughtItems()
+        public void FamilyI01mCaughtItemsDraggedIntoTheScoreboardEndTheLevel()
         {
             var view = Play("StageI01Z1");
             _game.WaitUntil(() => Field(view, "_gameState").ToString() == "PlayMatch", 40);
-            // The child drags the catcher about while the clock runs.
             var body = _game.OnGame(() => (GameControl)Field(view, "_catcherBody"));
-            var from = _game.OnGame(() => GameUI.ToAbsolute(body.Rectangle.Center));
-            _game.Drag(from, from + new Vector2(0, -120));
-            _game.Drag(from + new Vector2(0, -120), from + new Vector2(-200, -120));
+            var items = typeof(RootStageI01m).GetField("_items", BindingFlags.Instance | BindingFlags.NonPublic);
+            _game.Hold(_game.OnGame(() => GameUI.ToAbsolute(body.Rectangle.Center)));
+            // The catcher's catch area is carried onto a flying item not yet caught, until three are.
+            while (_game.OnGame(() => Field(view, "_gameState").ToString() == "PlayMatch" && (int)Field(view, "_score") < 3))
+            {
+                var target = _game.OnGame(() =>
+                {
+                    var live = ((System.Array)items.GetValue(view)).Cast<object>().Take((int)Field(view, "_currentItems"))
+                        .FirstOrDefault(i => !(bool)i.GetType().GetField("PickedUp").GetValue(i));
+                    if (live == null)
+                        return (Vector2?)null;
+                    var item = (GameControl)live.GetType().GetField("ImageFrame").GetValue(live);
+                    var area = (RectangleF)Field(view, "_catcherAreaRectangle");
+                    return GameUI.ToAbsolute(body.Rectangle.Center + item.Rectangle.Center - area.Center);
+                });
+                if (target != null)
+                    _game.MoveHeld(target.Value);
+                Thread.Sleep(60);
+            }
+            _game.Lift();
+            int caught = _game.OnGame(() => (int)Field(view, "_score"));
+            Assert.True(caught >= 3, "The catcher caught " + caught + " items.");
 
-            // After the match, every caught item is dragged into the scoreboard's place for it.
-            _game.WaitUntil(() => Field(view, "_gameState").ToString() == "Scoreboard" || !_game.Director.Views.Contains(view) || _game.Director.Views.Any(v => v.Name == "VideoView"), 60);
-            // With nothing caught the scoreboard fades straight out and the level ends; with items
-            // caught they wait on the scoreboard to be dragged home.
-            // Left: dropping them into their place did not take in these runs (see the report).
-            if (_game.OnGame(() => Field(view, "_gameState").ToString() == "Scoreboard"))
-                Assert.NotEmpty(_game.OnGame(() => view.UI.Controls.Where(c => c.Tag == "CollectedItem").ToList()));
-            else
-                WaitMovedOn(view);
+            // The clock ends the match; the scoreboard waits for every caught item.
+            _game.WaitUntil(() => Field(view, "_gameState").ToString() == "Scoreboard", 60);
+            var scoreboard = _game.OnGame(() => view.UI.Controls.Where(c => c.Tag == "CollectedItem").ToList());
+            // Items flying into the catcher after the finger lifted count too.
+            Assert.Equal(_game.OnGame(() => (int)Field(view, "_score")), scoreboard.Count);
+            var zone = _game.OnGame(() => ((RectangleF[])Field(view, "_endBonusItemDestination"))[0].Center);
+            var anchor = typeof(PlayView).GetMethod("GetAbsoluteFromAnchor", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(float), typeof(float) }, null);
+            var place = _game.OnGame(() => (Vector2)anchor.Invoke(view, new object[] { zone.X, zone.Y }));
+            foreach (var item in scoreboard)
+            {
+                _game.Slide(_game.OnGame(() => GameUI.ToAbsolute(item.Rectangle.Center)), place);
+                _game.WaitUntil(() => !view.UI.Controls.Contains(item), 5);
+            }
+            WaitMovedOn(view);
             _game.GoHome();
         }
     }

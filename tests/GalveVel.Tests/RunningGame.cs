@@ -245,6 +245,54 @@ namespace GalveVel.Tests
         }
 
         /// <summary>
+        /// Drags a finger as Drag does, but moves the held finger by relative steps (see MoveHeld).
+        /// </summary>
+        public void Slide(Vector2 from, Vector2 to, int steps = 10)
+        {
+            Hold(from);
+            for (int i = 1; i <= steps; i++)
+            {
+                MoveHeld(Vector2.Lerp(from, to, i / (float)steps));
+                Thread.Sleep(40);
+            }
+            Thread.Sleep(300);
+            Lift();
+        }
+
+        private Point _held;
+
+        /// <summary>Puts a finger on a point of the game (back-buffer pixels) and keeps it down.</summary>
+        public void Hold(Vector2 gamePoint)
+        {
+            Vector2 at = ScreenPoint(gamePoint);
+            Pointer("mousemove", at, null);
+            Thread.Sleep(100);
+            Pointer("mousemove", at, "mousedown 1");
+            Thread.Sleep(200);
+            _held = new Point((int)at.X, (int)at.Y);
+        }
+
+        /// <summary>
+        /// Moves the held finger to a point of the game: SDL under Xvfb sees the XTest motion of
+        /// `mousemove_relative` while the button is held, not the pointer warps of `mousemove`.
+        /// </summary>
+        public void MoveHeld(Vector2 gamePoint)
+        {
+            Vector2 at = ScreenPoint(gamePoint);
+            var to = new Point((int)at.X, (int)at.Y);
+            using (var xdotool = System.Diagnostics.Process.Start("xdotool", string.Format("mousemove_relative -- {0} {1}", to.X - _held.X, to.Y - _held.Y)))
+                xdotool.WaitForExit();
+            _held = to;
+        }
+
+        /// <summary>Lifts the held finger where it is.</summary>
+        public void Lift()
+        {
+            Pointer(null, Vector2.Zero, "mouseup 1");
+            Thread.Sleep(150);
+        }
+
+        /// <summary>
         /// Presses and releases a key (an X key name, e.g. "Escape", the desktop's back key) with
         /// the pointer over the game, so the game's window takes it.
         /// </summary>
