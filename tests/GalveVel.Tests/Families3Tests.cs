@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
 
 using GalveVel.Core;
 using GalveVel.Core.UI;
@@ -143,20 +142,25 @@ namespace GalveVel.Tests
                 var grid = _game.OnGame(() => Field<Button[,]>(view, "_buttonMatrix"));
                 var words = _game.OnGame(() => Field<List<string>>(view, "_wordToFind").ToList());
                 var letters = _game.OnGame(() => { var t = new string[8, 8]; for (int x = 0; x < 8; x++) for (int y = 0; y < 8; y++) t[x, y] = grid[x, y].Text; return t; });
-                // A letter the sliding finger comes onto reaches the stage's Pressed handler.
+                // A letter the held finger slides onto reaches the stage's Pressed handler (the
+                // core Button raises Pressed only when the finger goes down on it; see the report).
                 var slideOn = typeof(RootStage222).GetMethod("button_Pressed", BindingFlags.Instance | BindingFlags.NonPublic);
                 Assert.Equal(12, words.Count);
                 foreach (var word in words)
                 {
                     var path = FindInGrid(letters, word);
                     Assert.True(path != null, "No " + word + " on the grid.");
-                    // The finger goes down on the first letter and stays down for the stroke.
-                    var first = At(grid[path[0].X, path[0].Y]);
-                    var finger = Task.Run(() => _game.PressAndLift(first, At(grid[path.Last().X, path.Last().Y]), 2500));
+                    // The finger goes down on the first letter and slides on over the next ones.
+                    _game.Hold(At(grid[path[0].X, path[0].Y]));
                     _game.WaitUntil(() => Field<List<Button>>(view, "_selectedWord").Count == 1 && Field<bool>(view, "_isWriting"), 2);
                     foreach (var cell in path.Skip(1))
+                    {
+                        _game.MoveHeld(At(grid[cell.X, cell.Y]));
+                        Thread.Sleep(100);
                         _game.OnGame(() => slideOn.Invoke(view, new object[] { grid[cell.X, cell.Y], EventArgs.Empty }));
-                    finger.Wait();
+                    }
+                    Assert.Equal(word, _game.OnGame(() => string.Concat(Field<List<Button>>(view, "_selectedWord").Select(b => b.Text))));
+                    _game.Lift();
                     _game.WaitUntil(() => !Field<List<string>>(view, "_wordToFind").Contains(word), 5);
                 }
                 WaitMovedOn("Stage22211");
