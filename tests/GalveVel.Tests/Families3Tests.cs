@@ -190,8 +190,7 @@ namespace GalveVel.Tests
         /// <summary>
         /// Family223: each word offered beside the crossword is dragged onto a cell of its own run
         /// on the board; it is written there and the next one is offered, and the last word ends
-        /// the level. (SDL under Xvfb reports no motion while the button is held, so the drag goes
-        /// through the view's own drag begin and end, as its input raises them.)
+        /// the level. A word dropped on another run goes back and waits.
         /// </summary>
         [Fact]
         public void Family223EveryWordDraggedOntoItsPlaceEndsTheCrossword()
@@ -199,9 +198,6 @@ namespace GalveVel.Tests
             try
             {
                 var view = Play("Stage22311");
-                var begin = typeof(PlayView).GetMethod("OnMouseDragBegin", BindingFlags.Instance | BindingFlags.NonPublic);
-                var end = typeof(PlayView).GetMethod("OnMouseDragEnd", BindingFlags.Instance | BindingFlags.NonPublic);
-                var dragging = Enum.Parse(begin.GetParameters()[1].ParameterType, "Dragging");
                 var grid = _game.OnGame(() => Field<Button[,]>(view, "_buttonMatrix"));
                 var words = _game.OnGame(() => Field<List<BlockyWord>>(view, "_wordToPlace").ToList());
                 var board = _game.OnGame(() => Field<char[,]>(view, "_letterMatrix"));
@@ -212,38 +208,20 @@ namespace GalveVel.Tests
                     var run = FindRun(board, _game.OnGame(() => word.Text));
                     Assert.True(run != null, "No place for " + word.Text + " on the board.");
                     var cell = grid[run[run.Count / 2].X, run[run.Count / 2].Y];
-                    // A wrong place first: the word goes back and waits.
                     if (word == words[0])
                     {
                         var wrong = FindRun(board, words[1].Text);
-                        DragWord(view, begin, end, dragging, word, grid[wrong[0].X, wrong[0].Y]);
+                        _game.Slide(At(word), At(grid[wrong[0].X, wrong[0].Y]));
                         Assert.Equal(0, _game.OnGame(() => Field<int>(view, "_currWord")));
                         _game.WaitUntil(() => view.DragControl == null, 5);
                     }
-                    DragWord(view, begin, end, dragging, word, cell);
+                    _game.Slide(At(word), At(cell));
                     _game.WaitUntil(() => !word.IsVisible, 5);
                     Assert.Equal(Color.Black, _game.OnGame(() => cell.FontColor));
                 }
                 WaitMovedOn("Stage22311");
             }
             finally { _game.GoHome(); }
-        }
-
-        private void DragWord(PlayView view, MethodInfo begin, MethodInfo end, object dragging, BlockyWord word, Button cell)
-        {
-            _game.OnGame(() =>
-            {
-                begin.Invoke(view, new object[] { word, dragging });
-                Assert.Same(word, view.DragControl);
-            });
-            // The word follows the finger, centred on it, for a few frames; then it is let go.
-            var at = At(cell);
-            _game.OnGame(() =>
-            {
-                var relative = GameUI.ToRelative(at);
-                word.Move(relative - word.HalfSize.ToVector2());
-                end.Invoke(view, new object[] { word });
-            });
         }
 
         /// <summary>The cells (row, column) of the run of the board that spells the word across or down.</summary>
