@@ -216,7 +216,29 @@ namespace GalveVel.Tests
             // The animated tutorial goes first; then the board takes shapes from the bottom strip.
             _game.WaitUntil(() => !view.UI.Controls.Any(c => c.ID == "TutorialPanel"), 40);
             Assert.Equal(19, _game.OnGame(() => view.UI.Controls.Count(c => c.ID.StartsWith("shapes_geo"))));
-            // Left: dragging a shape onto the board did not take in these runs (see the report).
+            // A shape dragged from the strip onto the board is placed there as a copy; dragged back
+            // onto the strip, the copy is thrown away.
+            var placedShapes = (System.Collections.Generic.List<ButtonFrame>)Field(view, "_elements");
+            // The strip's shapes stand inside it (their place is counted from the strip's corner);
+            // the finger goes down on the part of the first shown one that is on the screen.
+            var from = _game.OnGame(() =>
+            {
+                var strip = view.UI.Controls.Single(c => c.ID == "ShapesPalette").Rectangle;
+                var shape = view.UI.Controls.Where(c => c.ID.StartsWith("shapes_geo") && c.IsVisible)
+                    .Select(c => new RectangleF(c.Rectangle.X + strip.X, c.Rectangle.Y + strip.Y, c.Rectangle.Width, c.Rectangle.Height))
+                    .First(r => r.X < GameUI.ReferenceWidth - 20);
+                return GameUI.ToAbsolute(new Vector2((System.Math.Max(shape.X, 0) + System.Math.Min(shape.X + shape.Width, GameUI.ReferenceWidth)) / 2, shape.Center.Y));
+            });
+            var board = _game.OnGame(() => GameUI.ToAbsolute(new Vector2(GameUI.ReferenceWidth / 2, GameUI.ReferenceHeight / 3)));
+            _game.Slide(from, board);
+            var placed = _game.OnGame(() => placedShapes.SingleOrDefault());
+            Assert.NotNull(placed);
+            // It went up with the finger onto the board (across, the copy keeps the offset of the
+            // shape's place inside the strip; see the report).
+            Assert.True(_game.OnGame(() => System.Math.Abs(GameUI.ToAbsolute(placed.Rectangle.Center).Y - board.Y)) < 60);
+            var onBoard = _game.OnGame(() => GameUI.ToAbsolute(placed.Rectangle.Center));
+            _game.Slide(onBoard, new Vector2(onBoard.X, from.Y));
+            _game.WaitUntil(() => placedShapes.Count == 0 && !view.UI.Controls.Contains(placed), 5);
 
             // The board is free play with no goal of its own; its pause button takes the child to
             // the pause menu (the level's next button shows there only with navigation buttons on).
