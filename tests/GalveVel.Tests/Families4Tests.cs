@@ -291,10 +291,12 @@ namespace GalveVel.Tests
             var zone = _game.OnGame(() => ((RectangleF[])Field(view, "_endBonusItemDestination"))[0].Center);
             var anchor = typeof(PlayView).GetMethod("GetAbsoluteFromAnchor", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(float), typeof(float) }, null);
             var place = _game.OnGame(() => (Vector2)anchor.Invoke(view, new object[] { zone.X, zone.Y }));
-            foreach (var item in scoreboard)
+            // Items may lie on one another: the one on top under the finger is the one carried.
+            for (int left = scoreboard.Count; left > 0; left--)
             {
+                var item = _game.OnGame(() => view.UI.Controls.First(c => c.Tag == "CollectedItem"));
                 _game.Slide(_game.OnGame(() => GameUI.ToAbsolute(item.Rectangle.Center)), place);
-                _game.WaitUntil(() => !view.UI.Controls.Contains(item), 5);
+                _game.WaitUntil(() => view.UI.Controls.Count(c => c.Tag == "CollectedItem") == left - 1, 5);
             }
             WaitMovedOn(view);
             _game.GoHome();
