@@ -18,6 +18,7 @@ namespace GalveVel.Core.UI
 		#region Fields
 
 		protected bool _isPressed;
+		private bool _isSlidOn;
 
 		protected string _text;
 		protected Vector2 _textOffset;
@@ -234,11 +235,14 @@ namespace GalveVel.Core.UI
 
 			if (!_isPressed)
 			{
-				if (isActive && input.IsButtonPress(MouseButton.LeftButton))
+				// A held finger that slides onto the button presses it too (a word traced over
+				// letters); only a press that began on the button clicks when lifted.
+				if (isActive && input.IsButtonDown(MouseButton.LeftButton))
 				{
 					_isPressed = true;
+					_isSlidOn = !input.IsButtonPress(MouseButton.LeftButton);
 
-					if (_isToggler && _isSwitch)
+					if (_isToggler && _isSwitch && !_isSlidOn)
 						_isToggled = !_isToggled;
 
 					OnPressed();
@@ -250,7 +254,7 @@ namespace GalveVel.Core.UI
 				OnReleased();
 
 				// Lifting the pointer off the button ends the press without a click.
-				if (isActive)
+				if (isActive && !_isSlidOn)
 				{
 					if (_isToggler && !_isSwitch)
 						_isToggled = !_isToggled;
