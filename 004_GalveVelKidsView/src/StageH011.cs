@@ -540,8 +540,9 @@ namespace GalveVel.Kids.View
                 br.Image = e.Control.Image;
                 br.AdjustSizeByImage(1.2f);
                 br.Center(e.Control.Rectangle.Center);
-                // The strip's own Top is added because the button's position is measured inside
-                // the strip.
+                // The strip's own Left and Top are added because the button's position is
+                // measured inside the strip.
+                br.Left += e.Control.Container.Left;
                 br.Top += e.Control.Container.Top;
                 br.ImageColor = _elementColor;
                 br.Tag = e.Control.Tag;

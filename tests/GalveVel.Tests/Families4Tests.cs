@@ -218,9 +218,8 @@ namespace GalveVel.Tests
             _game.Slide(from, board);
             var placed = _game.OnGame(() => placedShapes.SingleOrDefault());
             Assert.NotNull(placed);
-            // It went up with the finger onto the board (across, the copy keeps the offset of the
-            // shape's place inside the strip; see the report).
-            Assert.True(_game.OnGame(() => System.Math.Abs(GameUI.ToAbsolute(placed.Rectangle.Center).Y - board.Y)) < 60);
+            // It went up with the finger onto the board.
+            Assert.True(_game.OnGame(() => Vector2.Distance(GameUI.ToAbsolute(placed.Rectangle.Center), board)) < 60);
             var onBoard = _game.OnGame(() => GameUI.ToAbsolute(placed.Rectangle.Center));
             _game.Slide(onBoard, new Vector2(onBoard.X, from.Y));
             _game.WaitUntil(() => placedShapes.Count == 0 && !view.UI.Controls.Contains(placed), 5);
