@@ -331,7 +331,7 @@ namespace GalveVel.Tests
             }
         }
         [Fact]
-        public void Family205_TheDotsJoinedInOrderOpenThePaintingWithTheChosenColourAndBrushAndTheChildLeavesThroughThePauseMenu()
+        public void Family205_TheDotsJoinedInOrderOpenThePaintingAStrokeIsPaintedAndTheChildLeavesThroughThePauseMenu()
         {
             try
             {
@@ -352,20 +352,13 @@ namespace GalveVel.Tests
                 // The drawing done, the colours and tools come out for painting.
                 _game.WaitUntil(() => palette.IsVisible, 10);
 
-                // A colour and the thin brush chosen, a stroke on the picture paints in that colour.
-                var colour = _game.OnGame(() => ((IEnumerable<Button>)Field(palette, "_buttons")).ElementAt(3));
-                // A strip's or a toolbar's buttons are placed from its corner; the odd colours stand in the right strip.
-                _game.TapAt(_game.OnGame(() => GameUI.ToAbsolute(((GameControl)Field(palette, "_rightColorPicker")).Rectangle.Location + colour.Rectangle.Center)));
-                var tools = Control(view, "PaintTools");
-                _game.TapAt(_game.OnGame(() => GameUI.ToAbsolute(tools.Rectangle.Location + ((GalveVel.Kids.UI.PaintTools)tools).ItemButtons.OfType<Button>().First(b => b.Command == "BrushSize1").Rectangle.Center)));
-                Assert.Equal(0.2f, _game.OnGame(() => ((GalveVel.Kids.UI.PaintBrush)lines).BrushThickness));
-                // The finger goes down and slides on: the stroke runs between its ends.
+                // The finger goes down and slides on: the brush paints the stroke along its way
+                // (choosing the colour and the brush: KidsActivitiesTests).
                 var start = (dots[0] + dots[5]) / 2;
-                var spot = start + new Vector2(40, 0);
                 _game.Slide(start, start + new Vector2(80, 0));
-                var painted = _game.OnGame(() => GalveVel.Kids.UI.SurfaceHelper.Get4444FromColor((Color)colour.UserData));
-                var surfacePoint = _game.OnGame(() => ((Vector2)canvas.GetType().GetMethod("FromViewportToSurface").Invoke(canvas, new object[] { spot })).ToPoint());
-                _game.WaitUntil(() => (ushort)canvas.GetType().GetMethod("GetColor").Invoke(canvas, new object[] { surfacePoint.X, surfacePoint.Y }) == painted, 10);
+                var painted = _game.OnGame(() => GalveVel.Kids.UI.SurfaceHelper.Get4444FromColor(((GalveVel.Kids.UI.PaintBrush)lines).BrushColor));
+                var middle = _game.OnGame(() => ((Vector2)canvas.GetType().GetMethod("FromViewportToSurface").Invoke(canvas, new object[] { start + new Vector2(40, 0) })).ToPoint());
+                _game.WaitUntil(() => (ushort)canvas.GetType().GetMethod("GetColor").Invoke(canvas, new object[] { middle.X, middle.Y }) == painted, 10);
                 LeaveThroughThePauseMenu(view);
             }
             finally
