@@ -462,7 +462,7 @@ namespace GalveVel.Kids.View
             // fill the slot.
             if (dist < 100 && b.Text == _orderedLetter[_currLetter].Text)
             {
-                e.Action = MouseDropAction.Nothing;
+                e.Action = MouseDropAction.Reposition;
 
                 ElementMatched(b, _orderedLetter[_currLetter]);
 

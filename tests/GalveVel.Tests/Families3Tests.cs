@@ -66,23 +66,13 @@ namespace GalveVel.Tests
         }
 
         /// <summary>
-        /// Drags a control onto a point through the view's own drag handlers, as its input would:
-        /// the drag begins on the control, the control follows the finger to the point and is let
-        /// go there. (SDL under Xvfb reports no pointer motion while the button is held.)
+        /// Drags a control onto a point with a sliding finger, through the view's own input,
+        /// and waits until the view has let it go.
         /// </summary>
         private void DragTo(PlayView view, GameControl control, Vector2 to)
         {
-            var begin = typeof(PlayView).GetMethod("OnMouseDragBegin", BindingFlags.Instance | BindingFlags.NonPublic);
-            var end = typeof(PlayView).GetMethod("OnMouseDragEnd", BindingFlags.Instance | BindingFlags.NonPublic);
-            var dragging = Enum.Parse(begin.GetParameters()[1].ParameterType, "Dragging");
-            _game.OnGame(() =>
-            {
-                begin.Invoke(view, new object[] { control, dragging });
-                Assert.Same(control, view.DragControl);
-                control.Move(GameUI.ToRelative(to) - control.HalfSize.ToVector2());
-                end.Invoke(view, new object[] { control });
-            });
-            System.Threading.Thread.Sleep(300);
+            _game.Slide(At(control), to);
+            _game.WaitUntil(() => Field<object>(view, "_dragDropState").ToString() == "Inactive", 5);
         }
 
         /// <summary>
