@@ -148,7 +148,7 @@ namespace GalveVel.Tests
         public void ATiltedMazeRollsItsBallAlongTheTiltStopsItAtAWallAndReachesTheGoal()
         {
             // Nothing in the program builds a SimpleMazes (the 206 maze stages carry their own copy
-            // of the logic and play by touch), so it is driven as a stage would: PreLoad, Load
+            // of the logic), so it is driven as a stage would: PreLoad, Load
             // into a view's UI, Resume, then Update every frame, with the accelerometer's reading set.
             var view = _game.View("MainView");
             var maze = _game.OnGame(() =>
