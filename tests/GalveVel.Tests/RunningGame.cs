@@ -180,19 +180,13 @@ namespace GalveVel.Tests
         /// </summary>
         public void TapAt(Vector2 gamePoint)
         {
-            Vector2 at = ScreenPoint(gamePoint);
-            // The finger is over the point for a frame before it presses, so the control under it
-            // is the active one when the press comes.
-            Pointer("mousemove", at, null);
-            Thread.Sleep(100);
-            Pointer("mousemove", at, "mousedown 1");
-            Thread.Sleep(250);
+            Hold(gamePoint);
+            Thread.Sleep(50);
             // The press must be seen by a frame of its own, or a slow frame takes both the press
             // and the release and no press is seen.
             OnGame(() => true);
             OnGame(() => true);
-            Pointer(null, at, "mouseup 1");
-            Thread.Sleep(150);
+            Lift();
         }
 
         /// <summary>
@@ -228,20 +222,15 @@ namespace GalveVel.Tests
         /// </summary>
         public void Drag(Vector2 from, Vector2 to)
         {
-            Pointer("mousemove", ScreenPoint(from), null);
-            Thread.Sleep(100);
-            Pointer("mousemove", ScreenPoint(from), "mousedown 1");
-            // The press and the last point are held long enough that slow frames see them before
-            // the finger moves on or lifts.
-            Thread.Sleep(200);
+            Hold(from);
             for (int i = 1; i <= 10; i++)
             {
                 Thread.Sleep(40);
                 Pointer("mousemove", ScreenPoint(Vector2.Lerp(from, to, i / 10f)), null);
             }
+            // The last point is held long enough that slow frames see it before the finger lifts.
             Thread.Sleep(400);
-            Pointer(null, ScreenPoint(to), "mouseup 1");
-            Thread.Sleep(150);
+            Lift();
         }
 
         /// <summary>
@@ -265,6 +254,9 @@ namespace GalveVel.Tests
         public void Hold(Vector2 gamePoint)
         {
             Vector2 at = ScreenPoint(gamePoint);
+            // The finger is over the point for a frame before it presses, so the control under it
+            // is the active one when the press comes; the press is held long enough that slow
+            // frames see it.
             Pointer("mousemove", at, null);
             Thread.Sleep(100);
             Pointer("mousemove", at, "mousedown 1");
