@@ -193,6 +193,9 @@ namespace GalveVel.Kids.UI
 			SizeF size;
 			if (!_itemSizes.TryGetValue(control, out size))
 			{
+				// An item added without a size takes its image's own size, as the other controls do.
+				if (control.Width == 0 || control.Height == 0)
+					control.AdjustSizeByImage();
 				size = control.Size;
 				_itemSizes.Add(control, size);
 			}
@@ -201,10 +204,13 @@ namespace GalveVel.Kids.UI
 
 		/// <summary>
 		/// Places each item by its distance from the scroll position, relative to the carousel,
-		/// and hides the items whose centre falls outside it.
+		/// on the middle line of the carousel's part that lies on the screen, and hides the items
+		/// whose centre falls outside it.
 		/// </summary>
 		protected void LayoutItems(float spacing)
 		{
+			RectangleF rect = GetActivableArea();
+			float middle = (Math.Max(rect.Top, 0) + Math.Min(rect.Bottom, GameUI.ReferenceHeight)) / 2 - rect.Top;
 			for (int i = 0; i < this.Controls.Count; i++)
 			{
 				GameControl c = this.Controls[i];
@@ -213,7 +219,7 @@ namespace GalveVel.Kids.UI
 				float grow = 1f + (_scale - 1f) * Math.Max(0f, 1f - Math.Abs(offset));
 
 				c.Resize(size.Width * grow, size.Height * grow);
-				c.Center(this.Width / 2 + offset * spacing, this.Height / 2);
+				c.Center(this.Width / 2 + offset * spacing, middle);
 				c.IsVisible = Math.Abs(offset * spacing) <= this.Width / 2;
 			}
 		}
