@@ -1,7 +1,8 @@
 // Stands in for the part of Android's window that shows native views over the game's surface and
 // gives them their touches: every frame it draws the visible native views laid beside the game's
 // view (their backgrounds and images) above the game, and a click or tap that ends on an image
-// button presses it. Text is not drawn (there is no font renderer for native text here).
+// button presses it. A text view's text is drawn with the game's own font of its typeface's name
+// (Content/Fonts), at its text size, in its colour and alignment.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -9,6 +10,7 @@ using System.Runtime.CompilerServices;
 using Android.Views;
 using Android.Widget;
 
+using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -23,6 +25,8 @@ namespace Microsoft.Xna.Framework
         private SpriteBatch _batch;
         private Texture2D _pixel;
         private ButtonState _lastMouse = ButtonState.Released;
+        private ContentManager _content;
+        private readonly Dictionary<string, SpriteFont> _fonts = new Dictionary<string, SpriteFont>();
 
         public NativeViewLayer(Game game, ViewGroup root, View gameView)
             : base(game)
@@ -81,6 +85,10 @@ namespace Microsoft.Xna.Framework
                 var image = entry.Key as ImageView;
                 if (image != null && image.ImageBitmap != null)
                     _batch.Draw(TextureOf(image.ImageBitmap), entry.Value, Color.White);
+
+                var text = entry.Key as TextView;
+                if (text != null && !string.IsNullOrEmpty(text.Text))
+                    DrawText(text, entry.Value);
             }
             _batch.End();
         }
@@ -92,6 +100,8 @@ namespace Microsoft.Xna.Framework
                 _batch.Dispose();
                 _pixel.Dispose();
             }
+            if (disposing && _content != null)
+                _content.Dispose();
             base.Dispose(disposing);
         }
 
@@ -128,6 +138,66 @@ namespace Microsoft.Xna.Framework
             if (requested >= 0)
                 return requested;
             return requested == ViewGroup.LayoutParams.MatchParent ? parent : measured;
+        }
+
+        /// <summary>
+        /// Draws the text at the view's text size (1.2 em a line, as it is measured), wrapped by words
+        /// at the view's maximum width (within the screen) when it has more than one line, aligned
+        /// by its gravity.
+        /// </summary>
+        private void DrawText(TextView view, Rectangle bounds)
+        {
+            SpriteFont font = FontOf(view.Typeface);
+            float scale = view.TextSize * 1.2f / font.LineSpacing;
+            float wrapWidth = Math.Max(bounds.Width, Math.Min(view.MaxWidth, ScreenSize().X));
+            var lines = new List<string>();
+            foreach (string paragraph in view.Text.Split('\n'))
+            {
+                string line = null;
+                foreach (string word in paragraph.Split(' '))
+                {
+                    string longer = line == null ? word : line + " " + word;
+                    if (line != null && view.MaxLines > 1 && font.MeasureString(longer).X * scale > wrapWidth)
+                    {
+                        lines.Add(line);
+                        longer = word;
+                    }
+                    line = longer;
+                }
+                lines.Add(line);
+            }
+            if (lines.Count > view.MaxLines)
+                lines.RemoveRange(view.MaxLines, lines.Count - view.MaxLines);
+
+            int horizontal = (int)view.Gravity & 7, vertical = (int)view.Gravity & 0x70;
+            float lineHeight = font.LineSpacing * scale;
+            float y = bounds.Y + (vertical == (int)GravityFlags.CenterVertical ? (bounds.Height - lines.Count * lineHeight) / 2
+                : vertical == (int)GravityFlags.Bottom ? bounds.Height - lines.Count * lineHeight : 0);
+            Android.Graphics.Color c = view.CurrentTextColor;
+            foreach (string line in lines)
+            {
+                float width = font.MeasureString(line).X * scale;
+                float x = bounds.X + (horizontal == (int)GravityFlags.CenterHorizontal ? (bounds.Width - width) / 2
+                    : horizontal == (int)GravityFlags.Right ? bounds.Width - width : 0);
+                _batch.DrawString(font, line, new Vector2(x, y), new Color(c.R, c.G, c.B) * (c.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                y += lineHeight;
+            }
+        }
+
+        /// <summary>The game's font named as the typeface's file (Fonts/default for the default typeface or a name it lacks).</summary>
+        private SpriteFont FontOf(Android.Graphics.Typeface typeface)
+        {
+            string name = typeface.AssetPath == null ? "default" : System.IO.Path.GetFileNameWithoutExtension(typeface.AssetPath).ToLowerInvariant();
+            SpriteFont font;
+            if (!_fonts.TryGetValue(name, out font))
+            {
+                if (_content == null)
+                    _content = new ContentManager(Game.Services, Game.Content.RootDirectory);
+                try { font = _content.Load<SpriteFont>("Fonts/" + name); }
+                catch (ContentLoadException) { font = FontOf(Android.Graphics.Typeface.Default); }
+                _fonts[name] = font;
+            }
+            return font;
         }
 
         /// <summary>The topmost enabled image button under the point, if any.</summary>

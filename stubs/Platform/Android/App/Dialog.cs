@@ -1,8 +1,11 @@
 // Stands in for Android.App dialogs (Dialog, AlertDialog and its Builder, DatePickerDialog,
-// DialogFragment, Fragment and its manager/transaction). Nothing draws them here: a shown dialog
-// stays open until code presses one of its buttons or dismisses it.
+// DialogFragment, Fragment and its manager/transaction). Nothing draws them here: a shown alert
+// dialog is written to the terminal the program was started from and the person answers it there
+// (the text field's content, then a button); code may also press one of its buttons or dismiss it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 
 using Android.Content;
 using Android.OS;
@@ -55,6 +58,10 @@ namespace Android.App
         public const int ButtonNegative = -2;
 
         private readonly Dictionary<int, EventHandler<DialogClickEventArgs>> _handlers = new Dictionary<int, EventHandler<DialogClickEventArgs>>();
+        private readonly Dictionary<int, string> _buttonTexts = new Dictionary<int, string>();
+
+        // One dialog at a time asks the terminal.
+        private static readonly object _terminal = new object();
 
         protected AlertDialog(Context context)
             : base(context)
@@ -66,6 +73,62 @@ namespace Android.App
         public string Message { get; private set; }
 
         public View View { get; private set; }
+
+        public override void Show()
+        {
+            base.Show();
+            new Thread(AskTerminal) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Writes the dialog to the terminal and reads the person's answer: the text field's
+        /// content, then the number or text of a button, which is pressed on the UI thread as a
+        /// touch on Android would. The end of the input leaves the dialog to the code.
+        /// </summary>
+        private void AskTerminal()
+        {
+            lock (_terminal)
+            {
+                var buttons = _buttonTexts.Keys.OrderByDescending(k => k).ToList();
+                var field = View as Android.Widget.EditText;
+                if (!IsShowing || buttons.Count == 0)
+                    return;
+                Console.WriteLine("[dialog] " + Title);
+                if (!string.IsNullOrEmpty(Message))
+                    Console.WriteLine("  " + Message);
+                string text = null;
+                if (field != null)
+                {
+                    Console.Write("  {0} (type it, then Enter): ", field.Hint);
+                    if ((text = Console.ReadLine()) == null)
+                        return;
+                }
+                int which = 0;
+                while (!buttons.Contains(which))
+                {
+                    Console.Write("  " + string.Join("  ", buttons.Select((b, i) => string.Format("[{0}] {1}", i + 1, _buttonTexts[b]))) + ": ");
+                    string choice = Console.ReadLine();
+                    if (choice == null)
+                        return;
+                    int number;
+                    which = int.TryParse(choice, out number) && number >= 1 && number <= buttons.Count ? buttons[number - 1]
+                        : buttons.FirstOrDefault(b => string.Equals(_buttonTexts[b], choice.Trim(), StringComparison.OrdinalIgnoreCase));
+                }
+                Action answer = () =>
+                {
+                    if (!IsShowing)
+                        return;
+                    if (field != null)
+                        field.Text = text;
+                    Press(which);
+                };
+                var activity = Context as Activity;
+                if (activity != null)
+                    activity.RunOnUiThread(answer);
+                else
+                    answer();
+            }
+        }
 
         /// <summary>Presses the button (ButtonPositive or ButtonNegative): its handler runs, then the dialog closes.</summary>
         public void Press(int which)
@@ -93,12 +156,14 @@ namespace Android.App
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler)
             {
                 _dialog._handlers[ButtonPositive] = handler;
+                _dialog._buttonTexts[ButtonPositive] = text;
                 return this;
             }
 
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler)
             {
                 _dialog._handlers[ButtonNegative] = handler;
+                _dialog._buttonTexts[ButtonNegative] = text;
                 return this;
             }
 

@@ -104,10 +104,14 @@ namespace Android.Content
             }
         }
 
-        /// <summary>No other app is installed here: the intent is kept as the last one started and nothing opens.</summary>
+        /// <summary>
+        /// No other app is installed here: the intent is kept as the last one started, and what
+        /// Android would open is written to the console.
+        /// </summary>
         public virtual void StartActivity(Intent intent)
         {
             LastStartedIntent = intent;
+            Console.WriteLine("[StartActivity] " + intent);
         }
 
         /// <summary>The intent of the last StartActivity call (no other app runs here to take it).</summary>

@@ -73,6 +73,16 @@ namespace Android.Content
             return this;
         }
 
+        /// <summary>The action and the data (a chooser's target; an e-mail's recipients as mailto:).</summary>
+        public override string ToString()
+        {
+            object extra;
+            if (_extras.TryGetValue(ExtraIntent, out extra))
+                return Action + " " + extra;
+            string recipients = _extras.TryGetValue(ExtraEmail, out extra) ? " mailto:" + string.Join(",", (string[])extra) : string.Empty;
+            return Action + (Data != null ? " " + Data : string.Empty) + recipients;
+        }
+
         public Intent PutExtra(string name, string value) { _extras[name] = value; return this; }
         public Intent PutExtra(string name, string[] value) { _extras[name] = value; return this; }
         public Intent PutExtra(string name, Intent value) { _extras[name] = value; return this; }

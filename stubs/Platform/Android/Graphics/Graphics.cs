@@ -49,7 +49,7 @@ namespace Android.Graphics
 
         internal string AssetPath { get; private set; }
 
-        /// <summary>Nothing draws text here, so the font file is only named, not read (a missing file is no error).</summary>
+        /// <summary>The font file is only named here: text is drawn with the game's font of that name (a missing one is no error).</summary>
         public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path)
         {
             return new Typeface(path);

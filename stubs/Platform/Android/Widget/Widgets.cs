@@ -1,7 +1,7 @@
 // Stands in for Android.Widget: the native widgets and layouts that the game places over its view
 // (text views and edit boxes, image buttons, progress and seek bars, date picker, frame, linear
 // and relative layouts). They keep their state and raise their events; Xna/NativeViewLayer.cs draws
-// their backgrounds and images (not their text).
+// their backgrounds, images and text.
 using System;
 using System.Collections.Generic;
 
@@ -48,6 +48,16 @@ namespace Android.Widget
         }
 
         public string Hint { get; set; }
+
+        internal int MaxLines
+        {
+            get { return _maxLines; }
+        }
+
+        internal int MaxWidth
+        {
+            get { return _maxWidth; }
+        }
 
         public GravityFlags Gravity { get; set; }
 
