@@ -54,7 +54,7 @@ namespace GalveVel.Tests
             _game.GoHome();
 
             carousel = OpenChaptersCarousel();
-            var strip = _game.OnGame(() => GameUI.ToAbsolute(carousel.Rectangle.Left + carousel.Controls[0].Rectangle.Center.X, carousel.Rectangle.Top + carousel.Controls[0].Rectangle.Center.Y));
+            var strip = ItemPoint(carousel, 0);
             Assert.False(_game.OnGame(() => carousel.Controls[5].IsVisible));
             _game.Slide(strip, strip - new Vector2(_game.OnGame(() => GameUI.ToAbsolute(carousel.Controls[1].Width * 3.5f, 0).X), 0));
             _game.WaitUntil(() => carousel.Controls[5].IsVisible && carousel.Controls[3].Width == image.Width * carousel.Scale);
@@ -72,10 +72,17 @@ namespace GalveVel.Tests
         private void PickLevel(GalveVel.Kids.UI.Carousel carousel, int index)
         {
             var item = _game.OnGame(() => carousel.Controls[index]);
-            _game.TapAt(_game.OnGame(() => GameUI.ToAbsolute(carousel.Rectangle.Left + item.Rectangle.Center.X, carousel.Rectangle.Top + item.Rectangle.Center.Y)));
+            _game.TapAt(ItemPoint(carousel, index));
             _game.WaitUntil(() => _game.IsActive("PlayView"), 40);
             Assert.Equal(item.ID, _game.OnGame(() => ((Player)GameContext.Current.Player).CurrentLevel.Name));
             Assert.Equal(item.ID, _game.OnGame(() => _game.View("PlayView").GetType().Name));
+        }
+
+        /// <summary>The centre of a carousel's item on the screen (back-buffer pixels).</summary>
+        private Vector2 ItemPoint(GalveVel.Kids.UI.Carousel carousel, int index)
+        {
+            return _game.OnGame(() => GameUI.ToAbsolute(carousel.Rectangle.Left + carousel.Controls[index].Rectangle.Center.X,
+                                                         carousel.Rectangle.Top + carousel.Controls[index].Rectangle.Center.Y));
         }
 
         [Fact]

@@ -150,24 +150,7 @@ namespace Microsoft.Xna.Framework
             SpriteFont font = FontOf(view.Typeface);
             float scale = view.TextSize * 1.2f / font.LineSpacing;
             float wrapWidth = Math.Max(bounds.Width, Math.Min(view.MaxWidth, ScreenSize().X));
-            var lines = new List<string>();
-            foreach (string paragraph in view.Text.Split('\n'))
-            {
-                string line = null;
-                foreach (string word in paragraph.Split(' '))
-                {
-                    string longer = line == null ? word : line + " " + word;
-                    if (line != null && view.MaxLines > 1 && font.MeasureString(longer).X * scale > wrapWidth)
-                    {
-                        lines.Add(line);
-                        longer = word;
-                    }
-                    line = longer;
-                }
-                lines.Add(line);
-            }
-            if (lines.Count > view.MaxLines)
-                lines.RemoveRange(view.MaxLines, lines.Count - view.MaxLines);
+            List<string> lines = view.WrapLines(line => font.MeasureString(line).X * scale, wrapWidth);
 
             int horizontal = (int)view.Gravity & 7, vertical = (int)view.Gravity & 0x70;
             float lineHeight = font.LineSpacing * scale;

@@ -49,11 +49,6 @@ namespace Android.Widget
 
         public string Hint { get; set; }
 
-        internal int MaxLines
-        {
-            get { return _maxLines; }
-        }
-
         internal int MaxWidth
         {
             get { return _maxWidth; }
@@ -124,33 +119,40 @@ namespace Android.Widget
             int available = width >= 0 ? width - PaddingLeft - PaddingRight : _maxWidth - PaddingLeft - PaddingRight;
             int maxChars = charWidth > 0 && available > 0 ? Math.Max(1, (int)(available / charWidth)) : int.MaxValue;
 
-            var lines = new List<int>();
-            foreach (string paragraph in _text.Split('\n'))
-            {
-                int length = 0;
-                foreach (string word in paragraph.Split(' '))
-                {
-                    int add = length == 0 ? word.Length : length + 1 + word.Length;
-                    if (_maxLines > 1 && length > 0 && add > maxChars)
-                    {
-                        lines.Add(length);
-                        length = word.Length;
-                    }
-                    else
-                    {
-                        length = add;
-                    }
-                }
-                lines.Add(length);
-            }
-
-            int lineCount = Math.Min(lines.Count, _maxLines);
+            List<string> lines = WrapLines(line => line.Length * charWidth, maxChars == int.MaxValue ? float.MaxValue : maxChars * charWidth);
             int longest = 0;
-            for (int i = 0; i < lineCount; i++)
-                longest = Math.Max(longest, lines[i]);
+            foreach (string line in lines)
+                longest = Math.Max(longest, line.Length);
 
             contentWidth = Math.Min((int)Math.Ceiling(longest * charWidth), Math.Max(0, available));
-            contentHeight = Math.Min((int)Math.Ceiling(lineCount * lineHeight), _maxHeight);
+            contentHeight = Math.Min((int)Math.Ceiling(lines.Count * lineHeight), _maxHeight);
+        }
+
+        /// <summary>
+        /// The text's lines, wrapped by words where a line would grow wider than available (by the
+        /// given measure) when the view has more than one line, and cut at its maximum lines.
+        /// </summary>
+        internal List<string> WrapLines(Func<string, float> measure, float available)
+        {
+            var lines = new List<string>();
+            foreach (string paragraph in _text.Split('\n'))
+            {
+                string line = null;
+                foreach (string word in paragraph.Split(' '))
+                {
+                    string longer = line == null ? word : line + " " + word;
+                    if (line != null && _maxLines > 1 && measure(longer) > available)
+                    {
+                        lines.Add(line);
+                        longer = word;
+                    }
+                    line = longer;
+                }
+                lines.Add(line);
+            }
+            if (lines.Count > _maxLines)
+                lines.RemoveRange(_maxLines, lines.Count - _maxLines);
+            return lines;
         }
     }
 
