@@ -157,11 +157,19 @@ namespace GalveVel.Core
 					Action<ResourceLibrary> task = _secondaryTasks[k];
 					ManualResetEvent resetEvent = _resetEvents[k];
 
-                    // If a task throws, its event is never set, so the wait below runs to its
-                    // timeout.
-                    task(_resourceLibrary);
-
-                    resetEvent.Set();
+                    // The event is set even if a task throws, so the wait below does not run to
+                    // its timeout.
+                    try
+                    {
+                        task(_resourceLibrary);
+                    }
+                    catch(Exception)
+                    {
+                    }
+                    finally
+                    {
+                        resetEvent.Set();
+                    }
                 }, i);
             }
         }
