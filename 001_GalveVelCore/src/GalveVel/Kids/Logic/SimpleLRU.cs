@@ -33,8 +33,8 @@ namespace GalveVel.Kids.Logic
 
 			if (_map.Keys.Contains(key))
 			{
-				// An existing key keeps its old value; the passed item is only moved to the top.
-				this.MoveToTop(item);
+				// An existing key keeps its old value; the stored item is only moved to the top.
+				this.MoveToTop(_map[key]);
 				return;
 			}
 
