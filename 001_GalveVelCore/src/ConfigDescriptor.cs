@@ -33,6 +33,12 @@ namespace GalveVel.Core
         public string[] SplashVideoChain { get; set; }
 
         /// <summary>
+        /// The splash images shown in order at startup.
+        /// </summary>
+        [ContentSerializer(Optional = true, CollectionItemName = "Image")]
+        public string[] SplashScreenChain { get; set; }
+
+        /// <summary>
         /// The url's configuration.
         /// </summary>
         [ContentSerializer(Optional = true)]

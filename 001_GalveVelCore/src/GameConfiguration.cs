@@ -62,9 +62,9 @@ namespace GalveVel.Core
             _paths = cfgdesc.Paths;
             _fonts = cfgdesc.Fonts;
             _splashVideoChain = cfgdesc.SplashVideoChain;
-            // Both chains are read from SplashVideoChain, so SplashScreenChain returns the same
-            // array as SplashVideoChain.
-            _splashScreenChain = cfgdesc.SplashVideoChain;
+            // Each chain is read from its own descriptor entry, so SplashScreenChain returns
+            // the descriptor's splash screen chain.
+            _splashScreenChain = cfgdesc.SplashScreenChain;
             _urls = cfgdesc.Urls;
 
             // Backgrounds natural size

@@ -37,13 +37,14 @@ namespace GalveVel.Tests
         {
             var content = CreateContentManager();
 
-            var configuration = new GameConfiguration(content.Load<ConfigDescriptor>("Configuration"));
+            var descriptor = content.Load<ConfigDescriptor>("Configuration");
+            var configuration = new GameConfiguration(descriptor);
 
             Assert.Equal("Base/BaseAtlas", configuration.Paths.BaseAtlas);
             Assert.True(AssetExists(configuration.Paths.LoadScreenImage));
             Assert.Contains("Fonts/default", configuration.Fonts);
             Assert.Equal(new Vector2(1024, 576), configuration.BackgroundNaturalSize);
-            Assert.Same(configuration.SplashVideoChain, configuration.SplashScreenChain);
+            Assert.Same(descriptor.SplashScreenChain, configuration.SplashScreenChain);
         }
 
         [Fact]
