@@ -714,10 +714,12 @@ namespace GalveVel.Core
             // Release the sprite batch
             if (_spriteBatch != null)
                 _spriteBatch.Dispose();
+            _spriteBatch = null;
 
             // Release the primitive batch
             if (_primitiveBatch != null)
                 _primitiveBatch.Dispose();
+            _primitiveBatch = null;
 
             // Release the resource library
             if (_resourceLibrary != null)
