@@ -222,7 +222,7 @@ namespace GalveVel.Core.Helpers
                         // The common context's manager is the constructor's own instance. Removing
                         // it would make later lookups of CommonContext go through CreateContext
                         // again.
-                        if (removeContext)
+                        if (removeContext && context != ResourceLibrary.CommonContext)
                         {
                             contentManager.Dispose();
                             _contentManagers.Remove(context);
