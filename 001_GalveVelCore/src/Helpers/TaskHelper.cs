@@ -138,15 +138,23 @@ namespace GalveVel.Core.Helpers
 
             try
             {
+                MemoryStream data = new MemoryStream();
+                XmlSerializer serializer = new XmlSerializer(typeof(GameState));
+                serializer.Serialize(data, state);
+                data.Position = 0;
+
                 using (IsolatedStorageFile ifs = GetIsolatedStorageFile())
                 {
-                    // The file is recreated before serializing, so an exception inside Serialize
-                    // can leave a partial save that LoadGameState then reports as null.
-                    using (Stream s = ifs.CreateFile("save.dat"))
+                    // The state is serialized in memory and written to a temporary file first, so
+                    // a failure leaves the previous save untouched.
+                    using (Stream s = ifs.CreateFile("save.dat.tmp"))
                     {
-                        XmlSerializer serializer = new XmlSerializer(typeof(GameState));
-                        serializer.Serialize(s, state);
+                        data.CopyTo(s);
                     }
+
+                    if (ifs.FileExists("save.dat"))
+                        ifs.DeleteFile("save.dat");
+                    ifs.MoveFile("save.dat.tmp", "save.dat");
                 }
             }
             catch { }
