@@ -108,10 +108,10 @@ namespace GalveVel.Core.IO
             switch (this.Location)
             {
                 // AbsolutePath was built with Path.Combine and does not contain the scheme, so the
-                // Replace call has nothing to match here.
+                // asset URI is built from the relative path here.
                 case StorageLocation.Bundle:
                     return Android.Net.Uri.Parse(
-                        this.AbsolutePath.Replace("bundle://", "file:///android_asset/"));
+                        "file:///android_asset/" + this.RelativePath);
 
                 case StorageLocation.Internal:
                     return Android.Net.Uri.FromFile(new Java.IO.File(this.AbsolutePath));
