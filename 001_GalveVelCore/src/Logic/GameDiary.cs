@@ -368,8 +368,8 @@ namespace GalveVel.Core.Logic
 					if(GameContext.Current.IsTrialMode)
 						return;
 
-					// The next chapter is entered without checking whether it has been unlocked.
-					if (_currentChapter.IsUnlocked && _currentChapter.Levels[0].IsUnlocked)
+					// The next chapter is entered only when it and its first level are unlocked.
+					if (_chapters[chapterIndex + 1].IsUnlocked && _chapters[chapterIndex + 1].Levels[0].IsUnlocked)
 					{
 						// Move to the next chapter 
 						//
