@@ -59,7 +59,10 @@ namespace GalveVel.Core.Logic
         public void ReadXml(System.Xml.XmlReader reader)
         {
 			// Steps inside the wrapper element; at end of input nothing is read.
+			bool isEmpty = reader.IsEmptyElement;
 			reader.Read();
+
+			if (isEmpty) return;
 
 			if (reader.EOF) return;
 
@@ -74,6 +77,8 @@ namespace GalveVel.Core.Logic
 				// already stored.
 				_states.Add(key, value);
 			}
+
+			reader.ReadEndElement();
         }
 
         public void WriteXml(XmlWriter writer)
