@@ -390,9 +390,10 @@ namespace GalveVel.Core.Logic
 					_currAnimation = _targetAnimation;
 					_targetAnimation = null;
 					_revertingAnimation = false;
-					// The finished transition's snapshot frame is always the last entry, so
-					// removing it leaves only the descriptor frames.
-					_frames.RemoveAt(_frames.Count - 1);
+					// The finished transition's snapshot frame, if still present, is the last
+					// entry, so removing it leaves only the descriptor frames.
+					if(_frames.Count > _animationDescriptor.Frames.Count)
+						_frames.RemoveAt(_frames.Count - 1);
 					return;
 				}
 				_isOver = true;
