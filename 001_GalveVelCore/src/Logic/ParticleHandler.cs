@@ -399,7 +399,8 @@ namespace GalveVel.Core.Logic
         {
             // Empties the particle system itself, not only this handler's patterns. RemoveAll then
             // still calls RemoveParticle for each tracked ID and empties the table.
-            _particleSystem.Clear();
+            if (_particleSystem != null)
+                _particleSystem.Clear();
 
             RemoveAll();
 
