@@ -37,9 +37,9 @@ namespace GalveVel.Core.Logic
 			// Repetition needs a positive count and an interval of 1 s to 5 min; otherwise the
 			// task runs once.
 			_repeated = repeated && times > 0 && (interval >= 1000  && interval <= 5 * 60 * 1000);
-            // A repeated request with an out-of-range interval keeps its count but not repetition,
-            // so it runs once and never reaches zero, so it is never expired.
-            _times = (repeated && times > 0) ? times : 1;
+            // A request that is not repeated, including one with an out-of-range interval,
+            // gets a count of one, so it runs once and is then expired.
+            _times = _repeated ? times : 1;
 			_interval = (interval >= 1000 && interval <= 5 * 60 * 1000) ? interval : 1000;
 
 			_action = action;
