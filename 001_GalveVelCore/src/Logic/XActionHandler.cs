@@ -66,13 +66,13 @@ namespace GalveVel.Core.Logic
 		#region Public Methods
 
 		/// <summary>
-		/// The action is added to the list before the null check, so a null still ends up stored.
+		/// A null action is rejected before anything is added to the list.
 		/// </summary>
 		public U AddAction<U>(U entityAction) where U : XAction<T>
 		{
-			_actions.Add(entityAction);
 			if (entityAction == null)
 				throw new Exception("CAZZO");
+			_actions.Add(entityAction);
 
 			return entityAction;
 		}
@@ -136,7 +136,7 @@ namespace GalveVel.Core.Logic
 
 				// Whether the delay had already passed before this frame, so Begin runs on only
 				// one frame.
-				var post = entityAction.Age >= entityAction.Delay;
+				var post = entityAction.Age > 0 && entityAction.Age >= entityAction.Delay;
 				entityAction.Age += elapsedSeconds;
 
 				// Progress, e.g. delay 1 s, duration 2 s and age 2 s gives 0.5; a zero duration
