@@ -95,6 +95,7 @@ namespace GalveVel.Core.Media
             if (!File.Exists(_tempRecFilePath))
             {
                 _recordCallback.Invoke(0, null);
+                return;
             }
 
             // The pitch change and the callback both run on a worker thread. Callers must marshal
