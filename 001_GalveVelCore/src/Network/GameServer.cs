@@ -139,7 +139,8 @@ namespace GalveVel.Core.Network
                              var client = _listener.AcceptTcpClient();
                              
                              var id = DateTime.UtcNow.Ticks;
-                             _clients.Add(id, client);
+                             lock (_clients)
+                                 _clients.Add(id, client);
 
                              this.HandleClient(id);
                      
@@ -148,6 +149,7 @@ namespace GalveVel.Core.Network
                              {
                                  _listener.Stop();
                                  this.IsListening = false;
+                                 _stopListen.Set();
                                  break;
                              }
                         }
@@ -171,8 +173,14 @@ namespace GalveVel.Core.Network
                 _listener = null;
             }
 
-            foreach (var client in _clients.Values.ToList())
+            List<TcpClient> clients;
+            lock (_clients)
+                clients = _clients.Values.ToList();
+            foreach (var client in clients)
                 client.Close();
+
+            if (_broadcastReceiver != null)
+                _broadcastReceiver.Close();
 
             _stopListen.WaitOne(15000);
             this.IsListening = false;
@@ -215,7 +223,14 @@ namespace GalveVel.Core.Network
             EndPoint remoteEndPoint = new IPEndPoint(IPAddress.Any, 0);
 
             // Read the received packet
-            _broadcastReceiver.EndReceiveFrom(result, ref remoteEndPoint);
+            try
+            {
+                _broadcastReceiver.EndReceiveFrom(result, ref remoteEndPoint);
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
 
             // Exit from the method if this server is no longer listening
             if (!this.IsListening)
@@ -249,7 +264,9 @@ namespace GalveVel.Core.Network
             ThreadPool.QueueUserWorkItem((state) =>
                 {
                     var clientID = (long)state;
-                    var client = _clients[clientID];
+                    TcpClient client;
+                    lock (_clients)
+                        client = _clients[clientID];
                     Thread.CurrentThread.Priority = ThreadPriority.Highest;
                     Thread.CurrentThread.Name = string.Format("Client{0}", clientID);
 
@@ -311,7 +328,10 @@ namespace GalveVel.Core.Network
                                 else
                                 {
                                     
-                                    foreach(var otherClient in _clients.Values)
+                                    List<TcpClient> recipients;
+                                    lock (_clients)
+                                        recipients = _clients.Values.ToList();
+                                    foreach(var otherClient in recipients)
                                         this.SendPacket(otherClient, responsePacket);   
                                 }
                             }
@@ -328,7 +348,8 @@ namespace GalveVel.Core.Network
                     finally
                     {
                         client.Close();
-                        _clients.Remove(clientID);                         
+                        lock (_clients)
+                            _clients.Remove(clientID);
                         this.OnClientDisconnected();
                     }
                     
