@@ -50,6 +50,7 @@ namespace GalveVel.Core.Render
 
             this.Position = new Vector2(0, 0);
             this.Zoom = 1;
+            _zoom = 1;
 
             _viewportCenter = new Vector2(viewportSize.X / 2, viewportSize.Y / 2);
 
@@ -136,7 +137,7 @@ namespace GalveVel.Core.Render
             get
             {
                 if (_bound.Width > 0 && _bound.Height > 0)
-                    return ((_windowSize / _bound.Center.ToVector2()) * 2).Max();
+                    return (_windowSize / new Vector2(_bound.Width, _bound.Height)).Max();
                 return 0;
             }
         }
