@@ -180,8 +180,8 @@ namespace GalveVel.Core.Render
         {
             get
             {
-                // Animated when either grid dimension is set; GetFrameRect divides by X and
-                // SetAnimationArrangement by both, so both should be non-zero.
+                // Animated when either grid dimension is set; GetFrameRect divides by X, and
+                // SetAnimationArrangement counts an unset dimension as one.
                 return (this._frameArrangement.X > 0 || this._frameArrangement.Y > 0);
             }
         }
@@ -196,8 +196,8 @@ namespace GalveVel.Core.Render
                 int r = (int)Math.Floor(frame / (float)this._frameArrangement.X);
                 int c = frame - r * this._frameArrangement.X;
 
-                _frameRectangle.X =  this._frameSize.X * c;
-                _frameRectangle.Y = this._frameSize.Y * r;
+                _frameRectangle.X = this.Rectangle.X + this._frameSize.X * c;
+                _frameRectangle.Y = this.Rectangle.Y + this._frameSize.Y * r;
                 _frameRectangle.Width = this._frameSize.X;
                 _frameRectangle.Height = this._frameSize.Y;
 
@@ -235,11 +235,11 @@ namespace GalveVel.Core.Render
             if (this._texture2D == null)
                 return;
 
-            // An explicit FrameSize wins; otherwise it is the texture size divided by the grid.
+            // An explicit FrameSize wins; otherwise it is the region size divided by the grid.
             bool hasFrameSize = (this._frameSize.X != 0 && this._frameSize.Y != 0);
 
             if (!hasFrameSize)
-                this._frameSize = new Point(this._texture2D.Width / this._frameArrangement.X, this._texture2D.Height / this._frameArrangement.Y);
+                this._frameSize = new Point(this.Rectangle.Width / Math.Max(1, this._frameArrangement.X), this.Rectangle.Height / Math.Max(1, this._frameArrangement.Y));
 
             this._center = new Vector2(this._frameSize.X, this._frameSize.Y) / 2.0f;
         }
