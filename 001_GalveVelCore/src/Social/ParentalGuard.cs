@@ -33,6 +33,7 @@ namespace GalveVel.Core.Social
                         .SetTitle(Localizations.GetResource("PGTE_AlertTitle"))
                         .SetMessage("")
                         .SetView(guessText)
+                        .SetCancelable(false)
                         .SetPositiveButton(
                             Localizations.GetResource("Ok"),
                             (s, e) =>

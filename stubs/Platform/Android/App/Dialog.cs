@@ -153,6 +153,9 @@ namespace Android.App
             public Builder SetMessage(string message) { _dialog.Message = message; return this; }
             public Builder SetView(View view) { _dialog.View = view; return this; }
 
+            // There is no back key or touch outside a dialog here, so nothing cancels one.
+            public Builder SetCancelable(bool cancelable) { return this; }
+
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler)
             {
                 _dialog._handlers[ButtonPositive] = handler;
