@@ -234,16 +234,16 @@ namespace GalveVel.Core
 		{
 			var resources = GameContext.Current.Resources;
 			XTexture2D tx = resources.GetXTexture("dot_1");
-			// The source rectangle comes from "dot_1" even though the passed texture is drawn, so
-			// the region of the passed texture that shows depends on that rectangle.
-			spriteBatch.Draw(texture, rectangle, tx.Rectangle, color, rotation, Vector2.Zero, SpriteEffects.None, layerDepth);
+			// No source rectangle is given, so the whole passed texture is drawn into the
+			// rectangle.
+			spriteBatch.Draw(texture, rectangle, null, color, rotation, Vector2.Zero, SpriteEffects.None, layerDepth);
 		}
 
 		public static void DrawRectangle(this SpriteBatch spriteBatch, Texture2D texture, Rectangle rectangle, Color color, float layerDepth)
 		{
 			var resources = GameContext.Current.Resources;
 			XTexture2D tx = resources.GetXTexture("dot_1");
-			spriteBatch.Draw(texture, rectangle, tx.Rectangle, color, 0, Vector2.Zero, SpriteEffects.None, layerDepth);
+			spriteBatch.Draw(texture, rectangle, null, color, 0, Vector2.Zero, SpriteEffects.None, layerDepth);
 		}
 
 		public static void DrawCircle(
