@@ -446,9 +446,12 @@ namespace GalveVel.Core.UI
 
 		private void LeftButton_Click(object sender, EventArgs e)
 		{
+			if(_handledButtons.Count == 0)
+				return;
+
 			_selectedIndex--;
-			// Wraps to the last item; with no items this indexes -1 and throws.
-			if(_selectedIndex < 0)
+			// Wraps to the last item, also when items were removed past the index.
+			if(_selectedIndex < 0 || _selectedIndex >= _handledButtons.Count)
                 _selectedIndex = _handledButtons.Count - 1;
 
 			_previousSelectedButton = _selectedButton;
@@ -463,8 +466,11 @@ namespace GalveVel.Core.UI
 
 		private void RightButton_Click(object sender, EventArgs e)
 		{
+			if(_handledButtons.Count == 0)
+				return;
+
 			_selectedIndex++;
-			// Wraps to the first item; with no items this indexes 0 and throws.
+			// Wraps to the first item.
 			if(_selectedIndex > _handledButtons.Count - 1)
 				_selectedIndex = 0;
 			
