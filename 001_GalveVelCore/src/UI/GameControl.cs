@@ -344,10 +344,11 @@ namespace GalveVel.Core.UI
 
         public virtual void Inflate(float factorX, float factorY)
         {
-            // After resizing, the control is re-centred on the centre of its new rectangle.
+            // After resizing, the control is re-centred on the centre it had before resizing.
+            Vector2 center = _rectangle.Center;
             Resize(_rectangle.Width * factorX, _rectangle.Height * factorY);
 
-            Center(_rectangle.Center);
+            Center(center);
         }
 
         public virtual void Inflate(float factor)
@@ -526,9 +527,9 @@ namespace GalveVel.Core.UI
             // Move back a little
             LayerDepth.GetAdjacentZ(ref currentDepth, AdjacentDepth.Back);
 
-            // The depth is capped at 1e-06, the lowest value in the UI range.
-            if(currentDepth > 1e-06f)
-                currentDepth = 1e-06f;
+            // The depth is capped at 0.2, the highest value in the UI range.
+            if(currentDepth > 0.2f)
+                currentDepth = 0.2f;
 
             _renderDepth = currentDepth;
             _childControls.ResetRenderDepths();
