@@ -84,7 +84,7 @@ namespace GalveVel.Core.UI
 			}
 		
 			// Set the render depth to all child controls (recursively)
-			SetRenderDepthToAllChildren(_container, containerDepth);
+			SetRenderDepthToAllChildren(_container, containerDepth - 1);
 		}
 
 		// We must ensure controls ID uniqueness and set parent and UI objects.
@@ -186,9 +186,11 @@ namespace GalveVel.Core.UI
 		{
 			// We are replacing an item, so we must remove the old ID
 			GameControl old = this[index];
-			// Only the ID is released here; the old item keeps its Container and never receives
-			// ControlRemoved or a Removed notification.
+			// The old item releases its ID, is detached and notified as removed.
 			_controlIDs.Remove(old.ID);
+			old.Container = null;
+			old.ControlRemoved();
+			OnCollectionChanged(old, UI.CollectionChange.Removed);
 
 			var ui = 
 				_ui != null ? 
