@@ -195,6 +195,8 @@ namespace GalveVel.Core.UI
             }
             set
             {
+                if (_targetValue != value)
+                    _isAnimationComplete = false;
                 _targetValue = value;
             }
         }
@@ -384,14 +386,14 @@ namespace GalveVel.Core.UI
                 // at {1}. Without one, only the value at {0}.
                 if(_targetValue != -1 && _counterValue != -1)
                 {
-                    text = string.Format(_text, _counterValue, value);
+                    text = string.Format(_text ?? "{1}", _counterValue, value);
                     // The label is resized to the formatted text each draw, because the value
                     // width changes as it counts.
                     SetTextMetrics(text);
                 }
                 else if(_targetValue != -1)
                 {
-                    text = string.Format(_text, value);
+                    text = string.Format(_text ?? "{0}", value);
                     SetTextMetrics(text);
                 }
 
