@@ -170,12 +170,15 @@ namespace GalveVel.Core.UI
         {
             base.AddedInHierarchy();
 
-            // The parent is checked here, but the attach is posted to the main thread because
-            // Android views may only be changed on the UI thread.
+            // The parent is checked here and again inside the posted action, because it may change
+            // before the action runs. The attach is posted to the main thread because Android views
+            // may only be changed on the UI thread.
             if (IsVisible && (this.ContentView as View).Parent == null)
             {
                 TaskHelper.ExecuteOnMainThread(() =>
                     {
+                        if ((this.ContentView as View).Parent != null)
+                            return;
                         if (Container != null && Container is NativeControl)
                         {
                             var parent = Container as NativeControl;
