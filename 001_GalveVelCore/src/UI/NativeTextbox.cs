@@ -172,9 +172,14 @@ namespace GalveVel.Core.UI
 
 		public void ShowKeyboard()
 		{
-			// Focusing the view is what brings up the soft keyboard here; no input-method call is
-			// made.
+			// Focuses the view, then asks the input method manager to show the soft keyboard for it.
 			_textView.RequestFocus();
+
+			var imm = _textView.Context.GetSystemService(
+				Android.Content.Context.InputMethodService
+			) as InputMethodManager;
+
+			imm.ShowSoftInput(_textView, ShowFlags.Implicit);
 		}
 
 		public void DismissKeyboard()
@@ -266,7 +271,7 @@ namespace GalveVel.Core.UI
 			// Switching modes replaces the whole input type, so the no-suggestions flag is not
 			// kept alongside password.
 			_textView.InputType = isPassword 
-				? InputTypes.TextVariationPassword 
+				? InputTypes.ClassText | InputTypes.TextVariationPassword 
 				: InputTypes.TextFlagNoSuggestions;
 		}
 

@@ -24,9 +24,21 @@ namespace Android.Views.InputMethods
         NotAlways = 2,
     }
 
-    /// <summary>There is no soft keyboard here: hiding it always succeeds when the window is known.</summary>
+    [Flags]
+    public enum ShowFlags
+    {
+        Implicit = 1,
+        Forced = 2,
+    }
+
+    /// <summary>There is no soft keyboard here: showing or hiding it succeeds when the view or window is known.</summary>
     public class InputMethodManager
     {
+        public bool ShowSoftInput(View view, ShowFlags flags)
+        {
+            return view != null;
+        }
+
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags)
         {
             return windowToken != null;
