@@ -40,6 +40,7 @@ namespace GalveVel.Core.UI
 			_anchorPosition = AnchorPosition.Top;
 			_positionOffset = 0;
 			_pullingBorderSize = 24;
+			_flow = 1;
 			_direction = 1;
 
 			this.Move(0, 0);
@@ -68,9 +69,8 @@ namespace GalveVel.Core.UI
 
 		/// <summary>
 		/// Setting the anchor also sets the drag axis (_flow 0 is horizontal, 1 is vertical) and
-		/// _direction, the sign of the visible border offset. The constructor sets only
-		/// _anchorPosition, so _flow stays 0 until this setter runs even though the default anchor
-		/// is Top.
+		/// _direction, the sign of the visible border offset. The constructor sets these fields
+		/// directly to match the default Top anchor.
 		/// </summary>
 		public AnchorPosition AnchrorPosition
 		{
