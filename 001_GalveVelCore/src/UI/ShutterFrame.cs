@@ -113,9 +113,9 @@ namespace GalveVel.Core.UI
 				if (_direction == 1)
 					return _transitionPosition == 1;
 				else if (_direction == -1)
-					return _transitionPosition == -1;
+					return _transitionPosition == 0;
 
-				return false;
+				return true;
 			}
 		}
 
