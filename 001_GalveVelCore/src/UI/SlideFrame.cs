@@ -141,7 +141,7 @@ namespace GalveVel.Core.UI
 				++_currentPointIndex;
 
 
-				if (_currentPointIndex > _focusPoints.Length - 1)
+				if (_focusPoints == null || _currentPointIndex > _focusPoints.Length - 1)
 				{
 					_isEndOfStrip = true;
 				}
