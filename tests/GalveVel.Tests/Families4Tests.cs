@@ -201,6 +201,14 @@ namespace GalveVel.Tests
             // The animated tutorial goes first; then the board takes shapes from the bottom strip.
             _game.WaitUntil(() => !view.UI.Controls.Any(c => c.ID == "TutorialPanel"), 40);
             Assert.Equal(19, _game.OnGame(() => view.UI.Controls.Count(c => c.ID.StartsWith("shapes_geo"))));
+            // Every shape that stands inside the strip shows.
+            var insideStrip = _game.OnGame(() =>
+            {
+                var strip = view.UI.Controls.Single(c => c.ID == "ShapesPalette").Rectangle;
+                return view.UI.Controls.Where(c => c.ID.StartsWith("shapes_geo") && c.Left >= 0 && c.Left + c.Width <= strip.Width).Select(c => c.IsVisible).ToList();
+            });
+            Assert.NotEmpty(insideStrip);
+            Assert.All(insideStrip, Assert.True);
             // A shape dragged from the strip onto the board is placed there as a copy; dragged back
             // onto the strip, the copy is thrown away.
             var placedShapes = (System.Collections.Generic.List<ButtonFrame>)Field(view, "_elements");

@@ -379,8 +379,8 @@ namespace GalveVel.Core.UI
 				rect.Y + (rect.Height - this._frameSize.Height) * f, 
 				this._frameSize.Width, 
 				this._frameSize.Height);
-			r.X += horzFlow ? _itemOffset.X - _selectedIndex * (_frameSize.Width + _frameSpacing) : 0;
-			r.Y += horzFlow ? 0 : _itemOffset.Y - _selectedIndex * (_frameSize.Height + _frameSpacing);
+			r.X += horzFlow ? _itemOffset.X - (_selectedIndex == -1 ? 0 : _selectedIndex) * (_frameSize.Width + _frameSpacing) : 0;
+			r.Y += horzFlow ? 0 : _itemOffset.Y - (_selectedIndex == -1 ? 0 : _selectedIndex) * (_frameSize.Height + _frameSpacing);
 			
 			foreach(var e in this._entries)
 			{
@@ -395,7 +395,7 @@ namespace GalveVel.Core.UI
 						LayerDepth.GetAdjacentZ(_renderDepth, AdjacentDepth.Back));
 
 					Vector2 pos = r.Center;
-					Vector2 scale = new Vector2(rect.Width / e.Image.Rectangle.Width, rect.Height / e.Image.Rectangle.Height);
+					Vector2 scale = new Vector2(r.Width / e.Image.Rectangle.Width, r.Height / e.Image.Rectangle.Height);
 					sb.Draw(
 						e.Image.Texture2D,
 						position: GameUI.ToAbsolute(pos),
@@ -491,6 +491,17 @@ namespace GalveVel.Core.UI
 
 		public void RemoveControl(GameControl gameControl)
 		{
+			int i = 0;
+			foreach(var c in this._childControls)
+			{
+				if(c == gameControl)
+				{
+					if(i < this._entries.Count)
+						this._entries.RemoveAt(i);
+					break;
+				}
+				i++;
+			}
 			this.Controls.Remove(gameControl);
 		}
 
@@ -527,10 +538,14 @@ namespace GalveVel.Core.UI
 		public void GoToNextFrame()
 		{
 			bool horzFlow = _frameOrientation == ControlFlow.Horizontal;
-			// Only sets the applied step that Update reads. _force and _itemOffset are not touched
+			// Sets the applied step and moves the offset by one frame stride. _force is not touched
 			// here.
 			this._swipeForce.X = horzFlow ? -this._maxSwipeForce : 0;
 			this._swipeForce.Y = horzFlow ? 0 : -this._maxSwipeForce;
+			this._itemOffset.X -= horzFlow ? _frameSize.Width + _frameSpacing : 0;
+			this._itemOffset.Y -= horzFlow ? 0 : _frameSize.Height + _frameSpacing;
+			if(this._swipeMode == SwipeMode.Indexed)
+				UpdateNearestItemIndex();
 		}
 
 		public void GoToPreviousFrame()
@@ -539,6 +554,10 @@ namespace GalveVel.Core.UI
 
 			this._swipeForce.X = horzFlow ? this._maxSwipeForce : 0;
 			this._swipeForce.Y = horzFlow ? 0 : this._maxSwipeForce;
+			this._itemOffset.X += horzFlow ? _frameSize.Width + _frameSpacing : 0;
+			this._itemOffset.Y += horzFlow ? 0 : _frameSize.Height + _frameSpacing;
+			if(this._swipeMode == SwipeMode.Indexed)
+				UpdateNearestItemIndex();
 		}
 				
 		#region Events
@@ -601,8 +620,8 @@ namespace GalveVel.Core.UI
 				// clicks a child.
 				c.IsEnabled = this._allowSelection;
 				c.IsVisible = horzFlow ? 
-					c.Left + c.Width >= r.X && c.Left <= r.X + r.Width : 
-					c.Top + c.Height >= r.Y && c.Top <= r.Y + r.Height;
+					c.Left + c.Width >= 0 && c.Left <= r.Width : 
+					c.Top + c.Height >= 0 && c.Top <= r.Height;
 				// Forces children to render even when they lie outside the panel.
 				c.IsVisible |= _ForceRenderChilds;
 
