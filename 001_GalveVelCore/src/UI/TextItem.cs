@@ -211,6 +211,9 @@ namespace GalveVel.Core.UI
                 return;
 
             _rows = new List<string>();
+            // A box with no area cannot hold any row, so no rows are built.
+            if (_width <= 0 || _height <= 0)
+                return;
             var text = _text;
 
             // A single word with backslashes gets spaces added after them, so the split below
@@ -292,7 +295,7 @@ namespace GalveVel.Core.UI
 
         protected float _width;
         protected float _height;
-        protected List<string> _rows;
+        protected List<string> _rows = new List<string>();
         protected float _rowHeight;
         protected int _verticalSpacing;
         protected bool _isMultiline;
