@@ -248,7 +248,7 @@ namespace GalveVel.Core.UI
 								}
 							}
 						
-							if(input.IsButtonRelease(MouseButton.LeftButton) && this._selectedIndex != -1)
+							if(input.IsButtonRelease(MouseButton.LeftButton) && this._selectedIndex != -1 && i == this._selectedIndex)
 							{
 								Button selectedButton = (Button)this._handledButtons[this._selectedIndex];
 
@@ -388,6 +388,8 @@ namespace GalveVel.Core.UI
 
 							float imageZ = LayerDepth.GetAdjacentZ(localDepth, AdjacentDepth.Back, (float)i);
 
+							if(!String.IsNullOrWhiteSpace(item.Image))
+							{
 							// Image may hold "normal,pressed". The second entry is shown only
 							// while the item is pressed.
 							string[] images = item.Image.Split(',');
@@ -407,6 +409,7 @@ namespace GalveVel.Core.UI
 							Vector2 scaleXY = new Vector2(itemRectangle.Width / xItem.Rectangle.Width, itemRectangle.Height / xItem.Rectangle.Height) * (pressed ? 0.9f : 1.0f);
 
 							batch.Draw(xItem.Texture2D, GameUI.ToAbsolute(itemPosition), imageRectangle, itemColor, itemAngle, cursorOffset, GameUI.ToAbsolute(scaleXY), SpriteEffects.None, imageZ);
+							}
 						
 							if(!String.IsNullOrWhiteSpace(item.Overlay))
 							{						
