@@ -105,7 +105,7 @@ namespace GalveVel.Core.View
 			{
 				// Changes are ignored while muted, so that unmuting restores the volume from
 				// before the mute.
-				if(IsNoSound)
+				if(IsNoSound && _soundMasterVolume != 0.0f)
 					return;
 				
 				SoundVolume = value;
@@ -171,7 +171,7 @@ namespace GalveVel.Core.View
 			get { return MusicVolume; }
 			set
 			{
-				if(IsNoMusic)
+				if(IsNoMusic && _musicMasterVolume != 0.0f)
 					return;
 				
 				MusicVolume = value;
