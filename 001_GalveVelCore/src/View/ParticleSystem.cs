@@ -617,7 +617,7 @@ namespace GalveVel.Core.View
 					case Velocity01:
 						// Step length grows with age. Because it uses this frame's delta, nothing
 						// moves while the speed is 0.
-						particleOffset = particle.Position + v * tmp * nAge;
+						particleOffset = particle.Position + v * (_isPaused ? 0f : tmp) * nAge;
 						particle.Position = particleOffset;
 						break;
 					case VelocityGravity:
@@ -630,7 +630,7 @@ namespace GalveVel.Core.View
 						break;
 					case Velocity10:
 						// Step length shrinks to 0 as the particle nears the end of its life.
-						particleOffset = particle.Position + v * tmp * (1 - nAge);
+						particleOffset = particle.Position + v * (_isPaused ? 0f : tmp) * (1 - nAge);
 						particle.Position = particleOffset;
 						break;
 				}
