@@ -423,9 +423,10 @@ namespace GalveVel.Core.View
 					{
 						display = attrs.FirstOrDefault() as TargetDisplaySizeAttribute;
 
-						// An empty attribute array still adds an entry under a null key, and
-						// Dictionary.Add throws on a null key or a duplicate size.
-						targetTypes.Add(display, type);
+						// An empty attribute array adds no entry, and only the first adapter
+						// declaring a given size is kept.
+						if (display != null && !targetTypes.ContainsKey(display))
+							targetTypes.Add(display, type);
 					}
 
 					if (display != null
