@@ -37,27 +37,27 @@ namespace BelsaRel.Kit
 			}
 			else if (volume <= 0.05f)
 			{
-				pressure = BelsaRelHandler.NormalizeData(volume, 0.03f, 0.05f, 1.11f, 0.232f);
+				pressure = BelsaRelHandler.NormalizeData(volume, 0.03f, 0.05f, 0.111f, 0.232f);
 			}
 			else if (volume <= 0.12f)
 			{
-				pressure = BelsaRelHandler.NormalizeData(volume, 0.06f, 0.12f, 2.3f, 0.385f);
+				pressure = BelsaRelHandler.NormalizeData(volume, 0.06f, 0.12f, 0.23f, 0.385f);
 			}
 			else if (volume <= 0.3f)
 			{
-				pressure = BelsaRelHandler.NormalizeData(volume, 0.13f, 0.3f, 3.85f, 0.538f);
+				pressure = BelsaRelHandler.NormalizeData(volume, 0.13f, 0.3f, 0.385f, 0.538f);
 			}
 			else if (volume <= 0.6f)
 			{
-				pressure = BelsaRelHandler.NormalizeData(volume, 0.31f, 0.6f, 5.38f, 0.692f);
+				pressure = BelsaRelHandler.NormalizeData(volume, 0.31f, 0.6f, 0.538f, 0.692f);
 			}
 			else if (volume <= 0.7f)
 			{
-				pressure = BelsaRelHandler.NormalizeData(volume, 0.61f, 0.7f, 6.92f, 0.846f);
+				pressure = BelsaRelHandler.NormalizeData(volume, 0.61f, 0.7f, 0.692f, 0.846f);
 			}
 			else if (volume <= 1)
 			{
-				pressure = BelsaRelHandler.NormalizeData(volume, 0.71f, 1, 8.88f, 1);
+				pressure = BelsaRelHandler.NormalizeData(volume, 0.71f, 1, 0.888f, 1);
 			}
 			else
 				pressure = 1;
