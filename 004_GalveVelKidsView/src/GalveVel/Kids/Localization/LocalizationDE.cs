@@ -206,7 +206,7 @@ namespace GalveVel.Kids.Localization
                     .AddResource("218_LetterImage", "@(218_C)")
                     .AddResource("218_ButtonContents", new string[6] {
                         "@(218_pagliaccio), Clown,DEU_187",
-                        "@(218_coro), Chor,DEU_76",
+                        "@(218_coro), Chor,DEU_75",
                         "@(218_computer), Computer,DEU_73",
                         "@(218_crema), Creme,DEU_78",
                         "@(218_cavalletta)",
