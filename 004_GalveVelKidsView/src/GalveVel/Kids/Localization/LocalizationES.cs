@@ -149,7 +149,7 @@ namespace GalveVel.Kids.Localization
 				.InContext("SEQUENCES.24")
 					.AddResource("203_Message", "Del más corto\n al más largo"																																			)
 				.InContext("SEQUENCES.25")
-					.AddResource("203_Message", "Dal più giovane\n al più anziano"																																		)
+					.AddResource("203_Message", "Del más joven\n al más anciano"																																		)
 				.InContext("PIANO.21")
 					.AddResource("204_Notes",				@"La,Si,Do,Re,Mi,Fa,Sol,La,Si,Do"																																			)
 					.AddResource("204_Sequence",			@"Secuencia:"																																								)
@@ -519,59 +519,59 @@ namespace GalveVel.Kids.Localization
 							"toalla, @(221_asciugamano),ESP_20"				,
 							"asno, @(221_asino),ESP_21"						,
 							"coche, @(221_auto),ESP_22"						,
-							"beso, @(221_bacio),ESP_24"						,
-							"bigote, @(221_baffi),ESP_25"					,
-							"ballena, @(221_balena),ESP_26"					,
-							"niña, @(221_bambina),ESP_27"					,
-							"niño, @(221_bambino),ESP_28"					,
-							"muñeca, @(221_bambola),ESP_29"					,
-							"plátano, @(221_banana),ESP_30"					,
-							"bandera, @(221_bandiera),ESP_31"				,
-							"barca, @(221_barca),ESP_32"					,
-							"vaso, @(221_bicchiere),ESP_33"					,
-							"galletas, @(221_biscotti),ESP_35"				,
-							"bistec, @(221_bistecca),ESP_36"				,
-							"boca, @(221_bocca),ESP_37"						,
-							"bosque, @(221_bosco),ESP_38"					,
-							"botella, @(221_bottiglia),ESP_39"				,
-							"brazo, @(221_braccio),ESP_40"					,
-							"larva, @(221_bruco),ESP_41"					,
-							"autobús, @(221_bus),ESP_42"					,
-							"medias, @(221_calze),ESP_43"					,
-							"camisa, @(221_camicia),ESP_44"					,
-							"camión, @(221_camion),ESP_45"					,
-							"camello, @(221_cammello),ESP_46"				,
-							"campo, @(221_campagna),ESP_47"					,
-							"vela, @(221_candela),ESP_48"					,
-							"perro, @(221_cane),ESP_49"						,
-							"canguro, @(221_canguro),ESP_50"				,
-							"pelo, @(221_capelli),ESP_51"					,
-							"sombrero, @(221_cappello),ESP_52"				,
-							"cabra, @(221_capra),ESP_53"					,
-							"casa, @(221_casa),ESP_55"						,
-							"cascada, @(221_cascata),ESP_56"				,
-							"cátedra, @(221_cattedra),ESP_57"				,
-							"caballo, @(221_cavallo),ESP_59"				,
-							"círculo, @(221_cerchio),ESP_61"				,
-							"ciervo, @(221_cervo),ESP_62"					,
-							"pepino, @(221_cetriolo),ESP_63"				,
-							"clavo, @(221_chiodo),ESP_65"					,
-							"quiosco, @(221_chiosco),ESP_66"				,
-							"guitarra, @(221_chitarra),ESP_67"				,
-							"cerezas, @(221_ciliegie),ESP_69"				,
-							"cilindro, @(221_cilindro),ESP_70"				,
-							"cinturón, @(221_cintura),ESP_71"				,
-							"cebolla, @(221_cipolla),ESP_72"				,
-							"circo, @(221_circo),ESP_73"					,
-							"coco, @(221_cocco),ESP_74"						,
-							"cola, @(221_coda),ESP_75"						,
-							"collar, @(221_collana),ESP_76"					,
-							"cuello, @(221_collo),ESP_77"					,
-							"cuchillo, @(221_coltello),ESP_78"				,
-							"conejo, @(221_coniglio),ESP_80"				,
-							"cuerda, @(221_corda),ESP_82"					,
-							"cuerpo, @(221_corpo),ESP_83"					,
-							"cubo, @(221_cubo),ESP_84"						,
+							"beso, @(221_bacio),ESP_23"						,
+							"bigote, @(221_baffi),ESP_24"					,
+							"ballena, @(221_balena),ESP_25"					,
+							"niña, @(221_bambina),ESP_26"					,
+							"niño, @(221_bambino),ESP_27"					,
+							"muñeca, @(221_bambola),ESP_28"					,
+							"plátano, @(221_banana),ESP_29"					,
+							"bandera, @(221_bandiera),ESP_30"				,
+							"barca, @(221_barca),ESP_31"					,
+							"vaso, @(221_bicchiere),ESP_32"					,
+							"galletas, @(221_biscotti),ESP_34"				,
+							"bistec, @(221_bistecca),ESP_35"				,
+							"boca, @(221_bocca),ESP_36"						,
+							"bosque, @(221_bosco),ESP_37"					,
+							"botella, @(221_bottiglia),ESP_38"				,
+							"brazo, @(221_braccio),ESP_39"					,
+							"larva, @(221_bruco),ESP_40"					,
+							"autobús, @(221_bus),ESP_41"					,
+							"medias, @(221_calze),ESP_42"					,
+							"camisa, @(221_camicia),ESP_43"					,
+							"camión, @(221_camion),ESP_44"					,
+							"camello, @(221_cammello),ESP_45"				,
+							"campo, @(221_campagna),ESP_46"					,
+							"vela, @(221_candela),ESP_47"					,
+							"perro, @(221_cane),ESP_48"						,
+							"canguro, @(221_canguro),ESP_49"				,
+							"pelo, @(221_capelli),ESP_50"					,
+							"sombrero, @(221_cappello),ESP_51"				,
+							"cabra, @(221_capra),ESP_52"					,
+							"casa, @(221_casa),ESP_54"						,
+							"cascada, @(221_cascata),ESP_55"				,
+							"cátedra, @(221_cattedra),ESP_56"				,
+							"caballo, @(221_cavallo),ESP_58"				,
+							"círculo, @(221_cerchio),ESP_60"				,
+							"ciervo, @(221_cervo),ESP_61"					,
+							"pepino, @(221_cetriolo),ESP_62"				,
+							"clavo, @(221_chiodo),ESP_64"					,
+							"quiosco, @(221_chiosco),ESP_65"				,
+							"guitarra, @(221_chitarra),ESP_66"				,
+							"cerezas, @(221_ciliegie),ESP_68"				,
+							"cilindro, @(221_cilindro),ESP_69"				,
+							"cinturón, @(221_cintura),ESP_70"				,
+							"cebolla, @(221_cipolla),ESP_71"				,
+							"circo, @(221_circo),ESP_72"					,
+							"coco, @(221_cocco),ESP_73"						,
+							"cola, @(221_coda),ESP_74"						,
+							"collar, @(221_collana),ESP_75"					,
+							"cuello, @(221_collo),ESP_76"					,
+							"cuchillo, @(221_coltello),ESP_77"				,
+							"conejo, @(221_coniglio),ESP_79"				,
+							"cuerda, @(221_corda),ESP_81"					,
+							"cuerpo, @(221_corpo),ESP_82"					,
+							"cubo, @(221_cubo),ESP_83"						,
 							"cuchara, @(221_cucchiaio),ESP_85"				,
 							"corazón, @(221_cuore),ESP_86"					,
 							"almohada, @(221_cuscino),ESP_87"				,
@@ -637,7 +637,7 @@ namespace GalveVel.Kids.Localization
 							"limonada, @(221_limonata),ESP_159"				,
 							"limón, @(221_limone),ESP_160"					,
 							"lagartija, @(221_lucertola),ESP_161"			,
-							"caracol, @(221_chiocciola),ESP_64"				,
+							"caracol, @(221_chiocciola),ESP_63"				,
 							"luna, @(221_luna),ESP_163"						,
 							"lobo, @(221_lupo),ESP_164"						,
 							"maestra, @(221_maestra),ESP_165"				,
@@ -1005,10 +1005,10 @@ namespace GalveVel.Kids.Localization
 						"ALUMNO,ESP_8," +
 						"PIÑA,ESP_9," +
 						"PATO,ESP_10," +
-						"ANGELO,ESP_12," +
+						"ÁNGEL,ESP_12," +
 						"SANDÍA,ESP_13," +
 						"ABEJA,ESP_14," +
-						"AQUILA,ESP_15," +
+						"ÁGUILA,ESP_15," +
 						"LANGOSTA,ESP_16," +
 						"NARANJA,ESP_17," +
 						"ARMARIO,ESP_18," +
@@ -1139,7 +1139,7 @@ namespace GalveVel.Kids.Localization
 						"CARACOL,ESP_63," +
 						"CARACOL,ESP_162," +
 						"LUNA,ESP_163," +
-						"LUBO,ESP_164," +
+						"LOBO,ESP_164," +
 						"MAESTRA,ESP_165," +
 						"JERSEY,ESP_166," +
 						"MAGO,ESP_167," +
@@ -1253,7 +1253,7 @@ namespace GalveVel.Kids.Localization
 						"AVE,ESP_286," +
 						"UÑA,ESP_287," +
 						"HOMBRE,ESP_289," +
-						"UOVA,ESP_290," +
+						"HUEVOS,ESP_290," +
 						"UVA,ESP_292," +
 						"MALETA,ESP_293," +
 						"VIENTO,ESP_296," +
