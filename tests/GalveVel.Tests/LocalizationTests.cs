@@ -22,6 +22,30 @@ namespace GalveVel.Tests
         }
 
         [Fact]
+        public void EveryLetterRoundOfEveryLanguageOffersSixPictures()
+        {
+            // As KidsGame loads the languages; Stage2181x sets up six buttons from a round's list.
+            var dictionary = new GameDictionary();
+            dictionary.LoadCulture(new LocalizationDE(dictionary));
+            dictionary.LoadCulture(new LocalizationEN(dictionary));
+            dictionary.LoadCulture(new LocalizationES(dictionary));
+            dictionary.LoadCulture(new LocalizationFR(dictionary));
+            dictionary.LoadCulture(new LocalizationIT(dictionary));
+            dictionary.LoadCulture(new LocalizationPT(dictionary));
+            dictionary.LoadCulture(new LocalizationRU(dictionary));
+            dictionary.LoadCulture(new LocalizationZH(dictionary));
+            dictionary.LoadCulture(new LocalizationJA(dictionary));
+
+            foreach (GameLanguage language in System.Enum.GetValues(typeof(GameLanguage)))
+            {
+                dictionary.SetCulture(language);
+                int rounds = System.Convert.ToInt32(dictionary.GetResource<string>("218_LettersCount"));
+                for (int round = 1; round <= rounds; round++)
+                    Assert.True(dictionary.GetResource<string[]>(string.Format("APE.11.{0}", round), "218_ButtonContents").Length == 6, language + " " + round);
+            }
+        }
+
+        [Fact]
         public void ListedStringsAreKeptAsOneListUnderTheirContext()
         {
             // LocalizationFR and LocalizationIT list a resource's strings one by one; a single

@@ -342,7 +342,8 @@ namespace GalveVel.Kids.Localization
 						"@(218_stivali)",
 						"@(218_sole), Sol,PRT_282",
 						"@(218_scheletro)",
-						"@(218_sapone), Sabão,PRT_268"})
+						"@(218_sapone), Sabão,PRT_268",
+						"@(218_orologio)"})
 			.InContext("APE.11.20")
                 .AddResource("218_LetterImage", "@(218_T)")
                 .AddResource("218_ButtonContents", new string[]{
