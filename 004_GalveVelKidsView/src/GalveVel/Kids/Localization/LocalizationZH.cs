@@ -567,7 +567,7 @@ namespace GalveVel.Kids.Localization
 				        "飞机, @(218_aereo)",
 				        "菠萝, @(218_ananas)",
 				        "鸭, @(218_quak)",
-				        "密封, @(218_ape)",
+				        "蜜蜂, @(218_ape)",
 				        "橙, @(218_arancia)",
 				        "彩虹, @(218_arcobaleno)",
 				        "驴, @(218_asino)",
@@ -695,7 +695,7 @@ namespace GalveVel.Kids.Localization
 				        "斑马, @(218_zebra)"
 				    })
                 .InContext("RABBIT.11")
-                    .AddResource("219_Words", "红色,黄色,黑色,白色,蓝色,棕色,灰色,粉红色,紫色,橙色,蓝色,宝宝,男人,女人,妈妈,爸爸,儿子,女儿,兄弟,姐妹,父母,叔叔,阿姨,爷爷,奶奶,祖父母,堂兄弟,二,星期三,星期四,星期五,星期六,星期日,一月,二月,三月,四月,五月,六月,七,月,九月,十月")
+                    .AddResource("219_Words", "红色,黄色,黑色,白色,蓝色,棕色,灰色,粉红色,紫色,橙色,蓝色,宝宝,男人,女人,妈妈,爸爸,儿子,女儿,兄弟,姐妹,父母,叔叔,阿姨,爷爷,奶奶,祖父母,堂兄弟,星期一,星期二,星期三,星期四,星期五,星期六,星期日,一月,二月,三月,四月,五月,六月,七月,八月,九月,十月")
                 .InContext("MEMOABC.11")
                     .AddResource("220_Words", "鱼,蟹,译的,章鱼,译救星,译马,译还,译壳,海豚,海星")
                 .InContext("MEMOABC.12")
@@ -728,7 +728,7 @@ namespace GalveVel.Kids.Localization
 				        "竖琴, @(221_arpa), ZH_38",
 				        "生气, @(221_arrabbiato), ZH_39",
 				        "手巾, @(221_asciugamano), ZH_40",
-				        "驴Lǘ, @(221_asino), ZH_42",
+				        "驴, @(221_asino), ZH_42",
 				        "困乏, @(221_assonnato), ZH_43",
 				        "汽车, @(221_automobile), ZH_45",
 				        "鲸鱼, @(221_balena), ZH_46",
@@ -808,7 +808,7 @@ namespace GalveVel.Kids.Localization
 				        "剪刀, @(221_forbici), ZH_177",
 				        "叉, @(221_forchetta), ZH_178",
 				        "奶酪, @(221_formaggio), ZH_179",
-				        "蚁Yǐ, @(221_formica), ZH_180",
+				        "蚁, @(221_formica), ZH_180",
 				        "草莓, @(221_fragola), ZH_181",
 				        "蘑菇, @(221_fungo), ZH_183",
 				        "卡车, @(221_furgone), ZH_185",
