@@ -40,11 +40,11 @@ namespace GalveVel.Kids.Localization
 		public const string _201_versoAsino = "201_versoAsino";
 		public const string _201_oggettoSbagliato = "201_oggettoSbagliato";
 		/// <summary>
-		/// The value ends in a space, so it only resolves if the asset name also ends in a space.
-		/// stickers_versoGallo uses the same name without the space, so the two constants do not
+		/// The value matches the asset name exactly, with no trailing space.
+		/// stickers_versoGallo uses the same name, so the two constants
 		/// name the same asset.
 		/// </summary>
-		public const string _201_versoGallo = "201_versoGallo ";
+		public const string _201_versoGallo = "201_versoGallo";
 		public const string _201_versoMaiale = "201_versoMaiale";
 		public const string _201_versoGufo = "201_versoGufo";
 		public const string _201_versoIppopotamo = "201_versoIppopotamo";
