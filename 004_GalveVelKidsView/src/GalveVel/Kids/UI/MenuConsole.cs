@@ -59,7 +59,7 @@ namespace GalveVel.Kids.UI
 				_isNavigationEnabled = value;
 				// The menu is rebuilt only when buttons were dropped earlier (5 remain), so
 				// re-enabling navigation restores back and next.
-				if (this.Controls.Count < 5)
+				if (this.Controls.Count <= 5)
 				{
 					this.Controls.Clear();
 					EnsureChildControls();
