@@ -162,7 +162,7 @@ namespace GalveVel.Kids.UI
                         // 0..2pi, so dividing by a quarter-pi gives an index from 0 to 7.
                         float a1 = (float)Math.Atan2(d.Y, d.X) - MathHelper.Pi;
                         float a2 = MathHelper.WrapAngle(a1) + MathHelper.Pi;
-                        _pressedIdx = (int)((a2 / slice));
+                        _pressedIdx = (int)((a2 / slice)) % 8;
                         // Sliding onto another slice while held restarts the highlight timer, just
                         // as a fresh press does.
                         if (_lastPressedIdx != _pressedIdx)
