@@ -122,8 +122,7 @@ namespace GalveVel.Kids.UI
 				_elements.Add(e);
 			}
 
-			// Elements are moved and aged but never removed, so the list keeps growing while the
-			// effect runs.
+			// Elements are moved and aged, and removed once they pass the right or bottom edge.
 			for (int i = _elements.Count - 1; i >= 0; i--)
 			{
 				Element e = _elements[i];
@@ -131,6 +130,11 @@ namespace GalveVel.Kids.UI
 				e.Lifetime -= dt;
 				
 				e.Position += e.Velocity * dt;
+
+				if (e.Position.X > GameUI.ReferenceWidth + 50 || e.Position.Y > GameUI.ReferenceHeight + 50)
+				{
+					_elements.RemoveAt(i);
+				}
 			}
 		}
 		
