@@ -113,8 +113,8 @@ namespace GalveVel.Kids.View
             // The picture height is stretched by ratio. scaleRatio is the smaller of the two axis
             // fits, so the picture fits on both axes.
             float scaleRatio = (_viewport / new Vector2(_hintImage.Width, _hintImage.Height * ratio)).Min();
-            // The x scale uses a factor of 2 while y uses ratio, and both are shrunk to 90%.
-            Vector2 viewSize = new Vector2(scaleRatio * 2, scaleRatio * ratio) * 0.9f;
+            // The x scale uses the fitted scale while y also applies ratio, and both are shrunk to 90%.
+            Vector2 viewSize = new Vector2(scaleRatio, scaleRatio * ratio) * 0.9f;
 
             // The dimming rectangle is drawn one depth step behind the picture, so it darkens the
             // stage underneath but leaves the hint uncovered.
