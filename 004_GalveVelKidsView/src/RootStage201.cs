@@ -338,7 +338,7 @@ namespace GalveVel.Kids.View
 				var len = Math.Min(l * 1.65f, maxLen);
 				var rap = shadow.Width / shadow.Height;
 
-				shadow.Width = (float)Math.Sqrt((len * len) / (1 + 1 / rap));
+				shadow.Width = (float)Math.Sqrt((len * len) / (1 + 1 / (rap * rap)));
 				shadow.Height = shadow.Width / rap;
 
 
