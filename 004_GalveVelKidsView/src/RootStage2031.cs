@@ -124,7 +124,7 @@ namespace GalveVel.Kids.View
                     else
                     {
                         Button b = new PushingButton();
-                        b.ID = String.Format("Marker{0}", j);
+                        b.ID = String.Format("Marker{0}s{1}", j, i);
                         b.Image = GetButtonImage('?');
                         b.ImageColor = Color.Black * 0.25f;
                         b.Text = "?";
