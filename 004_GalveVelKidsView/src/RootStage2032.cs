@@ -411,7 +411,7 @@ namespace GalveVel.Kids.View
 		}
 
 		/// <summary>
-		/// This override never sets _close or plays the victory sound when the last item is placed.
+		/// This override sets _close and plays the victory sound when the last item is placed.
 		/// </summary>
 		protected override void ElementMatched(ButtonFrame source, ButtonFrame dest)
 		{
@@ -427,6 +427,11 @@ namespace GalveVel.Kids.View
 			dest.Move(dest.Left, dest.Top - dest.Height / 2);
 			dest.IsVisible = true;
 			this._currMatches++;
+			if (_currMatches == _totalMatches) 
+			{
+				_close = true;
+				Audio.Play("203_vittoria");
+			}
 		}
 	}
 

@@ -304,12 +304,14 @@ namespace GalveVel.Tests
                 _game.GoHome();
             }
         }
-        [Fact]
-        public void Family203_EachBuildingDraggedOntoItsPlaceInTheSequenceEndsTheLevel()
+        [Theory]
+        [InlineData("Stage20321")]
+        [InlineData("Stage20322")]
+        public void Family203_EachBuildingDraggedOntoItsPlaceInTheSequenceEndsTheLevel(string level)
         {
             try
             {
-                var view = Play("Stage20321");
+                var view = Play(level);
                 var pictures = _game.OnGame(() => view.UI.Controls.Where(c => c.ID.EndsWith("shuffledImage")).ToList());
                 var places = _game.OnGame(() => view.UI.Controls.Where(c => c.ID.EndsWith("orderedImage")).ToList());
                 // After the instruction the pictures pop up one by one; then they can be dragged.
