@@ -304,6 +304,7 @@ namespace GalveVel.Kids.View
 			if (_currentSequence < _sequences.Length && buttonIndex == Convert.ToInt32(_sequences[_currentSequence][_currentNote].ToString()))
 			{
 				_currentNote++;
+				_nextEventTime = 6.0f;
 
 				if (_currentNote == _sequences[_currentSequence].Length)
 				{
@@ -466,7 +467,8 @@ namespace GalveVel.Kids.View
 
 		private void RestartSequenceButton_Click(object sender, EventArgs e)
 		{
-			SetState(GameState.ShowSequence);
+			if (_currentSequence < _sequences.Length)
+				SetState(GameState.ShowSequence);
 		}
 
 		#region Types
@@ -597,7 +599,7 @@ namespace GalveVel.Kids.View
 		{
 			// Clicks on a disabled pie are ignored and neither advance nor count as a mistake.
 			Pie8 slice = sender as Pie8;
-			if (slice.IsEnabled)
+			if (slice.IsEnabled && _gameState == GameState.Play)
 				ButtonPressed(e.Index);
 		}
 

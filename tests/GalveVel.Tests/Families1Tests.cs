@@ -244,6 +244,7 @@ namespace GalveVel.Tests
                 var pie = Control(view, "Control");
                 Func<string, object> field = name => Field(view, name);
                 var sequences = (string[])_game.OnGame(() => field("_sequences"));
+                var point = Vector2.Zero;
 
                 for (int k = 0; k < sequences.Length; k++)
                 {
@@ -252,7 +253,7 @@ namespace GalveVel.Tests
                     foreach (char note in sequences[k])
                     {
                         int slice = note - '0';
-                        var point = _game.OnGame(() =>
+                        point = _game.OnGame(() =>
                         {
                             var angle = (slice + 0.5f) * MathHelper.PiOver4;
                             var radius = pie.Rectangle.Width * 0.3f;
@@ -263,6 +264,8 @@ namespace GalveVel.Tests
                     }
                     _game.WaitUntil(() => (int)field("_currentSequence") == k + 1, 5);
                 }
+                // A touch on the pie while the ending shows is no answer.
+                Touch(point);
 
                 Assert.Equal(0, _game.OnGame(() => (int)field("_tryCount")));
                 AssertMovedOn(view);
