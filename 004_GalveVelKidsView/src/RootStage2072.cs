@@ -240,8 +240,10 @@ namespace GalveVel.Kids.View
 					_showGrid = false;
 					break;
 				case GameState.Play:
-					// Drag handlers are attached only while playing and detached on ShowEnd, so
-					// entering Play twice would attach them twice.
+					// Drag handlers are attached only while playing and detached on ShowEnd; they
+					// are detached first so entering Play again keeps a single subscription.
+					MouseDragBegin -= RootStage2072_MouseDragBegin;
+					MouseDragEnd -= RootStage2072_MouseDragEnd;
 					MouseDragBegin += RootStage2072_MouseDragBegin;
 					MouseDragEnd += RootStage2072_MouseDragEnd;
 
