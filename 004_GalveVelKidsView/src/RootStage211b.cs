@@ -100,11 +100,10 @@ namespace GalveVel.Kids.View
 
 			// Every 1200 ms the state advances by one enum step, so the enum order is the order
 			// the round plays in.
-			if (_stateTime > 1200)
+			if (_gameState < GameState.ChooseSolution && _stateTime > 1200)
 			{
 				_stateTime = 0;
-				// Past ShowSymbols this keeps stepping to ChooseSolution, CorrectAnswer and then
-				// values outside the enum, which the switch in SetState ignores.
+				// Stepping stops at ChooseSolution, which waits for the player's drop.
 				SetState(_gameState + 1);
 			}
 
