@@ -297,6 +297,7 @@ namespace GalveVel.Kids.View
 			_fadeFrame = new FadeFrame();
 			_fadeFrame.Duration = 500;
 			_fadeFrame.ID = "fadeFrame";
+			_fadeFrame.FadingComplete += FadeFrame_FadingComplete;
 			this.UI.Controls.Add(_fadeFrame);
 
 			base.LoadControls();
