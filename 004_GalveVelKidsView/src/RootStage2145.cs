@@ -594,6 +594,7 @@ namespace GalveVel.Kids.View
                                 if (_currMatches == _totalMatches)
                                 {
                                     this.MouseDragBegin -= RootStage2145_MouseDragBegin;
+                                    this.MouseDragBegin += (src, args) => args.Cancel = true;
                                     Audio.Play("214_vittoria");
                                 }
                                 else
@@ -618,7 +619,10 @@ namespace GalveVel.Kids.View
         private void RootStage2145_MouseDragBegin(object sender, MouseDragEventArgs e)
         {
             if (!_playSoundEnded)
+            {
+                e.Cancel = true;
                 return;
+            }
 
             if (e.Control is Button)
             {
