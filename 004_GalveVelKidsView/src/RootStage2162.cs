@@ -22,12 +22,13 @@ namespace GalveVel.Kids.View
     {
         /// <summary>
         /// A wrong fill that waits to be erased. Once Countdown drops below zero, the area under
-        /// Point is painted back to white.
+        /// Point is painted back to white if it still shows FilledColor.
         /// </summary>
         public class WrongMove
         {
             public float Countdown;
             public Vector2 Point;
+            public UInt16 FilledColor;
 
             public WrongMove(Vector2 eraseColorPoint)
             {
@@ -197,6 +198,7 @@ namespace GalveVel.Kids.View
                     else
                     {
                         WrongMove move = new WrongMove(input.CursorPosition);
+                        move.FilledColor = _paintBrush.GetViewportColor(move.Point);
                         _wrongMoves.Add(move);
                         Audio.Play("216_coloroSbagliato");
                     }
@@ -214,11 +216,14 @@ namespace GalveVel.Kids.View
                     if (wrongMove.Countdown < 0)
                     {
                         // Erasing uses the same fill routine with white, then restores the colour
-                        // the child picked.
-                        Color originColor = _paintBrush.BrushColor;
-                        _paintBrush.BrushColor = Color.White;
-                        _paintBrush.FillArea(wrongMove.Point);
-                        _paintBrush.BrushColor = originColor;
+                        // the child picked. An area refilled since the wrong move is left as is.
+                        if (_paintBrush.GetViewportColor(wrongMove.Point) == wrongMove.FilledColor)
+                        {
+                            Color originColor = _paintBrush.BrushColor;
+                            _paintBrush.BrushColor = Color.White;
+                            _paintBrush.FillArea(wrongMove.Point);
+                            _paintBrush.BrushColor = originColor;
+                        }
                         _wrongMoves.Remove(wrongMove);
                     }
                 }

@@ -264,6 +264,12 @@ namespace GalveVel.Kids.UI
         }
 
 
+        public ushort GetViewportColor(Vector2 viewportPosition)
+        {
+            return GetColor(_canvas.FromViewportToSurface(viewportPosition));
+        }
+
+
         protected override RectangleF GetActivableArea()
         {
             return RectangleF.Empty;
