@@ -295,6 +295,9 @@ namespace GalveVel.Kids.View
                     // overshot.
                     this._effectScale = 1;
 
+                    this._traces.Clear();
+                    this._objectPrevPosition = this.FromSimToViewport(this._object.Body.Position);
+
                     break;
 
                 case MazeGameState.Ending:
