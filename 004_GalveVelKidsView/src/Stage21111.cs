@@ -554,6 +554,7 @@ namespace GalveVel.Kids.View
             }
             // A mismatch arms the timeout, while three equal stopped rows trigger the check
             // immediately.
+            _wrongSequence = false;
             if (checkSame == false)
             {
                 _destroyTime = 2f;
