@@ -439,6 +439,9 @@ namespace GalveVel.Kids.View
 
             String ideo = _database[index1].Split(',')[0].Trim();
 
+            // Measuring starts again from the language's initial scale, so a long word does not
+            // make the next word smaller.
+            _ideogramScale = _initialIdeogramScale;
             _ideogram.Text = ideo;
             _ideogram.FontScale = _ideogramScale;
             _ideogram.AdjustSizeByText(_ideogram.FontScale);
@@ -446,9 +449,6 @@ namespace GalveVel.Kids.View
             SpriteFont f = GameContext.Current.Fonts[_ideogram.Font] ?? GameContext.Current.Fonts.DefaultFont;
             Vector2 s = f.MeasureString(ideo) * _ideogramScale;
 
-            // Measuring starts again from the language's initial scale, so a long word does not
-            // make the next word smaller.
-            _ideogramScale = _initialIdeogramScale;
             // Shrinks the word by 5% per pass until its measured width fits within four times the
             // ideogram height, the same 4:1 ratio as the overlay. For example, 1.6 becomes 1.52
             // and then 1.444.
