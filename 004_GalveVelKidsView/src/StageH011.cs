@@ -218,9 +218,10 @@ namespace GalveVel.Kids.View
                 _tutorialCountdown = 0.05f;
             }
 
+            _touchCollection = input.TouchState;
+
             if (_selectedElement != null)
             {
-                _touchCollection = input.TouchState;
 
                 // Once two fingers have started the gesture, a frame with only one touch is
                 // skipped, so the shape does not jump when a finger lifts.
@@ -363,7 +364,8 @@ namespace GalveVel.Kids.View
                             // The distance grows with Age times the frame time, so the speed
                             // depends on the frame rate; at 60 fps, after 0.5 s it is about 0.5 ×
                             // 20000 / 60 ≈ 167 px.
-                            var newPos = _currAnimation.StartPosition + dir * _currAnimation.Age * 20000 * elapsedSeconds;
+                            var dist = (_currAnimation.EndPosition - _currAnimation.StartPosition).Length();
+                            var newPos = _currAnimation.StartPosition + dir * Math.Min(_currAnimation.Age * 20000 * elapsedSeconds, dist);
                             _currAnimation.ImageFrame.Left = newPos.X;
                             _currAnimation.ImageFrame.Top = newPos.Y;
 
