@@ -73,10 +73,9 @@ namespace GalveVel.Kids.View
 
                     DisplayMetrics metrics = new DisplayMetrics();
                     Microsoft.Xna.Framework.Game.Activity.WindowManager.DefaultDisplay.GetMetrics(metrics);
-                    // This ratio divides by the display dpi and compares it with 160 dpi. For
-                    // example, at 320 dpi the 110-unit top margin becomes (int)(55 + 0.5) = 55
-                    // pixels.
-                    float densityRatio = 160f / (int)metrics.DensityDpi;
+                    // This ratio divides the display dpi by 160 dpi. For example, at 320 dpi the
+                    // 110-unit top margin becomes (int)(220 + 0.5) = 220 pixels.
+                    float densityRatio = (int)metrics.DensityDpi / 160f;
 
                     var lp2 = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
                     lp2.TopMargin = (int)(110f * densityRatio + 0.5f);
@@ -124,6 +123,8 @@ namespace GalveVel.Kids.View
 
         public override void UnloadContent()
         {
+            TaskHelper.ExecuteOnMainThread(() =>
+            {
             if (_webView != null)
             {
                 // Only the browser view and its own layout are removed; the root that was added to
@@ -139,6 +140,7 @@ namespace GalveVel.Kids.View
                     _webView = null;
                 }
             }
+            });
 
             base.UnloadContent();
         }
@@ -176,7 +178,10 @@ namespace GalveVel.Kids.View
         {
             // Draw runs on every frame, so the view is made visible only once.
             if (_webView.Visibility != ViewStates.Visible)
-                _webView.Visibility = ViewStates.Visible;
+            {
+                BrowserView view = _webView;
+                TaskHelper.ExecuteOnMainThread(() => view.Visibility = ViewStates.Visible);
+            }
 
             base.Draw(gameTime);
         }
