@@ -497,11 +497,9 @@ namespace GalveVel.Kids.Logic
             {
                 for (int i = 0; i < rotationsCount; i++)
                 {
-                    // Eager entries are rotated by i·step, but lookups map an angle to the index
-                    // of round((angle+π)/step). The entry at an index therefore differs from the
-                    // angle it is looked up for, unlike the lazy entries added in
-                    // GetRotatedBuffer.
-                    _rotated.Add(i, BitmapHelper.GetTransformedBitmap(this, (i * 2 * (float)Math.PI / rotationsCount), 1));  
+                    // Eager entries are rotated by i·step − π, since lookups map an angle to the
+                    // index of round((angle+π)/step).
+                    _rotated.Add(i, BitmapHelper.GetTransformedBitmap(this, (i * 2 * (float)Math.PI / rotationsCount) - (float)Math.PI, 1));  
                 }
             }
         }
@@ -546,9 +544,8 @@ namespace GalveVel.Kids.Logic
             // Corners that rotate outside the source come back transparent.
             Bitmap scaledBitmap = new Bitmap((int)(bitmap.Width * scale), (int)(bitmap.Height * scale));
             scaledBitmap.Spacing = bitmap.Spacing;
-            // At scale ≈ 1 the pixels are copied directly and angle is ignored, so rotations
-            // requested with scale 1 are not applied here.
-            if (Math.Abs(scale - 1) < 0.01f)
+            // At scale ≈ 1 with no rotation the pixels are copied directly.
+            if (Math.Abs(scale - 1) < 0.01f && angle == 0)
             {
                 for (int i = 0; i < scaledBitmap.Area; i++)
                 {
