@@ -470,11 +470,10 @@ namespace GalveVel.Kids.Logic
 
 				Bitmap bitmap =  new Bitmap(_sprayBitmaps[Randomizer.RandomInt(0, _sprayBitmaps.Count - 1)]);
 				
-				// The scaling compounds across iterations because color is reassigned, so later
-				// dots fade further.
-				color = color * Randomizer.RandomFloat(0.6f, 1f); //variance the color
+				// Each dot scales the chosen colour independently, so dots vary around it.
+				Color dotColor = color * Randomizer.RandomFloat(0.6f, 1f); //variance the color
 				
-				BitmapHelper.ColorizeBitmap(bitmap, color);
+				BitmapHelper.ColorizeBitmap(bitmap, dotColor);
 				_draw.BlitBitmap(delta.X, delta.Y, bitmap);
 			}
 		}
