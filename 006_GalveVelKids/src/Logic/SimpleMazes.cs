@@ -335,8 +335,7 @@ namespace GalveVel.Kids.Logic
 			{
 				foreach (string goalSprite in _goalSpriteList)
 				{
-					if (!string.IsNullOrEmpty(goalSprite))
-						_goalTextureList.Add(GameContext.Current.Resources.GetXTexture(goalSprite));
+					_goalTextureList.Add(string.IsNullOrEmpty(goalSprite) ? null : GameContext.Current.Resources.GetXTexture(goalSprite));
 
 
 				}
@@ -772,6 +771,8 @@ namespace GalveVel.Kids.Logic
 			{
 				case MazeGameState.Playing:
 					_effectScale = 1.0f;
+					for (int i = 0; i < _objectPrevPositionList.Count; i++)
+						_objectPrevPositionList[i] = FromSimToViewport(_objectList[i].Body.Position);
 					break;
 
 				case MazeGameState.Ending:
@@ -967,6 +968,8 @@ namespace GalveVel.Kids.Logic
 				
 				for (int i = 0; i < _goalSpriteList.Count; i++)
 				{
+					if (_goalTextureList[i] == null)
+						continue;
 					e.SpriteBatch.Draw(_goalTextureList[i].Texture2D, FromSimToViewport(ConvertUnits.ToSimUnits(_endPositionList[i])), _goalTextureList[i].Rectangle, goalMarkerColor * 0.8f,
 					0.0f, _goalTextureList[i].Center, _displayScaleFactor * _goalScale * _effectScale * 1.9F,
 					SpriteEffects.None, LayerDepth.GetAdjacentZ(ref z, AdjacentDepth.Back));
