@@ -51,6 +51,7 @@ namespace GalveVel.Kids.Services
                 _banner.LayoutParameters = param;
             
             AdRequest.Builder builder = new AdRequest.Builder();
+            builder.TagForChildDirectedTreatment(true);
             _banner.LoadAd(builder.Build());
         }
 
@@ -167,7 +168,7 @@ namespace GalveVel.Kids.Services
         /// </summary>
         public static void AdHidden(bool hidden)
         {
-            _banner.Visibility = hidden ? ViewStates.Visible : ViewStates.Gone;
+            _banner.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
         }
 
         public static void MoveAd(ViewGroup.LayoutParams param)
