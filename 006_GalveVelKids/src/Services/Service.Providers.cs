@@ -39,6 +39,8 @@ namespace GalveVel.Kids.Services
 			// Requires the store app with this package name to be installed. The page it opens
 			// comes from the launch intent and the crosspromote extra, not from applicationID.
 			var intent = Game.Activity.PackageManager.GetLaunchIntentForPackage("educationalappstore.eas");
+			if (intent == null)
+				return;
 			intent.AddFlags(ActivityFlags.NewTask);
 			intent.PutExtra("crosspromote", "Ebooks&kids");
 			Game.Activity.StartActivity(intent);
@@ -50,6 +52,8 @@ namespace GalveVel.Kids.Services
 		public override void ReviewApplication(string applicationID)
 		{
 			var intent = Game.Activity.PackageManager.GetLaunchIntentForPackage("educationalappstore.eas");
+			if (intent == null)
+				return;
 			intent.AddFlags(ActivityFlags.NewTask);
 			intent.PutExtra("crosspromote", "Ebooks&kids");
 			Game.Activity.StartActivity(intent);
