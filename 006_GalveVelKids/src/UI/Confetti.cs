@@ -142,8 +142,9 @@ namespace GalveVel.Kids.UI
             float dt = (float)gameTime.ElapsedGameTime.TotalSeconds;
             _animationAge += dt;
 
-            // Pieces are never removed here. Lifetime only counts down, so the list keeps growing
-            // with every SendIn.
+            // Lifetime only counts down, so pieces are removed here once the fade has finished.
+            if (_animationAge >= 6f + _animationDuration)
+                _confetti.Clear();
             for (int i = _confetti.Count - 1; i >= 0; i--)
             {
                 Confetto confetto = _confetti[i];
@@ -229,7 +230,7 @@ namespace GalveVel.Kids.UI
                 // The upper bound is Count - 1, so whether the last set can be picked depends on
                 // whether Randomizer.RandomInt treats its upper bound as inclusive.
                 confetto.FrameColumn = Randomizer.RandomInt(0, _xtextures.Count - 1);
-                confetto.FrameIndex = Randomizer.RandomInt(0, _xtextures[confetto.FrameColumn].Length);
+                confetto.FrameIndex = Randomizer.RandomInt(0, _xtextures[confetto.FrameColumn].Length - 1);
                 
                 confetto.Angle = Randomizer.RandomAngle360();
                 confetto.Color = Randomizer.RandomObject<Color>(_colors);
