@@ -269,7 +269,7 @@ namespace GalveVel.Kids.UI
 
         public Boolean IsValidPoint(int x, int y)
         {
-            return x >= 0 && y >= 0 && x <= this._bufferWidth && y <= this._bufferHeight;
+            return x >= 0 && y >= 0 && x < this._bufferWidth && y < this._bufferHeight;
         }
 
         public Int16 GetPixelAlpha(int x, int y)
@@ -300,9 +300,8 @@ namespace GalveVel.Kids.UI
                 if (j + y <= 0 || j + y >= this._bufferHeight)
                     continue;
 
-                // The row offset uses the current texture width, which is the surface width once
-                // ReloadTexture has run at least once. Before that _texture is null.
-                int v = (int)this._texture.Size.X * (j + y);
+                // The row offset uses the surface width.
+                int v = this._bufferWidth * (j + y);
 
                 for (int i = -brushRadius; i < +brushRadius; i++)  // x
                 {
