@@ -632,6 +632,7 @@ namespace GalveVel.Kids.View
 				}
 			}
 
+			_wrongSequence = false;
 			if(!choiceMatch)
 			{
 				_destroyTime = 2f;
