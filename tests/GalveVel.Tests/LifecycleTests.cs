@@ -10,7 +10,7 @@ using Xunit;
 namespace GalveVel.Tests
 {
     /// <summary>
-    /// Job 9 (the video view) and job 10 (the nine languages) on the shared running game.
+    /// The video view and the nine languages on the shared running game.
     /// </summary>
     [Collection("Running game")]
     public class LifecycleTests
@@ -108,7 +108,7 @@ namespace GalveVel.Tests
     }
 
     /// <summary>
-    /// Job 9, quitting: the main menu's back key ends the game. It has a game of its own, since
+    /// Quitting: the main menu's back key ends the game. It has a game of its own, since
     /// quitting ends it.
     /// </summary>
     [Collection("Quitting")]
@@ -137,8 +137,8 @@ namespace GalveVel.Tests
 
     /// <summary>
     /// Games started one after another in the same process, as Android starts the activity again:
-    /// the director's Quit action ends a game, a splash chain of videos plays (job 9), and what one
-    /// run keeps, the next one finds (job 10).
+    /// the director's Quit action ends a game, a splash chain of videos plays, and what one
+    /// run keeps, the next one finds.
     /// </summary>
     [Collection("Games one after another")]
     public class RestartTests

@@ -1,5 +1,5 @@
 // Stands in for the few Android platform types that part 002's binding names and nothing else
-// in the game uses (the Android lane's stubs hold the rest): Context and Intent as parameter
+// in the game uses (the Android stubs hold the rest): Context and Intent as parameter
 // types, BroadcastReceiver as ResponseReceiver's base, Parcelable and its Parcel, and
 // org.json.JSONObject as the toJSON result type. All are Java objects (Java.Lang.Object), as the
 // binding passes them over JNI.
