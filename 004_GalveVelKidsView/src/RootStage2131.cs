@@ -492,7 +492,7 @@ namespace GalveVel.Kids.View
                             Actions.AddAction(new ActionDescriptor
                             {
                                 Widget = this._number1,
-                                Duration = (float)1f,
+                                Duration = 1f,
                                 Effect = ActionEffect.Enlarging,
                                 Criteria = ActionCriteria.Duration
                             });
@@ -513,7 +513,7 @@ namespace GalveVel.Kids.View
                             Actions.AddAction(new ActionDescriptor
                             {
                                 Widget = this._operator2,
-                                Duration = (float)1,
+                                Duration = 1,
                                 Effect = ActionEffect.Enlarging,
                                 Criteria = ActionCriteria.Duration
                             });
@@ -559,7 +559,7 @@ namespace GalveVel.Kids.View
                             Actions.AddAction(new ActionDescriptor
                             {
                                 Widget = this._number2,
-                                Duration = (float)1,
+                                Duration = 1,
                                 Effect = ActionEffect.Enlarging,
                                 Criteria = ActionCriteria.Duration
                             });

@@ -477,7 +477,7 @@ namespace GalveVel.Kids.View
 			if (result == null)
 				return;
 
-			if ((string)result.Tag == "IAmTheCorrectAnswer")
+			if (result.Tag == "IAmTheCorrectAnswer")
 			{
 				// Every button is disabled after a correct answer, so no further taps can change
 				// state or play sounds.

@@ -85,7 +85,7 @@ namespace GalveVel.Kids.View
 			
 			// Needs at least _totalPair comma-separated names, or the overlay lookup below goes
 			// out of range.
-			String[] names = ((String)this._cardsName).Split (',');
+			String[] names = this._cardsName.Split (',');
 
 			for (int i = 0; i < this._totalPair * 2; i++) {
 				Button btn = new Button ();

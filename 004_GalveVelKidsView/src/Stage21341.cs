@@ -234,10 +234,10 @@ namespace GalveVel.Kids.View
                             int x = _stopAnchor.Y > 0 ? 0 : 9;
                             int m = x == 0 ? 0 : MAX_ROWS - _currentSize;
                             for (int i = 0; i < _currentSize; i++)
-                                _map[m + i, (int)_placingRow] = 1;
+                                _map[m + i, _placingRow] = 1;
                             int s = 0;
                             for (int i = 0; i < MAX_ROWS; i++)
-                                s += _map[i, (int)_placingRow];
+                                s += _map[i, _placingRow];
                             // A row with all ten cells filled is complete, and rows above it shift
                             // down to take its place.
                             if (s == MAX_ROWS)
@@ -282,7 +282,7 @@ namespace GalveVel.Kids.View
                             Reset();
                         }
                         else if (_placingRow == -1 || 
-                            (_map[0, (int)_placingRow] != 0 && _map[9, (int)_placingRow] != 0 && !level))
+                            (_map[0, _placingRow] != 0 && _map[9, _placingRow] != 0 && !level))
                         {
                             _errors++;
                         }
@@ -372,7 +372,7 @@ namespace GalveVel.Kids.View
             // Row 0 has nothing above it, so there is nothing to shift.
             if (_placingRow == 0)
                 return;
-            int i = (int)_placingRow;
+            int i = _placingRow;
             // Working upward, each row is copied one step toward the base, overwriting the
             // completed row. Row 0 ends up empty.
             while (i != 0)
@@ -398,7 +398,7 @@ namespace GalveVel.Kids.View
                     {
                         // Bricks in the completed row are removed. Bricks above it move one row
                         // toward the base, and their tag is incremented to match the shifted map.
-                        if (ri == (int)_placingRow)
+                        if (ri == _placingRow)
                             this.UI.Controls.RemoveAt(i1);
                         else if (ri < _placingRow)
                         {

@@ -382,7 +382,7 @@ namespace GalveVel.Kids.View
 			// The check uses the correct button's position, not the dragged one. A wrong button
 			// dropped on the slot still plays the failure sound, because the correct button stays
 			// far away.
-			Button correctResult = this._results.FirstOrDefault(b => (string)b.Tag == "IAmTheCorrectAnswer");
+			Button correctResult = this._results.FirstOrDefault(b => b.Tag == "IAmTheCorrectAnswer");
 
 			if (correctResult != null)
 			{

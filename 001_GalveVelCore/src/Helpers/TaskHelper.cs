@@ -114,9 +114,8 @@ namespace GalveVel.Core.Helpers
 
                     using (Stream s = ifs.OpenFile("save.dat", FileMode.Open))
                     {
-                        XmlSerializer seriazer = new XmlSerializer(typeof(GameState));
-                        GameState state = seriazer.Deserialize(s) as GameState;
-                        return state;
+                        XmlSerializer serializer = new XmlSerializer(typeof(GameState));
+                        return serializer.Deserialize(s) as GameState;
                     }
                 }
             }

@@ -116,7 +116,7 @@ namespace GalveVel.Core.Logic
                 if (!_isRateUsEnabled)
                     return false;
 
-                if (_matchLimitBeforeRateUs == 0)
+                if (_matchLimitBeforeRateUs == NoRateUs)
                     return false;
 
                 return _numberOfMatches > _matchLimitBeforeRateUs; 

@@ -226,8 +226,7 @@ namespace GalveVel.Kids.UI
 			if (_surface.XTexture2D == null)
 				return Vector2.Zero;
 
-			var a = (point - _viewportCenter) / _textureScale + _surface.XTexture2D.Center;
-			return a;
+			return (point - _viewportCenter) / _textureScale + _surface.XTexture2D.Center;
 		}
 
 		public int FillArea(Vector2 viewportPosition, Color color)

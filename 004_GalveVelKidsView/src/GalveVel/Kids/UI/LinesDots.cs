@@ -115,7 +115,7 @@ namespace GalveVel.Kids.UI
 					if ((cursorPos - _lastPencilSoundPos).Length() > 80f)
 					{
 						if ((float)gameTime.TotalGameTime.TotalSeconds >
-							(_lastPencilSound + (float)(2f)))
+							(_lastPencilSound + 2f))
 						{
 							_lastPencilSoundPos = cursorPos;
 							_lastPencilSound = (float)gameTime.TotalGameTime.TotalSeconds;
