@@ -545,7 +545,7 @@ namespace GalveVel.Kids.View
                     , 1);
 
                 var v = Matrix.Identity;
-                v.Translation = new Vector3(this._asd.X, this._asd.Y, 0) * this._displayScaleFactor;
+                v.Translation = new Vector3(this._debugViewOffset.X, this._debugViewOffset.Y, 0) * this._displayScaleFactor;
 
                 this._debug.RenderDebugData(ref t, ref v, null);
             }
@@ -622,7 +622,7 @@ namespace GalveVel.Kids.View
 
         protected Boolean _showEdges;
 
-        protected Vector2 _asd;
+        protected Vector2 _debugViewOffset;
         protected DebugView2D _debug;
 
         #endregion

@@ -396,8 +396,8 @@ namespace GalveVel.Kids.View
                 }
             }
 
-            int[] nullreturn = new int[ 2 ];
-            return nullreturn;
+            int[] noStep = new int[ 2 ];
+            return noStep;
         }
 
         #endregion
@@ -405,7 +405,7 @@ namespace GalveVel.Kids.View
         /// <summary>
         /// Locks the grid, walks the avatar to the wrong cell, and then resets the path.
         /// </summary>
-        private void VrongStep( Button B )
+        private void WrongStep( Button B )
         {
             DisableControl();
 
@@ -480,14 +480,14 @@ namespace GalveVel.Kids.View
                             }
                             else
                             {
-                                this.VrongStep( _routeMatrix[r, c] );
+                                this.WrongStep( _routeMatrix[r, c] );
                             }
                         }
                         else if( _routeConfig[r, c] != _nullNumber )
                         {
                             if( r != _currPosY || c != _currPosX )
                             {
-                                this.VrongStep( _routeMatrix[r, c] );
+                                this.WrongStep( _routeMatrix[r, c] );
                             }
                         }
                     }

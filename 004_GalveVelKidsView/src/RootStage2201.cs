@@ -195,18 +195,18 @@ namespace GalveVel.Kids.View
 				int i;
 
 				int offset = Randomizer.RandomInt(9, 12);
-				int lample = 0;
+				int lamp = 0;
 				// Steps through the 192 positions with a random stride of 9 to 12 from a random
 				// start of 0 to 3, placing exactly one of the 20 lights per step; the modulo wraps
 				// strides that run past the end.
 				for(i=Randomizer.RandomInt(0, 3);
 					i<_lights.Count*offset; i+=offset)
 				{
-					AnchorControl(_lights[lample], "", 0.3f, 0f,
+					AnchorControl(_lights[lamp], "", 0.3f, 0f,
 						_lightsPos[i%_lightsPos.Count].X,
 						_lightsPos[i%_lightsPos.Count].Y, "circleLight");
-					_lights[lample].ImageColor = Color.Yellow;
-					lample++;
+					_lights[lamp].ImageColor = Color.Yellow;
+					lamp++;
 				}
 			}
 

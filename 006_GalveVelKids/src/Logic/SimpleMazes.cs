@@ -140,7 +140,7 @@ namespace GalveVel.Kids.Logic
 		private bool _showEdges;
 		public bool ShowEdges { get{ return _showEdges;} }
 
-		protected Vector2 _asd;
+		protected Vector2 _debugViewOffset;
 
 		protected DebugView2D _debug;
 
@@ -981,7 +981,7 @@ namespace GalveVel.Kids.Logic
 			    // The negative height flips Y so the debug view matches screen coordinates.
 			    Matrix proj = Matrix.CreateOrthographic(ConvertUnits.ToSimUnits(GameContext.Current.Viewport.Bounds.Width) * _mazeScale / _displayScaleFactor, -ConvertUnits.ToSimUnits(GameContext.Current.Viewport.Bounds.Height) * _mazeScale / _displayScaleFactor, 0.0f, 1.0f);
 			    Matrix view = Matrix.Identity;
-			    view.Translation = new Vector3(_asd.X,_asd.Y,0)*_displayScaleFactor;
+			    view.Translation = new Vector3(_debugViewOffset.X,_debugViewOffset.Y,0)*_displayScaleFactor;
 
 			    _debug.RenderDebugData(ref proj, ref view, null);
 			}
