@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+
 using GalveVel.Core.Localization;
 using GalveVel.Kids.Localization;
 using Xunit;
@@ -14,7 +17,7 @@ namespace GalveVel.Tests
             dictionary.LoadCulture(new LocalizationPT(dictionary));
 
             dictionary.SetCulture(GameLanguage.Portuguese);
-            Assert.Equal("Muto", dictionary["MuteButtonText"]);
+            Assert.Equal("Sem som", dictionary["MuteButtonText"]);
 
             dictionary.SetCulture(GameLanguage.Japanese);
             Assert.Equal(dictionary.GetResource<string>(GameDictionary.DefaultContext, "HelloMessage"), dictionary["HelloMessage"]);
@@ -25,6 +28,82 @@ namespace GalveVel.Tests
         public void EveryLetterRoundOfEveryLanguageOffersSixPictures()
         {
             // As KidsGame loads the languages; Stage2181x sets up six buttons from a round's list.
+            var dictionary = AllLanguages();
+            foreach (GameLanguage language in System.Enum.GetValues(typeof(GameLanguage)))
+            {
+                dictionary.SetCulture(language);
+                int rounds = System.Convert.ToInt32(dictionary.GetResource<string>("218_LettersCount"));
+                for (int round = 1; round <= rounds; round++)
+                    Assert.True(dictionary.GetResource<string[]>(string.Format("APE.11.{0}", round), "218_ButtonContents").Length == 6, language + " " + round);
+            }
+        }
+
+        [Fact]
+        public void WordGamesSpeakEachWordWithItsOwnClip()
+        {
+            var dictionary = AllLanguages();
+            foreach (GameLanguage language in System.Enum.GetValues(typeof(GameLanguage)))
+            {
+                dictionary.SetCulture(language);
+                // Word scramble (221), "word, picture, clip": one clip speaks one word.
+                var wordOfClip = new Dictionary<string, string>();
+                var clipsOfWord = new Dictionary<string, HashSet<string>>();
+                foreach (var entry in dictionary.GetResource<string[]>("WRDSCRMBL.11", "221_WordsAndImages"))
+                {
+                    var fields = entry.Split(',');
+                    string word = fields[0].Trim().ToUpperInvariant(), clip = fields[2].Trim();
+                    Assert.True(!wordOfClip.ContainsKey(clip) || wordOfClip[clip] == word, language + " " + clip);
+                    wordOfClip[clip] = word;
+                    if (!clipsOfWord.ContainsKey(word))
+                        clipsOfWord[word] = new HashSet<string>();
+                    clipsOfWord[word].Add(clip);
+                }
+                // The find-the-number prompt speaks no word.
+                Assert.False(wordOfClip.ContainsKey(dictionary.GetResource<string>("TrovaIlNumero")), language.ToString());
+
+                // A word of the letter game (218, "picture, word, clip") may have a second clip.
+                int rounds = System.Convert.ToInt32(dictionary.GetResource<string>("218_LettersCount"));
+                for (int round = 1; round <= rounds; round++)
+                    foreach (var entry in dictionary.GetResource<string[]>(string.Format("APE.11.{0}", round), "218_ButtonContents"))
+                    {
+                        var fields = entry.Split(',');
+                        string word = fields.Length == 3 ? fields[1].Trim().ToUpperInvariant() : "";
+                        if (clipsOfWord.ContainsKey(word))
+                            clipsOfWord[word].Add(fields[2].Trim());
+                    }
+
+                // Guess Who (224), "WORD,clip,...": a word that it lists once is spoken with a clip
+                // that the other games give that word.
+                var guess = (dictionary.GetResource<string>("GUESS.11", "224_Words") ?? "").Split(',').Select(s => s.Trim()).ToArray();
+                for (int i = 0; i + 1 < guess.Length; i += 2)
+                {
+                    string word = guess[i].ToUpperInvariant();
+                    if (clipsOfWord.ContainsKey(word) && guess.Count(s => s.ToUpperInvariant() == word) == 1)
+                        Assert.True(clipsOfWord[word].Contains(guess[i + 1]), language + " " + guess[i] + " " + guess[i + 1]);
+                }
+            }
+        }
+
+        [Fact]
+        public void EachLanguageShowsItsOwnOrderingMessages()
+        {
+            var dictionary = AllLanguages();
+            for (int level = 21; level <= 25; level++)
+            {
+                var seen = new System.Collections.Generic.Dictionary<string, GameLanguage>();
+                foreach (GameLanguage language in new[] { GameLanguage.Italian, GameLanguage.English, GameLanguage.French, GameLanguage.German, GameLanguage.Spanish, GameLanguage.Portuguese })
+                {
+                    dictionary.SetCulture(language);
+                    string message = dictionary.GetResource<string>("SEQUENCES." + level, "203_Message");
+                    Assert.False(seen.ContainsKey(message), language + " " + level + " shows " + (seen.ContainsKey(message) ? seen[message].ToString() : ""));
+                    seen[message] = language;
+                }
+            }
+        }
+
+        /// <summary>Every language, as KidsGame loads them.</summary>
+        private static GameDictionary AllLanguages()
+        {
             var dictionary = new GameDictionary();
             dictionary.LoadCulture(new LocalizationDE(dictionary));
             dictionary.LoadCulture(new LocalizationEN(dictionary));
@@ -35,14 +114,7 @@ namespace GalveVel.Tests
             dictionary.LoadCulture(new LocalizationRU(dictionary));
             dictionary.LoadCulture(new LocalizationZH(dictionary));
             dictionary.LoadCulture(new LocalizationJA(dictionary));
-
-            foreach (GameLanguage language in System.Enum.GetValues(typeof(GameLanguage)))
-            {
-                dictionary.SetCulture(language);
-                int rounds = System.Convert.ToInt32(dictionary.GetResource<string>("218_LettersCount"));
-                for (int round = 1; round <= rounds; round++)
-                    Assert.True(dictionary.GetResource<string[]>(string.Format("APE.11.{0}", round), "218_ButtonContents").Length == 6, language + " " + round);
-            }
+            return dictionary;
         }
 
         [Fact]

@@ -73,7 +73,7 @@ namespace GalveVel.Kids.Localization
                 .AddResource("OsservaBene", "36_DEU")
                 .AddResource("ProntiPartenzaVia", "41_DEU")
                 .AddResource("ProvaAncora", "42_DEU")
-                .AddResource("TrovaIlNumero", "DEU_80")
+                .AddResource("TrovaIlNumero", "36_DEU")
                 .AddResource("TrovaLeCoppie", "68_DEU")
                 .AddResource("Meno", "DEU_337")
                 .AddResource("Piu", "DEU_336")

@@ -74,7 +74,7 @@ namespace GalveVel.Kids.Localization
                 .AddResource("OsservaBene", "36_ENG")
                 .AddResource("ProntiPartenzaVia", "41_ENG")
                 .AddResource("ProvaAncora", "42_ENG")
-                .AddResource("TrovaIlNumero", "ENG_80")
+                .AddResource("TrovaIlNumero", "36_ENG")
                 .AddResource("TrovaLeCoppie", "68_ENG")
                 .AddResource("Meno", "ENG_355")
                 .AddResource("Piu", "ENG_354")

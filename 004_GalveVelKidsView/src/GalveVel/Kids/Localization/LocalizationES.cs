@@ -40,10 +40,10 @@ namespace GalveVel.Kids.Localization
 		{
 			Dictionary
 				.InCulture(GameLanguage.Spanish)
-				.AddResource("GameLoadingMessage1", @"Caricamento, attendere prego")
-				.AddResource("GameLoadingMessage2", @"Caricamento...")
-				.AddResource("MuteButtonText", @"Muto")
-				.AddResource("RepeatButtonText", @"Ripeti")
+				.AddResource("GameLoadingMessage1", @"Cargando, espere por favor")
+				.AddResource("GameLoadingMessage2", @"Cargando...")
+				.AddResource("MuteButtonText", @"Silencio")
+				.AddResource("RepeatButtonText", @"Repetir")
 				.AddResource("HelloMessage", 					@"Ciao!")
 				.AddResource("DivideChar",						@"÷")
 				.AddResource("MultyplyChar",					@"×")  
@@ -80,7 +80,7 @@ namespace GalveVel.Kids.Localization
 				.AddResource("OsservaBene",						@"36_ESP" 																																								)
 				.AddResource("ProntiPartenzaVia",				@"41_ESP" 																																								)
 				.AddResource("ProvaAncora",						@"42_ESP" 																																								)
-				.AddResource("TrovaIlNumero",					@"ESP_80"																																								)
+				.AddResource("TrovaIlNumero",					@"36_ESP"																																								)
 				.AddResource("TrovaLeCoppie",					@"68_ESP"																																								)
 				.AddResource("Meno",							@"ESP_344"																																								)
 				.AddResource("Piu",								@"ESP_343"																																								)

@@ -74,7 +74,7 @@ namespace GalveVel.Kids.Localization
 				AddResource ("OsservaBene", "36_ITA").		
 				AddResource ("ProntiPartenzaVia", "41_ITA").		
 				AddResource ("ProvaAncora", "42_ITA").		
-				AddResource ("TrovaIlNumero", "ITA_80").		
+				AddResource ("TrovaIlNumero", "36_ITA").		
 				AddResource ("TrovaLeCoppie", "68_ITA").
 				AddResource ("Meno", "ITA_348").		
 				AddResource ("Piu", "ITA_347").		
@@ -433,7 +433,7 @@ namespace GalveVel.Kids.Localization
 				             "ammalato, @(221_ammalato), ITA_7", 
 				             "ananas, @(221_ananas), ITA_8", 
 				             "anatra, @(221_anatra), ITA_9", 
-				             "anguria, @(221_anguria), ITA_10", 
+				             "anguria, @(221_anguria), ITA_11", 
 				             "annoiato, @(221_annoiato), ITA_12", 
 				             "ape, @(221_ape), ITA_13", 
 				             "aragosta, @(221_aragosta), ITA_14", 

@@ -263,7 +263,7 @@ namespace GalveVel.Kids.Localization
 				"モモ, @(221_pesca), JAP_180",
 				"くし, @(221_pettine), JAP_182",
 				"さら, @(221_piatto), JAP_183",
-				"パイ, @(221_pie), JAP_252",
+				"パイ, @(221_pie), JAP_184",
 				"あし, @(221_piede), JAP_185",
 				"パジャマ, @(221_pigiama), JAP_186",
 				"ペンギン, @(221_pinguino), JAP_187",
