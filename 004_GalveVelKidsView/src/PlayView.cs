@@ -898,7 +898,11 @@ namespace GalveVel.Kids.View
 						_dragDropState = DragDropState.Restoring;
 						break;
 					case MouseDropAction.Reposition:
-						_dragControl.Move(_dragStartPosition);
+						// A centre-anchored drag stored its start as an anchor (see OnMouseDragBegin).
+						if (_dragDropAnchor == DragDropAnchor.Center)
+							AnchorControl(_dragControl, _dragStartPosition.X, _dragStartPosition.Y);
+						else
+							_dragControl.Move(_dragStartPosition);
 						OnControlRestored(_dragControl);
 						_dragDropState = DragDropState.Inactive;
 						break;

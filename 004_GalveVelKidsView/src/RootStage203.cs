@@ -35,8 +35,7 @@ namespace GalveVel.Kids.View
 
         protected override GoalStatus CheckGoalStatus()
         {
-            // Failed is returned whenever _close is set, including after the success celebration
-            // in RootStage2031.
+            // Success is returned once _close is set, after the celebration in RootStage2031.
             if (_close)
                 return GoalStatus.YouSucceeded;
             return GoalStatus.ContinuePlaying;

@@ -502,7 +502,7 @@ namespace GalveVel.Kids.View
 			{
 				Widget = _hint,
 				Criteria = ActionCriteria.Duration,
-				Effect = ActionEffect.Vanish,
+				Effect = ActionEffect.FadeIn,
 				Delay = 0f,
 				Duration = 1f,
 				EndingScale = 4f,

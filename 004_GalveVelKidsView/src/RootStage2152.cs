@@ -156,6 +156,8 @@ namespace GalveVel.Kids.View
 
 			// Setup second seeds label 
 			this._resultSpriteName = "";
+			// Only the tilted fruit levels (5 and 9) set an angle.
+			this._itemAngle = 0;
 
 			// Background Image, items, operator positions
 			switch (index)

@@ -363,7 +363,7 @@ namespace GalveVel.Kids.View
 
 		protected override GoalStatus CheckGoalStatus()
 		{
-			// A finished game is reported as Failed to the base class.
+			// A finished game is reported as won to the base class.
 			if (_finished)
 				return GoalStatus.YouSucceeded;
 				

@@ -32,8 +32,7 @@ namespace GalveVel.Kids.View
 
 		protected override void LayoutControls()
 		{
-			// This stage loads image "205105", not a name matching its own class number.
-			_linesDots.SetImage("205105", 0.0f, Kids.UI.ImageRatio.Squared);
+			_linesDots.SetImage("205110", 0.0f, Kids.UI.ImageRatio.Squared);
 			// Twenty points in group 0, traced in this order.
 			_linesDots
 				.AddPoint(0, new Microsoft.Xna.Framework.Vector2(383f, 555f))

@@ -163,9 +163,7 @@ namespace GalveVel.Kids.View
 
 		public override void LoadControls()
 		{
-			// This card back has no trailing digit, unlike the numbered backs used by the other
-			// stages.
-			this._hideCard = "memory_BcartaCoperta";
+			this._hideCard = "memory_BcartaCoperta2";
             // Six names for the six pairs; the last entry keeps a space after its comma.
             this._cardsName = "memory_Belemento21,memory_Belemento22,memory_Belemento23,memory_Belemento24,memory_Belemento25, memory_Belemento26";
 			base.LoadControls();

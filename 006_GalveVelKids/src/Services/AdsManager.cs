@@ -109,11 +109,12 @@ namespace GalveVel.Kids.Services
             // all call it.
             _whenAdsClosed = whenClosed;
             _cancelShowAds = false;
-            // When a banner exists, it is added to the container and the continuation is not
+            // When a banner exists, it is added to the container once and the continuation is not
             // called here.
             if (_banner != null)
             {
-                _container.AddView(_banner);
+                if (_banner.Parent == null)
+                    _container.AddView(_banner);
                 return;
             }
 
