@@ -207,7 +207,7 @@ namespace GalveVel.Kids.Localization
                         "@(218_pentola)",
                         "@(218_carriola), Broutte,FRA_57", 
                         "@(218_banana), Banane,FRA_27", 
-                        "@(218_bicicletta), Bicycletta,FRA_32", 
+                        "@(218_bicicletta), Bicyclette,FRA_32", 
                         "@(218_bambola)", 
                         "@(218_palla), Ballon,FRA_212")
 
@@ -307,7 +307,7 @@ namespace GalveVel.Kids.Localization
                         "@(218_coniglio), Lapin,FRA_82",  
                         "@(218_leone), Lion,FRA_168", 
                         "@(218_unicorno), Licorne,FRA_314", 
-                        "@(218_libro), Libro,FRA_171", 
+                        "@(218_libro), Livre,FRA_171", 
                         "@(218_lampada)", 
                         "@(218_racchetta)")
 
@@ -367,7 +367,7 @@ namespace GalveVel.Kids.Localization
                         "@(218_ruota), Roue,FRA_263", 
                         "@(218_racchetta), Raquette,FRA_252", 
                         "@(218_rana)", "@(218_papera)", 
-                        "@(218_rosa), Rose, FRA_230", 
+                        "@(218_rosa), Rose, FRA_262", 
                         "@(218_uva), Raisin,FRA_319")
 
                 .InContext("APE.11.19")
@@ -405,7 +405,7 @@ namespace GalveVel.Kids.Localization
                     .AddResource("218_ButtonContents", 
                         "@(218_vaso), Vase,FRA_321", 
                         "@(218_valigia), Valise,FRA_320", 
-                        "@(218_vulcano), Vulcano,FRA_328", 
+                        "@(218_vulcano), Volcan,FRA_328", 
                         "@(218_vento), Vent,FRA_324", 
                         "@(218_scale)", 
                         "@(218_poltrona)")

@@ -221,7 +221,7 @@ namespace GalveVel.Kids.Localization
 			.InContext("APE.11.6")
                 .AddResource("218_LetterImage", "@(218_F)")
                 .AddResource("218_ButtonContents", new string[]{
-						"@(218_foglia), Fohla,PRT_121", 
+						"@(218_foglia), Folha,PRT_121", 
 						"@(218_coltello), Faca,PRT_83",
 						"@(218_forchetta)",
 						"@(218_farfalla)",
@@ -349,7 +349,7 @@ namespace GalveVel.Kids.Localization
                 .AddResource("218_ButtonContents", new string[]{
 						"@(218_tamburo), Tambor,PRT_294", 
 						"@(218_pomodoro), Tomate,PRT_246",
-						"@(218_tromba), Trompeta,PRT_308",
+						"@(218_tromba), Trombeta,PRT_308",
 						"@(218_trenino)",
 						"@(218_corda)",
 						"@(218_tigre), Tigre"})
