@@ -144,7 +144,7 @@ namespace GalveVel.Kids.Localization
 			.InContext("SEQUENCES.21")
                 .AddResource("203_Message", "Do mais baixo\n ao mais alto")
 			.InContext("SEQUENCES.22")
-                .AddResource("203_Message", "Do minor ao maior")
+                .AddResource("203_Message", "Do menor ao maior")
 			.InContext("SEQUENCES.23")
                 .AddResource("203_Message", "Do mais leve\n ao mais pesado")
 			.InContext("SEQUENCES.24")
