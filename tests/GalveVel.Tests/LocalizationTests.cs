@@ -32,9 +32,9 @@ namespace GalveVel.Tests
             foreach (GameLanguage language in System.Enum.GetValues(typeof(GameLanguage)))
             {
                 dictionary.SetCulture(language);
-                int rounds = System.Convert.ToInt32(dictionary.GetResource<string>("218_LettersCount"));
-                for (int round = 1; round <= rounds; round++)
-                    Assert.True(dictionary.GetResource<string[]>(string.Format("APE.11.{0}", round), "218_ButtonContents").Length == 6, language + " " + round);
+                int round = 0;
+                foreach (var buttons in LetterRounds(dictionary))
+                    Assert.True(buttons.Length == 6, language + " " + ++round);
             }
         }
 
@@ -62,15 +62,13 @@ namespace GalveVel.Tests
                 Assert.False(wordOfClip.ContainsKey(dictionary.GetResource<string>("TrovaIlNumero")), language.ToString());
 
                 // A word of the letter game (218, "picture, word, clip") may have a second clip.
-                int rounds = System.Convert.ToInt32(dictionary.GetResource<string>("218_LettersCount"));
-                for (int round = 1; round <= rounds; round++)
-                    foreach (var entry in dictionary.GetResource<string[]>(string.Format("APE.11.{0}", round), "218_ButtonContents"))
-                    {
-                        var fields = entry.Split(',');
-                        string word = fields.Length == 3 ? fields[1].Trim().ToUpperInvariant() : "";
-                        if (clipsOfWord.ContainsKey(word))
-                            clipsOfWord[word].Add(fields[2].Trim());
-                    }
+                foreach (var entry in LetterRounds(dictionary).SelectMany(buttons => buttons))
+                {
+                    var fields = entry.Split(',');
+                    string word = fields.Length == 3 ? fields[1].Trim().ToUpperInvariant() : "";
+                    if (clipsOfWord.ContainsKey(word))
+                        clipsOfWord[word].Add(fields[2].Trim());
+                }
 
                 // Guess Who (224), "WORD,clip,...": a word that it lists once is spoken with a clip
                 // that the other games give that word.
@@ -90,7 +88,7 @@ namespace GalveVel.Tests
             var dictionary = AllLanguages();
             for (int level = 21; level <= 25; level++)
             {
-                var seen = new System.Collections.Generic.Dictionary<string, GameLanguage>();
+                var seen = new Dictionary<string, GameLanguage>();
                 foreach (GameLanguage language in new[] { GameLanguage.Italian, GameLanguage.English, GameLanguage.French, GameLanguage.German, GameLanguage.Spanish, GameLanguage.Portuguese })
                 {
                     dictionary.SetCulture(language);
@@ -99,6 +97,14 @@ namespace GalveVel.Tests
                     seen[message] = language;
                 }
             }
+        }
+
+        /// <summary>The button lists of the current language's letter rounds, as Stage2181x reads them.</summary>
+        private static IEnumerable<string[]> LetterRounds(GameDictionary dictionary)
+        {
+            int rounds = System.Convert.ToInt32(dictionary.GetResource<string>("218_LettersCount"));
+            for (int round = 1; round <= rounds; round++)
+                yield return dictionary.GetResource<string[]>(string.Format("APE.11.{0}", round), "218_ButtonContents");
         }
 
         /// <summary>Every language, as KidsGame loads them.</summary>
