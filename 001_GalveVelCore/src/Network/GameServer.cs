@@ -231,6 +231,11 @@ namespace GalveVel.Core.Network
             {
                 return;
             }
+            catch (SocketException)
+            {
+                // Closing the socket in Stop aborts the pending receive
+                return;
+            }
 
             // Exit from the method if this server is no longer listening
             if (!this.IsListening)
@@ -279,21 +284,24 @@ namespace GalveVel.Core.Network
                         var clientStream = client.GetStream();
                         while (true)
                         {
-                        
-                            byteReceived = clientStream.Read(inBuffer, 0, inBuffer.Length);
-
-                            if (byteReceived == 0)
-                                throw new SocketException();
-
-                            // Data that no longer fits without a valid packet is discarded
-                            if (startIdx + byteReceived > buffer.Length)
+                            // A whole packet left in the buffer is handled before the next read
+                            if (!_packetHub.IsValidBufferData(buffer))
                             {
-                                Array.Clear(buffer, 0, buffer.Length);
-                                startIdx = 0;
-                            }
+                                byteReceived = clientStream.Read(inBuffer, 0, inBuffer.Length);
 
-                            Array.Copy(inBuffer, 0, buffer, startIdx, byteReceived);
-                            startIdx += byteReceived;
+                                if (byteReceived == 0)
+                                    throw new SocketException();
+
+                                // Data that no longer fits without a valid packet is discarded
+                                if (startIdx + byteReceived > buffer.Length)
+                                {
+                                    Array.Clear(buffer, 0, buffer.Length);
+                                    startIdx = 0;
+                                }
+
+                                Array.Copy(inBuffer, 0, buffer, startIdx, byteReceived);
+                                startIdx += byteReceived;
+                            }
 
                             // A full read without a valid packet is discarded
                             if(byteReceived == 4096 && !_packetHub.IsValidBufferData(buffer))
@@ -335,10 +343,13 @@ namespace GalveVel.Core.Network
                                         this.SendPacket(otherClient, responsePacket);   
                                 }
                             }
-                                                            
-                            Array.Clear(buffer, 0, buffer.Length);                            
+
+                            // What follows this packet's end mark is the start of the next one
+                            var packetEnd = Encoding.Latin1.GetString(buffer, 0, startIdx).IndexOf("@EOP", StringComparison.Ordinal) + 4;
+                            startIdx -= packetEnd;
+                            Array.Copy(buffer, packetEnd, buffer, 0, startIdx);
+                            Array.Clear(buffer, startIdx, buffer.Length - startIdx);
                             byteReceived = 0;
-                            startIdx = 0;
                         }    
                     }
                     catch (Exception)
