@@ -58,8 +58,9 @@ namespace GalveVel.Tests
                         clipsOfWord[word] = new HashSet<string>();
                     clipsOfWord[word].Add(clip);
                 }
-                // The find-the-number prompt speaks no word.
+                // The find-the-number prompt speaks no word; greeting, ordering and look-carefully prompts are three clips.
                 Assert.False(wordOfClip.ContainsKey(dictionary.GetResource<string>("TrovaIlNumero")), language.ToString());
+                Assert.True(new[] { "CiaoGiochiamoInsieme", "OrdinaINumeriDa0A20", "OsservaBene" }.Select(dictionary.GetResource<string>).Distinct().Count() == 3, language.ToString());
 
                 // A word of the letter game (218, "picture, word, clip") may have a second clip.
                 foreach (var entry in LetterRounds(dictionary).SelectMany(buttons => buttons))
@@ -97,6 +98,29 @@ namespace GalveVel.Tests
                     seen[message] = language;
                 }
             }
+        }
+
+        [Fact]
+        public void MemoryCardsShowTheirWordsInTheirLanguage()
+        {
+            // Stage2201x gives its ten cards, in order, the first ten words of the level's list.
+            const char TranslatorsMark = '\u01B8'; // 译 as the Chinese sprite map draws it
+            var dictionary = AllLanguages();
+            foreach (GameLanguage language in System.Enum.GetValues(typeof(GameLanguage)))
+            {
+                dictionary.SetCulture(language);
+                for (int level = 11; level <= 14; level++)
+                {
+                    var words = dictionary.GetResource<string>("MEMOABC." + level, "220_Words").Split(',');
+                    Assert.True(words.Length == 10, language + " " + level);
+                    // Each character is one that the language's sprite map draws; the mark is left
+                    // only on coral and anchor, whose words the map has no glyphs for.
+                    Assert.DoesNotContain(words, word => word.Any(c => c >= '\u3000' && c <= '\u9fff'));
+                    Assert.True(words.Count(word => word.Contains(TranslatorsMark)) == (language == GameLanguage.Chinese && level == 11 ? 2 : 0), language + " " + level);
+                }
+            }
+            dictionary.SetCulture(GameLanguage.French);
+            Assert.Equal("banane", dictionary.GetResource<string>("MEMOABC.14", "220_Words").Split(',')[5]);
         }
 
         /// <summary>The button lists of the current language's letter rounds, as Stage2181x reads them.</summary>

@@ -62,7 +62,7 @@ namespace GalveVel.Kids.Localization
 				.AddResource("CarouselDescription_MonstersMixer", "Monsters Mixer: Crée ton monstre avec cette application très divertissante et créative!")
 				.AddResource("CarouselDescription_BuildABear", "Déverrouillez toutes vos peluches préférées Build-A-Bear achetées en magasin, et regardez vos amis prendre vie.")
 
-                .AddResource("CiaoGiochiamoInsieme", "36_FR")
+                .AddResource("CiaoGiochiamoInsieme", "14_FR")
                 .AddResource("CompletaConIlSimboloEsatto", "FRA_363")
                 .AddResource("CompletaLaSequenza", "FRA_376")
                 .AddResource("CompletaLeCaselle", "15_FR")
@@ -72,7 +72,7 @@ namespace GalveVel.Kids.Localization
                 .AddResource("UgualeA", "FRA_366")
                 .AddResource("GiochiamoConLeAddizioni", "25_FR")
                 .AddResource("GiochiamoConLeSottrazioni", "26_FR")
-                .AddResource("OrdinaINumeriDa0A20", "36_FR")
+                .AddResource("OrdinaINumeriDa0A20", "35_FR")
                 .AddResource("OsservaBene", "36_FR")
                 .AddResource("ProntiPartenzaVia", "41_FR")
                 .AddResource("ProvaAncora", "42_FR")
@@ -456,7 +456,7 @@ namespace GalveVel.Kids.Localization
                .InContext("MEMOABC.13")
                     .AddResource("220_Words", @"vélo,bateau,pot,dé,sabot,canapé,voiture,parapluie,montre,maison")
                .InContext("MEMOABC.14")
-                    .AddResource("220_Words", @"pizza,hot-dog,orange,cerise,oeuf,banana,gâteau,glace,raisin,bonbon")
+                    .AddResource("220_Words", @"pizza,hot-dog,orange,cerise,oeuf,banane,gâteau,glace,raisin,bonbon")
                 #endregion
 
                 #region WordScramble

@@ -130,7 +130,7 @@ namespace GalveVel.Kids.Localization
 				"か, @(218_zanzara)",
 				"しまうま, @(218_zebra)",
 				"きぐつ, @(218_zoccolo)"
-			}).InContext("RABBIT.11").AddResource("219_Words", "あ,か,さ,た,な,は,ま,や,ら,わ,ん,が,ざ,だ,ば,ぱ,お,こ,そ,と,の,ほ,も,よ,ろ,を,ご,ぞ,ど,ぼ,ぽ,え,け,せ,て,ね,へ,め,れ,ゑ,げ,ぜ,で,べ,ぺ,う,く,す,つ,ぬ,ふ,む,ゆ,る,ぐ,ず,づ,ぶ,ぷ,い,き,し,ち,に,ひ,み,り,ゐ,ぎ,じ,ぢ,び,ぴ").InContext("MEMOABC.11").AddResource("220_Words", "さかな,かに,サンゴ,たこ,うきわ,タツノオトシゴ,いかり,カップ,イルカ,ヒトデ").InContext("MEMOABC.12").AddResource("220_Words", "はち,ぶた,アットマーク,クマ,バッタ,か,ねずみ,とら,ライオン,ちょう").InContext("MEMOABC.13").AddResource("220_Words", "じてんしゃ,ふね,かびん,サイコロ,きぐつ,ソファー,くるま,かさ,とけい,いえ").InContext("MEMOABC.14").AddResource("220_Words", "ピザ,ホットドッグ,オレンジ,さくらんぼ,たまご,卵,バナナ,ケーキ,アイスクリーム,ぶどう,キャンディー").InContext("WRDSCRMBL.11").AddResource("221_WordsAndImages", new string[]
+			}).InContext("RABBIT.11").AddResource("219_Words", "あ,か,さ,た,な,は,ま,や,ら,わ,ん,が,ざ,だ,ば,ぱ,お,こ,そ,と,の,ほ,も,よ,ろ,を,ご,ぞ,ど,ぼ,ぽ,え,け,せ,て,ね,へ,め,れ,ゑ,げ,ぜ,で,べ,ぺ,う,く,す,つ,ぬ,ふ,む,ゆ,る,ぐ,ず,づ,ぶ,ぷ,い,き,し,ち,に,ひ,み,り,ゐ,ぎ,じ,ぢ,び,ぴ").InContext("MEMOABC.11").AddResource("220_Words", "さかな,かに,サンゴ,たこ,うきわ,タツノオトシゴ,いかり,カップ,イルカ,ヒトデ").InContext("MEMOABC.12").AddResource("220_Words", "はち,ぶた,ナメクジ,クマ,バッタ,か,ねずみ,とら,ライオン,ちょう").InContext("MEMOABC.13").AddResource("220_Words", "じてんしゃ,ふね,かびん,サイコロ,きぐつ,ソファー,くるま,かさ,とけい,いえ").InContext("MEMOABC.14").AddResource("220_Words", "ピザ,ホットドッグ,オレンジ,さくらんぼ,たまご,バナナ,ケーキ,アイスクリーム,ぶどう,キャンディー").InContext("WRDSCRMBL.11").AddResource("221_WordsAndImages", new string[]
 			{
 				"みず, @(221_acqua), JAP_1",
 				"き, @(221_albero), JAP_3",

@@ -697,13 +697,13 @@ namespace GalveVel.Kids.Localization
                 .InContext("RABBIT.11")
                     .AddResource("219_Words", "红色,黄色,黑色,白色,蓝色,棕色,灰色,粉红色,紫色,橙色,蓝色,宝宝,男人,女人,妈妈,爸爸,儿子,女儿,兄弟,姐妹,父母,叔叔,阿姨,爷爷,奶奶,祖父母,堂兄弟,星期一,星期二,星期三,星期四,星期五,星期六,星期日,一月,二月,三月,四月,五月,六月,七月,八月,九月,十月")
                 .InContext("MEMOABC.11")
-                    .AddResource("220_Words", "鱼,蟹,译的,章鱼,译救星,译马,译还,译壳,海豚,海星")
+                    .AddResource("220_Words", "鱼,蟹,译的,章鱼,救生圈,海马,译还,壳,海豚,海星")
                 .InContext("MEMOABC.12")
-                    .AddResource("220_Words", "蜜蜂,猪,译螺旋,熊,译蚂蚱,蚊子,鼠标,虎,狮子,蝴蝶")
+                    .AddResource("220_Words", "蜜蜂,猪,蜗牛,熊,蚱蜢,蚊子,鼠标,虎,狮子,蝴蝶")
                 .InContext("MEMOABC.13")
-                    .AddResource("220_Words", "自行车,船,译杯,译给定的,译,沙发,汽车,译,时钟,家")
+                    .AddResource("220_Words", "自行车,船,花瓶,骰子,鞋,沙发,汽车,雨伞,时钟,家")
                 .InContext("MEMOABC.14")
-                    .AddResource("220_Words", "译比萨,译热狗,橘子,樱桃,鸡蛋,香蕉,蛋糕,冰淇淋,葡萄,糖果")
+                    .AddResource("220_Words", "比萨,热狗,橘子,樱桃,鸡蛋,香蕉,蛋糕,冰淇淋,葡萄,糖果")
 
                 .InContext("WRDSCRMBL.11")
                     .AddResource("221_WordsAndImages", new string[] 
