@@ -232,7 +232,7 @@ namespace GalveVel.Kids.View
 
 		protected override GoalStatus CheckGoalStatus()
 		{
-			// Coloring has no goal to meet, so the status is always Null.
+			// Coloring has no goal to meet, so play always continues.
 			return GoalStatus.ContinuePlaying;
 		}
 
