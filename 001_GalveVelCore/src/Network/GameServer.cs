@@ -345,7 +345,7 @@ namespace GalveVel.Core.Network
                             }
 
                             // What follows this packet's end mark is the start of the next one
-                            var packetEnd = Encoding.Latin1.GetString(buffer, 0, startIdx).IndexOf("@EOP", StringComparison.Ordinal) + 4;
+                            var packetEnd = buffer.AsSpan(0, startIdx).IndexOf("@EOP"u8) + 4;
                             startIdx -= packetEnd;
                             Array.Copy(buffer, packetEnd, buffer, 0, startIdx);
                             Array.Clear(buffer, startIdx, buffer.Length - startIdx);
