@@ -141,8 +141,10 @@ namespace GalveVel.Tests
         /// </summary>
         public GalveVel.Kids.View.PlayView PlayLevel(string levelName)
         {
-            OnGame(() =>
+            WaitUntil(() =>
             {
+                if (IsLoading())
+                    return false;
                 var player = (GalveVel.Kids.Logic.Player)GameContext.Current.Player;
                 // The chapters are built from the diary when the chapters view first opens.
                 if (!player.Chapters.Any())
@@ -150,6 +152,7 @@ namespace GalveVel.Tests
                 player.CurrentChapter = player.Chapters.Single(c => c.Levels.Any(l => l.Name == levelName));
                 player.CurrentLevel = player.CurrentChapter.Levels.Single(l => l.Name == levelName);
                 Director.ActiveView.Exit(DirectorAction.PlayLevel, true, true);
+                return true;
             });
             WaitUntil(() => Director.Views.Any(v => v.Name == "PlayView" && v.GetType().Name.StartsWith(levelName) && v.ViewState == ViewState.Active), 40);
             return (GalveVel.Kids.View.PlayView)View("PlayView");
@@ -162,8 +165,23 @@ namespace GalveVel.Tests
         {
             if (IsActive("MainView") && OnGame(() => Director.Views.Count()) <= 2)
                 return;
-            OnGame(() => Director.ActiveView.Exit(DirectorAction.BackToHome, true, true));
+            WaitUntil(() =>
+            {
+                if (IsLoading())
+                    return false;
+                Director.ActiveView.Exit(DirectorAction.BackToHome, true, true);
+                return true;
+            });
             WaitUntil(() => Director.Views.Any(v => v.Name == "MainView" && v.ViewState == ViewState.Active), 40);
+        }
+
+        /// <summary>
+        /// Tells whether a view is still loading. A view loader that has not run yet, taken out
+        /// with the views an exit ends, toggles the input off for good, so tests exit after it.
+        /// </summary>
+        private bool IsLoading()
+        {
+            return Director.Views.Any(v => v.Name == "ViewLoader");
         }
 
         /// <summary>
