@@ -112,7 +112,7 @@ namespace GalveVel.Tests
             {
                 string sticker = _game.OnGame(() => guess.Image);
                 var target = _game.OnGame(() => cells.Single(c => c.Overlay == sticker));
-                _game.Drag(_game.OnGame(() => GameUI.ToAbsolute(guess.Rectangle.Center)), _game.OnGame(() => GameUI.ToAbsolute(target.Rectangle.Center)));
+                _game.Slide(_game.OnGame(() => GameUI.ToAbsolute(guess.Rectangle.Center)), _game.OnGame(() => GameUI.ToAbsolute(target.Rectangle.Center)));
                 try
                 {
                     _game.WaitUntil(() => guess.Image != sticker, 5);
