@@ -141,18 +141,14 @@ namespace GalveVel.Tests
         /// </summary>
         public GalveVel.Kids.View.PlayView PlayLevel(string levelName)
         {
-            WaitUntil(() =>
+            ExitOnceLoaded(DirectorAction.PlayLevel, () =>
             {
-                if (IsLoading())
-                    return false;
                 var player = (GalveVel.Kids.Logic.Player)GameContext.Current.Player;
                 // The chapters are built from the diary when the chapters view first opens.
                 if (!player.Chapters.Any())
                     player.ShuffleDiary();
                 player.CurrentChapter = player.Chapters.Single(c => c.Levels.Any(l => l.Name == levelName));
                 player.CurrentLevel = player.CurrentChapter.Levels.Single(l => l.Name == levelName);
-                Director.ActiveView.Exit(DirectorAction.PlayLevel, true, true);
-                return true;
             });
             WaitUntil(() => Director.Views.Any(v => v.Name == "PlayView" && v.GetType().Name.StartsWith(levelName) && v.ViewState == ViewState.Active), 40);
             return (GalveVel.Kids.View.PlayView)View("PlayView");
@@ -165,23 +161,25 @@ namespace GalveVel.Tests
         {
             if (IsActive("MainView") && OnGame(() => Director.Views.Count()) <= 2)
                 return;
-            WaitUntil(() =>
-            {
-                if (IsLoading())
-                    return false;
-                Director.ActiveView.Exit(DirectorAction.BackToHome, true, true);
-                return true;
-            });
+            ExitOnceLoaded(DirectorAction.BackToHome);
             WaitUntil(() => Director.Views.Any(v => v.Name == "MainView" && v.ViewState == ViewState.Active), 40);
         }
 
         /// <summary>
-        /// Tells whether a view is still loading. A view loader that has not run yet, taken out
-        /// with the views an exit ends, toggles the input off for good, so tests exit after it.
+        /// Exits the active view, and every other, to the action once no view is loading: a view
+        /// loader that has not run yet, taken out with them, toggles the input off for good.
         /// </summary>
-        private bool IsLoading()
+        private void ExitOnceLoaded(DirectorAction action, Action beforeExit = null)
         {
-            return Director.Views.Any(v => v.Name == "ViewLoader");
+            WaitUntil(() =>
+            {
+                if (Director.Views.Any(v => v.Name == "ViewLoader"))
+                    return false;
+                if (beforeExit != null)
+                    beforeExit();
+                Director.ActiveView.Exit(action, true, true);
+                return true;
+            });
         }
 
         /// <summary>
